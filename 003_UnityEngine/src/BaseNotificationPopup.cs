@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BaseNotificationPopup : MonoBehaviour {
+    public void Hide() {
+        gameObject.SetActive(false);
+    }
+
+    public void Show() {
+        gameObject.SetActive(true);
+    }
+}
