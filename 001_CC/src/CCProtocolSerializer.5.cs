@@ -30,10 +30,10 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 switch (number)
                 {
                 case 1:
-                    instance.tableType = com.galbetor.trix.protocol.TableType.UNKNOWN;
+                    instance.tableType = com.galbetor.trix.protocol.TableType.COMPLEX;
                     break;
                 case 2:
-                    instance.tableType = com.galbetor.trix.protocol.TableType.Tutorial;
+                    instance.tableType = com.galbetor.trix.protocol.TableType.BALOOT;
                     break;
                 default:
                     // This throws, so one unrecognised table type makes the whole message fail to
@@ -110,42 +110,42 @@ public sealed partial class CCProtocolSerializer : TypeModel
             ThrowUnexpectedSubtype(typeof (com.galbetor.trix.protocol.QueryTables), proto.GetType());
         }
         com.galbetor.trix.protocol.Blinds blind = proto.blind;
-        // BLIND_1K is the value left off the wire. A reader that sees no field 1 keeps whatever
-        // blind the instance already had, so BLIND_1K must stay the constructor default for the
+        // BLIND_1000 is the value left off the wire. A reader that sees no field 1 keeps whatever
+        // blind the instance already had, so BLIND_1000 must stay the constructor default for the
         // two sides to agree.
-        if (blind != com.galbetor.trix.protocol.Blinds.BLIND_1K)
+        if (blind != com.galbetor.trix.protocol.Blinds.BLIND_1000)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            // The wire value is the blind amount itself, not an ordinal. For example, BLIND_50K is
+            // The wire value is the blind amount itself, not an ordinal. For example, BLIND_50000 is
             // sent as the varint 50000, three bytes after the header. The Read side must list
             // exactly the same amounts.
             switch (blind)
             {
-            case com.galbetor.trix.protocol.Blinds.BLIND_1K:
+            case com.galbetor.trix.protocol.Blinds.BLIND_1000:
                 ProtoWriter.WriteInt32(1000, dest);
                 break;
-            case com.galbetor.trix.protocol.Blinds.BLIND_10K:
+            case com.galbetor.trix.protocol.Blinds.BLIND_10000:
                 ProtoWriter.WriteInt32(10000, dest);
                 break;
-            case com.galbetor.trix.protocol.Blinds.BLIND_50K:
+            case com.galbetor.trix.protocol.Blinds.BLIND_50000:
                 ProtoWriter.WriteInt32(50000, dest);
                 break;
-            case com.galbetor.trix.protocol.Blinds.BLIND_100K:
+            case com.galbetor.trix.protocol.Blinds.BLIND_100000:
                 ProtoWriter.WriteInt32(100000, dest);
                 break;
-            case com.galbetor.trix.protocol.Blinds.BLIND_500K:
+            case com.galbetor.trix.protocol.Blinds.BLIND_500000:
                 ProtoWriter.WriteInt32(500000, dest);
                 break;
-            case com.galbetor.trix.protocol.Blinds.BLIND_1M:
+            case com.galbetor.trix.protocol.Blinds.BLIND_1000000:
                 ProtoWriter.WriteInt32(1000000, dest);
                 break;
-            case com.galbetor.trix.protocol.Blinds.BLIND_5M:
+            case com.galbetor.trix.protocol.Blinds.BLIND_5000000:
                 ProtoWriter.WriteInt32(5000000, dest);
                 break;
-            case com.galbetor.trix.protocol.Blinds.BLIND_10M:
+            case com.galbetor.trix.protocol.Blinds.BLIND_10000000:
                 ProtoWriter.WriteInt32(10000000, dest);
                 break;
-            case com.galbetor.trix.protocol.Blinds.BLIND_50M:
+            case com.galbetor.trix.protocol.Blinds.BLIND_50000000:
                 ProtoWriter.WriteInt32(50000000, dest);
                 break;
             default:
@@ -154,17 +154,17 @@ public sealed partial class CCProtocolSerializer : TypeModel
             }
         }
         com.galbetor.trix.protocol.TableType tableType = proto.tableType;
-        // UNKNOWN is never sent, although it maps to 1 on the wire. Only Tutorial produces field
+        // COMPLEX is never sent, although it maps to 1 on the wire. Only BALOOT produces field
         // 3.
-        if (tableType != com.galbetor.trix.protocol.TableType.UNKNOWN)
+        if (tableType != com.galbetor.trix.protocol.TableType.COMPLEX)
         {
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             switch (tableType)
             {
-            case com.galbetor.trix.protocol.TableType.UNKNOWN:
+            case com.galbetor.trix.protocol.TableType.COMPLEX:
                 ProtoWriter.WriteInt32(1, dest);
                 break;
-            case com.galbetor.trix.protocol.TableType.Tutorial:
+            case com.galbetor.trix.protocol.TableType.BALOOT:
                 ProtoWriter.WriteInt32(2, dest);
                 break;
             default:
@@ -173,19 +173,19 @@ public sealed partial class CCProtocolSerializer : TypeModel
             }
         }
         com.galbetor.trix.protocol.QueryTableType queryTableType = proto.queryTableType;
-        // ANY is the omitted default here. BLIND and TOURNAMENT go out as 1 and 2 in field 4.
-        if (queryTableType != com.galbetor.trix.protocol.QueryTableType.ANY)
+        // ALL is the omitted default here. VIP and NORMAL go out as 1 and 2 in field 4.
+        if (queryTableType != com.galbetor.trix.protocol.QueryTableType.ALL)
         {
             ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             switch (queryTableType)
             {
-            case com.galbetor.trix.protocol.QueryTableType.ANY:
+            case com.galbetor.trix.protocol.QueryTableType.ALL:
                 ProtoWriter.WriteInt32(0, dest);
                 break;
-            case com.galbetor.trix.protocol.QueryTableType.BLIND:
+            case com.galbetor.trix.protocol.QueryTableType.VIP:
                 ProtoWriter.WriteInt32(1, dest);
                 break;
-            case com.galbetor.trix.protocol.QueryTableType.TOURNAMENT:
+            case com.galbetor.trix.protocol.QueryTableType.NORMAL:
                 ProtoWriter.WriteInt32(2, dest);
                 break;
             default:
@@ -217,31 +217,31 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 switch (number)
                 {
                 case 1000:
-                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_1K;
+                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_1000;
                     break;
                 case 10000:
-                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_10K;
+                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_10000;
                     break;
                 case 50000:
-                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_50K;
+                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_50000;
                     break;
                 case 100000:
-                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_100K;
+                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_100000;
                     break;
                 case 500000:
-                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_500K;
+                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_500000;
                     break;
                 case 1000000:
-                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_1M;
+                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_1000000;
                     break;
                 case 5000000:
-                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_5M;
+                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_5000000;
                     break;
                 case 10000000:
-                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_10M;
+                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_10000000;
                     break;
                 case 50000000:
-                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_50M;
+                    instance.blind = com.galbetor.trix.protocol.Blinds.BLIND_50000000;
                     break;
                 default:
                     // A blind amount outside the nine listed values throws rather than being
@@ -255,10 +255,10 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 switch (number)
                 {
                 case 1:
-                    instance.tableType = com.galbetor.trix.protocol.TableType.UNKNOWN;
+                    instance.tableType = com.galbetor.trix.protocol.TableType.COMPLEX;
                     break;
                 case 2:
-                    instance.tableType = com.galbetor.trix.protocol.TableType.Tutorial;
+                    instance.tableType = com.galbetor.trix.protocol.TableType.BALOOT;
                     break;
                 default:
                     source.ThrowEnumException(typeof (com.galbetor.trix.protocol.TableType), number);
@@ -270,13 +270,13 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 switch (number)
                 {
                 case 0:
-                    instance.queryTableType = com.galbetor.trix.protocol.QueryTableType.ANY;
+                    instance.queryTableType = com.galbetor.trix.protocol.QueryTableType.ALL;
                     break;
                 case 1:
-                    instance.queryTableType = com.galbetor.trix.protocol.QueryTableType.BLIND;
+                    instance.queryTableType = com.galbetor.trix.protocol.QueryTableType.VIP;
                     break;
                 case 2:
-                    instance.queryTableType = com.galbetor.trix.protocol.QueryTableType.TOURNAMENT;
+                    instance.queryTableType = com.galbetor.trix.protocol.QueryTableType.NORMAL;
                     break;
                 default:
                     source.ThrowEnumException(typeof (com.galbetor.trix.protocol.QueryTableType), number);
@@ -296,21 +296,21 @@ public sealed partial class CCProtocolSerializer : TypeModel
         return instance;
     }
     /// <summary>
-    /// The stand-alone enum writer always emits field 1, even for ANY. This differs from the
-    /// QueryTables field, which omits ANY.
+    /// The stand-alone enum writer always emits field 1, even for ALL. This differs from the
+    /// QueryTables field, which omits ALL.
     /// </summary>
     private static void Write(com.galbetor.trix.protocol.QueryTableType proto, ProtoWriter dest)
     {
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch (proto)
         {
-        case com.galbetor.trix.protocol.QueryTableType.ANY:
+        case com.galbetor.trix.protocol.QueryTableType.ALL:
             ProtoWriter.WriteInt32(0, dest);
             break;
-        case com.galbetor.trix.protocol.QueryTableType.BLIND:
+        case com.galbetor.trix.protocol.QueryTableType.VIP:
             ProtoWriter.WriteInt32(1, dest);
             break;
-        case com.galbetor.trix.protocol.QueryTableType.TOURNAMENT:
+        case com.galbetor.trix.protocol.QueryTableType.NORMAL:
             ProtoWriter.WriteInt32(2, dest);
             break;
         default:
@@ -329,13 +329,13 @@ public sealed partial class CCProtocolSerializer : TypeModel
         switch (number)
         {
         case 0:
-            result = com.galbetor.trix.protocol.QueryTableType.ANY;
+            result = com.galbetor.trix.protocol.QueryTableType.ALL;
             break;
         case 1:
-            result = com.galbetor.trix.protocol.QueryTableType.BLIND;
+            result = com.galbetor.trix.protocol.QueryTableType.VIP;
             break;
         case 2:
-            result = com.galbetor.trix.protocol.QueryTableType.TOURNAMENT;
+            result = com.galbetor.trix.protocol.QueryTableType.NORMAL;
             break;
         default:
             source.ThrowEnumException(typeof (com.galbetor.trix.protocol.QueryTableType), number);
@@ -514,34 +514,34 @@ public sealed partial class CCProtocolSerializer : TypeModel
             ThrowUnexpectedSubtype(typeof (com.galbetor.trix.protocol.SitdownError), proto.GetType());
         }
         com.galbetor.trix.protocol.SitdownFailType error = proto.error;
-        // NONE is the omitted default. Any other failure type goes on the wire.
-        if (error != com.galbetor.trix.protocol.SitdownFailType.NONE)
+        // TABLE_FULL is the omitted default. Any other failure type goes on the wire.
+        if (error != com.galbetor.trix.protocol.SitdownFailType.TABLE_FULL)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             // Failure types map to negative numbers from -1 down to -7. As plain int32 varints
-            // each takes ten bytes. For example, DEFAULT (-2) is written as ten bytes after the
+            // each takes ten bytes. For example, SEAT_TAKEN (-2) is written as ten bytes after the
             // header.
             switch (error)
             {
-            case com.galbetor.trix.protocol.SitdownFailType.NONE:
+            case com.galbetor.trix.protocol.SitdownFailType.TABLE_FULL:
                 ProtoWriter.WriteInt32(-1, dest);
                 break;
-            case com.galbetor.trix.protocol.SitdownFailType.DEFAULT:
+            case com.galbetor.trix.protocol.SitdownFailType.SEAT_TAKEN:
                 ProtoWriter.WriteInt32(-2, dest);
                 break;
-            case com.galbetor.trix.protocol.SitdownFailType.DECK:
+            case com.galbetor.trix.protocol.SitdownFailType.NOT_ENOUGH_CHIPS:
                 ProtoWriter.WriteInt32(-3, dest);
                 break;
-            case com.galbetor.trix.protocol.SitdownFailType.MAINTANCE:
+            case com.galbetor.trix.protocol.SitdownFailType.ALREADY_SEATED:
                 ProtoWriter.WriteInt32(-4, dest);
                 break;
-            case com.galbetor.trix.protocol.SitdownFailType.CONNECTION:
+            case com.galbetor.trix.protocol.SitdownFailType.TOURNAMENT_TABLE:
                 ProtoWriter.WriteInt32(-5, dest);
                 break;
-            case com.galbetor.trix.protocol.SitdownFailType.NOT_ENOUGH_MONEY:
+            case com.galbetor.trix.protocol.SitdownFailType.NOT_ENOUGH_EXPERIENCE:
                 ProtoWriter.WriteInt32(-6, dest);
                 break;
-            case com.galbetor.trix.protocol.SitdownFailType.TABLE_LEFT:
+            case com.galbetor.trix.protocol.SitdownFailType.TUTORIAL_ALREADY_PLAYED:
                 ProtoWriter.WriteInt32(-7, dest);
                 break;
             default:
@@ -570,25 +570,25 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 switch (number)
                 {
                 case -1:
-                    instance.error = com.galbetor.trix.protocol.SitdownFailType.NONE;
+                    instance.error = com.galbetor.trix.protocol.SitdownFailType.TABLE_FULL;
                     break;
                 case -2:
-                    instance.error = com.galbetor.trix.protocol.SitdownFailType.DEFAULT;
+                    instance.error = com.galbetor.trix.protocol.SitdownFailType.SEAT_TAKEN;
                     break;
                 case -3:
-                    instance.error = com.galbetor.trix.protocol.SitdownFailType.DECK;
+                    instance.error = com.galbetor.trix.protocol.SitdownFailType.NOT_ENOUGH_CHIPS;
                     break;
                 case -4:
-                    instance.error = com.galbetor.trix.protocol.SitdownFailType.MAINTANCE;
+                    instance.error = com.galbetor.trix.protocol.SitdownFailType.ALREADY_SEATED;
                     break;
                 case -5:
-                    instance.error = com.galbetor.trix.protocol.SitdownFailType.CONNECTION;
+                    instance.error = com.galbetor.trix.protocol.SitdownFailType.TOURNAMENT_TABLE;
                     break;
                 case -6:
-                    instance.error = com.galbetor.trix.protocol.SitdownFailType.NOT_ENOUGH_MONEY;
+                    instance.error = com.galbetor.trix.protocol.SitdownFailType.NOT_ENOUGH_EXPERIENCE;
                     break;
                 case -7:
-                    instance.error = com.galbetor.trix.protocol.SitdownFailType.TABLE_LEFT;
+                    instance.error = com.galbetor.trix.protocol.SitdownFailType.TUTORIAL_ALREADY_PLAYED;
                     break;
                 default:
                     source.ThrowEnumException(typeof (com.galbetor.trix.protocol.SitdownFailType), number);
@@ -613,32 +613,32 @@ public sealed partial class CCProtocolSerializer : TypeModel
         return instance;
     }
     /// <summary>
-    /// Unlike the SitdownError field, this writer emits field 1 even for NONE, sending -1.
+    /// Unlike the SitdownError field, this writer emits field 1 even for TABLE_FULL, sending -1.
     /// </summary>
     private static void Write(com.galbetor.trix.protocol.SitdownFailType proto, ProtoWriter dest)
     {
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch (proto)
         {
-        case com.galbetor.trix.protocol.SitdownFailType.NONE:
+        case com.galbetor.trix.protocol.SitdownFailType.TABLE_FULL:
             ProtoWriter.WriteInt32(-1, dest);
             break;
-        case com.galbetor.trix.protocol.SitdownFailType.DEFAULT:
+        case com.galbetor.trix.protocol.SitdownFailType.SEAT_TAKEN:
             ProtoWriter.WriteInt32(-2, dest);
             break;
-        case com.galbetor.trix.protocol.SitdownFailType.DECK:
+        case com.galbetor.trix.protocol.SitdownFailType.NOT_ENOUGH_CHIPS:
             ProtoWriter.WriteInt32(-3, dest);
             break;
-        case com.galbetor.trix.protocol.SitdownFailType.MAINTANCE:
+        case com.galbetor.trix.protocol.SitdownFailType.ALREADY_SEATED:
             ProtoWriter.WriteInt32(-4, dest);
             break;
-        case com.galbetor.trix.protocol.SitdownFailType.CONNECTION:
+        case com.galbetor.trix.protocol.SitdownFailType.TOURNAMENT_TABLE:
             ProtoWriter.WriteInt32(-5, dest);
             break;
-        case com.galbetor.trix.protocol.SitdownFailType.NOT_ENOUGH_MONEY:
+        case com.galbetor.trix.protocol.SitdownFailType.NOT_ENOUGH_EXPERIENCE:
             ProtoWriter.WriteInt32(-6, dest);
             break;
-        case com.galbetor.trix.protocol.SitdownFailType.TABLE_LEFT:
+        case com.galbetor.trix.protocol.SitdownFailType.TUTORIAL_ALREADY_PLAYED:
             ProtoWriter.WriteInt32(-7, dest);
             break;
         default:
@@ -656,25 +656,25 @@ public sealed partial class CCProtocolSerializer : TypeModel
         switch (number)
         {
         case -1:
-            result = com.galbetor.trix.protocol.SitdownFailType.NONE;
+            result = com.galbetor.trix.protocol.SitdownFailType.TABLE_FULL;
             break;
         case -2:
-            result = com.galbetor.trix.protocol.SitdownFailType.DEFAULT;
+            result = com.galbetor.trix.protocol.SitdownFailType.SEAT_TAKEN;
             break;
         case -3:
-            result = com.galbetor.trix.protocol.SitdownFailType.DECK;
+            result = com.galbetor.trix.protocol.SitdownFailType.NOT_ENOUGH_CHIPS;
             break;
         case -4:
-            result = com.galbetor.trix.protocol.SitdownFailType.MAINTANCE;
+            result = com.galbetor.trix.protocol.SitdownFailType.ALREADY_SEATED;
             break;
         case -5:
-            result = com.galbetor.trix.protocol.SitdownFailType.CONNECTION;
+            result = com.galbetor.trix.protocol.SitdownFailType.TOURNAMENT_TABLE;
             break;
         case -6:
-            result = com.galbetor.trix.protocol.SitdownFailType.NOT_ENOUGH_MONEY;
+            result = com.galbetor.trix.protocol.SitdownFailType.NOT_ENOUGH_EXPERIENCE;
             break;
         case -7:
-            result = com.galbetor.trix.protocol.SitdownFailType.TABLE_LEFT;
+            result = com.galbetor.trix.protocol.SitdownFailType.TUTORIAL_ALREADY_PLAYED;
             break;
         default:
             source.ThrowEnumException(typeof (com.galbetor.trix.protocol.SitdownFailType), number);
@@ -757,7 +757,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
         return instance;
     }
     /// <summary>
-    /// Suits go out as 0 to 3 in field 1, in the order HEART, DIAMOND, SPADE, CLUB. Reordering
+    /// Suits go out as 0 to 3 in field 1, in the order HEARTS, DIAMONDS, SPADES, CLUBS. Reordering
     /// these cases changes the wire format.
     /// </summary>
     private static void Write(com.galbetor.trix.protocol.Suit proto, ProtoWriter dest)
@@ -765,16 +765,16 @@ public sealed partial class CCProtocolSerializer : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch (proto)
         {
-        case com.galbetor.trix.protocol.Suit.HEART:
+        case com.galbetor.trix.protocol.Suit.HEARTS:
             ProtoWriter.WriteInt32(0, dest);
             break;
-        case com.galbetor.trix.protocol.Suit.DIAMOND:
+        case com.galbetor.trix.protocol.Suit.DIAMONDS:
             ProtoWriter.WriteInt32(1, dest);
             break;
-        case com.galbetor.trix.protocol.Suit.SPADE:
+        case com.galbetor.trix.protocol.Suit.SPADES:
             ProtoWriter.WriteInt32(2, dest);
             break;
-        case com.galbetor.trix.protocol.Suit.CLUB:
+        case com.galbetor.trix.protocol.Suit.CLUBS:
             ProtoWriter.WriteInt32(3, dest);
             break;
         default:
@@ -792,16 +792,16 @@ public sealed partial class CCProtocolSerializer : TypeModel
         switch (number)
         {
         case 0:
-            result = com.galbetor.trix.protocol.Suit.HEART;
+            result = com.galbetor.trix.protocol.Suit.HEARTS;
             break;
         case 1:
-            result = com.galbetor.trix.protocol.Suit.DIAMOND;
+            result = com.galbetor.trix.protocol.Suit.DIAMONDS;
             break;
         case 2:
-            result = com.galbetor.trix.protocol.Suit.SPADE;
+            result = com.galbetor.trix.protocol.Suit.SPADES;
             break;
         case 3:
-            result = com.galbetor.trix.protocol.Suit.CLUB;
+            result = com.galbetor.trix.protocol.Suit.CLUBS;
             break;
         default:
             source.ThrowEnumException(typeof (com.galbetor.trix.protocol.Suit), number);

@@ -172,10 +172,10 @@ public sealed partial class CCProtocolSerializer : TypeModel
         }
         
         global::com.galbetor.trix.protocol.TableType num3 = instance.tableType;
-        // The skip test is ANDAR_BAHAR, not the enum default, so ANDAR_BAHAR is never put on the
-        // wire. A reader gets ANDAR_BAHAR only as the value its TableMsg already holds when field
+        // The skip test is COMPLEX, not the enum default, so COMPLEX is never put on the
+        // wire. A reader gets COMPLEX only as the value its TableMsg already holds when field
         // 3 is absent.
-        if(num3 != global::com.galbetor.trix.protocol.TableType.ANDAR_BAHAR)
+        if(num3 != global::com.galbetor.trix.protocol.TableType.COMPLEX)
         {
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             // The field header is written before the value is mapped, so an unmapped value throws
@@ -183,8 +183,8 @@ public sealed partial class CCProtocolSerializer : TypeModel
             // discarded. Fields 7 and 13 below follow the same pattern.
             switch(num3)
             {
-            case global::com.galbetor.trix.protocol.TableType.ANDAR_BAHAR: ProtoWriter.WriteInt32(1, writer); break;
-            case global::com.galbetor.trix.protocol.TableType.TEEN_PATTI: ProtoWriter.WriteInt32(2, writer); break;
+            case global::com.galbetor.trix.protocol.TableType.COMPLEX: ProtoWriter.WriteInt32(1, writer); break;
+            case global::com.galbetor.trix.protocol.TableType.BALOOT: ProtoWriter.WriteInt32(2, writer); break;
             default: ProtoWriter.ThrowEnumException(writer, num3); break;
 		}
         }
@@ -212,13 +212,13 @@ public sealed partial class CCProtocolSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
             switch(num6)
             {
-            case global::com.galbetor.trix.protocol.GameType.Unknown: ProtoWriter.WriteInt32(0, writer); break;
-            case global::com.galbetor.trix.protocol.GameType.Basic: ProtoWriter.WriteInt32(1, writer); break;
-            case global::com.galbetor.trix.protocol.GameType.VIP_A: ProtoWriter.WriteInt32(2, writer); break;
-            case global::com.galbetor.trix.protocol.GameType.VIP_B: ProtoWriter.WriteInt32(3, writer); break;
-            case global::com.galbetor.trix.protocol.GameType.VIP_C: ProtoWriter.WriteInt32(4, writer); break;
-            case global::com.galbetor.trix.protocol.GameType.VIP_D: ProtoWriter.WriteInt32(5, writer); break;
-            case global::com.galbetor.trix.protocol.GameType.VIP_E: ProtoWriter.WriteInt32(6, writer); break;
+            case global::com.galbetor.trix.protocol.GameType.TRIX: ProtoWriter.WriteInt32(0, writer); break;
+            case global::com.galbetor.trix.protocol.GameType.COM: ProtoWriter.WriteInt32(1, writer); break;
+            case global::com.galbetor.trix.protocol.GameType.SUN: ProtoWriter.WriteInt32(2, writer); break;
+            case global::com.galbetor.trix.protocol.GameType.HOKOMC: ProtoWriter.WriteInt32(3, writer); break;
+            case global::com.galbetor.trix.protocol.GameType.HOKOMD: ProtoWriter.WriteInt32(4, writer); break;
+            case global::com.galbetor.trix.protocol.GameType.HOKOMH: ProtoWriter.WriteInt32(5, writer); break;
+            case global::com.galbetor.trix.protocol.GameType.HOKOMS: ProtoWriter.WriteInt32(6, writer); break;
             default: ProtoWriter.ThrowEnumException(writer, num6); break;
 		}
         }
@@ -274,10 +274,10 @@ public sealed partial class CCProtocolSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
             switch(num12)
             {
-            case global::com.galbetor.trix.protocol.TableState.WAITING_FOR_PLAYERS: ProtoWriter.WriteInt32(0, writer); break;
-            case global::com.galbetor.trix.protocol.TableState.PLAYING: ProtoWriter.WriteInt32(1, writer); break;
-            case global::com.galbetor.trix.protocol.TableState.ENDED: ProtoWriter.WriteInt32(2, writer); break;
-            case global::com.galbetor.trix.protocol.TableState.CLOSED: ProtoWriter.WriteInt32(3, writer); break;
+            case global::com.galbetor.trix.protocol.TableState.IDLE: ProtoWriter.WriteInt32(0, writer); break;
+            case global::com.galbetor.trix.protocol.TableState.GAMBLING: ProtoWriter.WriteInt32(1, writer); break;
+            case global::com.galbetor.trix.protocol.TableState.PLAYING: ProtoWriter.WriteInt32(2, writer); break;
+            case global::com.galbetor.trix.protocol.TableState.RESULTS: ProtoWriter.WriteInt32(3, writer); break;
             default: ProtoWriter.ThrowEnumException(writer, num12); break;
 		}
         }
@@ -316,8 +316,8 @@ public sealed partial class CCProtocolSerializer : TypeModel
                     // compatibility covers unknown fields but not unknown enum values.
                     switch(tableTypeValue)
                     {
-                    case 1: instance.tableType = global::com.galbetor.trix.protocol.TableType.ANDAR_BAHAR; break;
-                    case 2: instance.tableType = global::com.galbetor.trix.protocol.TableType.TEEN_PATTI; break;
+                    case 1: instance.tableType = global::com.galbetor.trix.protocol.TableType.COMPLEX; break;
+                    case 2: instance.tableType = global::com.galbetor.trix.protocol.TableType.BALOOT; break;
                     default: reader.ThrowEnumException(typeof(global::com.galbetor.trix.protocol.TableType), tableTypeValue); break;
                     }
                     break;
@@ -338,13 +338,13 @@ public sealed partial class CCProtocolSerializer : TypeModel
                     int gameTypeValue = reader.ReadInt32();
                     switch(gameTypeValue)
                     {
-                    case 0: instance.gameType = global::com.galbetor.trix.protocol.GameType.Unknown; break;
-                    case 1: instance.gameType = global::com.galbetor.trix.protocol.GameType.Basic; break;
-                    case 2: instance.gameType = global::com.galbetor.trix.protocol.GameType.VIP_A; break;
-                    case 3: instance.gameType = global::com.galbetor.trix.protocol.GameType.VIP_B; break;
-                    case 4: instance.gameType = global::com.galbetor.trix.protocol.GameType.VIP_C; break;
-                    case 5: instance.gameType = global::com.galbetor.trix.protocol.GameType.VIP_D; break;
-                    case 6: instance.gameType = global::com.galbetor.trix.protocol.GameType.VIP_E; break;
+                    case 0: instance.gameType = global::com.galbetor.trix.protocol.GameType.TRIX; break;
+                    case 1: instance.gameType = global::com.galbetor.trix.protocol.GameType.COM; break;
+                    case 2: instance.gameType = global::com.galbetor.trix.protocol.GameType.SUN; break;
+                    case 3: instance.gameType = global::com.galbetor.trix.protocol.GameType.HOKOMC; break;
+                    case 4: instance.gameType = global::com.galbetor.trix.protocol.GameType.HOKOMD; break;
+                    case 5: instance.gameType = global::com.galbetor.trix.protocol.GameType.HOKOMH; break;
+                    case 6: instance.gameType = global::com.galbetor.trix.protocol.GameType.HOKOMS; break;
                     default: reader.ThrowEnumException(typeof(global::com.galbetor.trix.protocol.GameType), gameTypeValue); break;
                     }
                     break;
@@ -415,10 +415,10 @@ public sealed partial class CCProtocolSerializer : TypeModel
                     // as with fields 3 and 7.
                     switch(tableStateValue)
                     {
-                    case 0: instance.tableState = global::com.galbetor.trix.protocol.TableState.WAITING_FOR_PLAYERS; break;
-                    case 1: instance.tableState = global::com.galbetor.trix.protocol.TableState.PLAYING; break;
-                    case 2: instance.tableState = global::com.galbetor.trix.protocol.TableState.ENDED; break;
-                    case 3: instance.tableState = global::com.galbetor.trix.protocol.TableState.CLOSED; break;
+                    case 0: instance.tableState = global::com.galbetor.trix.protocol.TableState.IDLE; break;
+                    case 1: instance.tableState = global::com.galbetor.trix.protocol.TableState.GAMBLING; break;
+                    case 2: instance.tableState = global::com.galbetor.trix.protocol.TableState.PLAYING; break;
+                    case 3: instance.tableState = global::com.galbetor.trix.protocol.TableState.RESULTS; break;
                     default: reader.ThrowEnumException(typeof(global::com.galbetor.trix.protocol.TableState), tableStateValue); break;
                     }
                     break;
@@ -458,7 +458,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
     }
     
     /// <summary>
-    /// The standalone form always writes field 1, even for WAITING_FOR_PLAYERS. Inside TableMsg,
+    /// The standalone form always writes field 1, even for IDLE. Inside TableMsg,
     /// field 13 is skipped when it equals the default.
     /// </summary>
     private static void Write(global::com.galbetor.trix.protocol.TableState instance, ProtoWriter writer)
@@ -466,10 +466,10 @@ public sealed partial class CCProtocolSerializer : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch(instance)
         {
-        case global::com.galbetor.trix.protocol.TableState.WAITING_FOR_PLAYERS: ProtoWriter.WriteInt32(0, writer); break;
-        case global::com.galbetor.trix.protocol.TableState.PLAYING: ProtoWriter.WriteInt32(1, writer); break;
-        case global::com.galbetor.trix.protocol.TableState.ENDED: ProtoWriter.WriteInt32(2, writer); break;
-        case global::com.galbetor.trix.protocol.TableState.CLOSED: ProtoWriter.WriteInt32(3, writer); break;
+        case global::com.galbetor.trix.protocol.TableState.IDLE: ProtoWriter.WriteInt32(0, writer); break;
+        case global::com.galbetor.trix.protocol.TableState.GAMBLING: ProtoWriter.WriteInt32(1, writer); break;
+        case global::com.galbetor.trix.protocol.TableState.PLAYING: ProtoWriter.WriteInt32(2, writer); break;
+        case global::com.galbetor.trix.protocol.TableState.RESULTS: ProtoWriter.WriteInt32(3, writer); break;
         default: ProtoWriter.ThrowEnumException(writer, instance); break;
 	}
     }
@@ -483,10 +483,10 @@ public sealed partial class CCProtocolSerializer : TypeModel
         int value = reader.ReadInt32();
         switch(value)
         {
-        case 0: x = global::com.galbetor.trix.protocol.TableState.WAITING_FOR_PLAYERS; break;
-        case 1: x = global::com.galbetor.trix.protocol.TableState.PLAYING; break;
-        case 2: x = global::com.galbetor.trix.protocol.TableState.ENDED; break;
-        case 3: x = global::com.galbetor.trix.protocol.TableState.CLOSED; break;
+        case 0: x = global::com.galbetor.trix.protocol.TableState.IDLE; break;
+        case 1: x = global::com.galbetor.trix.protocol.TableState.GAMBLING; break;
+        case 2: x = global::com.galbetor.trix.protocol.TableState.PLAYING; break;
+        case 3: x = global::com.galbetor.trix.protocol.TableState.RESULTS; break;
         default: reader.ThrowEnumException(typeof(global::com.galbetor.trix.protocol.TableState), value); break;
         }
         return x;
@@ -497,8 +497,8 @@ public sealed partial class CCProtocolSerializer : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch(instance)
         {
-        case global::com.galbetor.trix.protocol.TableType.ANDAR_BAHAR: ProtoWriter.WriteInt32(1, writer); break;
-        case global::com.galbetor.trix.protocol.TableType.TEEN_PATTI: ProtoWriter.WriteInt32(2, writer); break;
+        case global::com.galbetor.trix.protocol.TableType.COMPLEX: ProtoWriter.WriteInt32(1, writer); break;
+        case global::com.galbetor.trix.protocol.TableType.BALOOT: ProtoWriter.WriteInt32(2, writer); break;
         default: ProtoWriter.ThrowEnumException(writer, instance); break;
 	}
     }
@@ -508,8 +508,8 @@ public sealed partial class CCProtocolSerializer : TypeModel
         int value = reader.ReadInt32();
         switch(value)
         {
-        case 1: x = global::com.galbetor.trix.protocol.TableType.ANDAR_BAHAR; break;
-        case 2: x = global::com.galbetor.trix.protocol.TableType.TEEN_PATTI; break;
+        case 1: x = global::com.galbetor.trix.protocol.TableType.COMPLEX; break;
+        case 2: x = global::com.galbetor.trix.protocol.TableType.BALOOT; break;
         default: reader.ThrowEnumException(typeof(global::com.galbetor.trix.protocol.TableType), value); break;
         }
         return x;

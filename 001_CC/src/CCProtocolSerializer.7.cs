@@ -18,7 +18,7 @@ protected override int GetKeyImpl(Type type) {
 /// Casts the value to the type registered for the key, so a value whose type does not match its key
 /// throws InvalidCastException. A key with no case writes nothing and raises no error.
 /// </summary>
-protected internal override void Serialize(int key, object value, global::ProtoBuf.ProtoWriter dest) {
+protected override void Serialize(int key, object value, global::ProtoBuf.ProtoWriter dest) {
 	switch (key) {
 		case 0:
 			Write((global::com.galbetor.trix.protocol.Auth)value, dest);
@@ -503,7 +503,7 @@ private static global::com.galbetor.trix.protocol.WinnerMsg Read(global::com.gal
 /// value arrives as a possibly null object, and unboxing null straight to an enum throws. An
 /// unknown key returns null.
 /// </summary>
-protected internal override object Deserialize(int key, object value, global::ProtoBuf.ProtoReader source) {
+protected override object Deserialize(int key, object value, global::ProtoBuf.ProtoReader source) {
 	 switch(key) {
 		case 0: return Read((global::com.galbetor.trix.protocol.Auth)value, source);
 		case 1: return Read((global::com.galbetor.trix.protocol.AvailableTables)value, source);

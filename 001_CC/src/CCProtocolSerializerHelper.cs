@@ -13,35 +13,35 @@ public sealed partial class CCProtocolSerializer : TypeModel
         if (((object) obj).GetType() != typeof(GameTypeSelected))
             TypeModel.ThrowUnexpectedSubtype(typeof(GameTypeSelected), ((object) obj).GetType());
         GameType gameType;
-        // TEXAS is left off the wire. Read starts from TEXAS, so a missing field 1 reads back as
-        // TEXAS. For example, PLO is written as header 0x08 then value 0x02.
-        if ((gameType = obj.type) != GameType.TEXAS)
+        // TRIX is left off the wire. Read starts from TRIX, so a missing field 1 reads back as
+        // TRIX. For example, SUN is written as header 0x08 then value 0x02.
+        if ((gameType = obj.type) != GameType.TRIX)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             // The wire numbers come from this case table, not from the enum's own values.
             // Reordering the enum leaves the wire unchanged. Changing a number here breaks
             // decoding on any peer that still uses the old table.
             switch (gameType)
             {
-                case GameType.TEXAS:
+                case GameType.TRIX:
                     ProtoWriter.WriteInt32(0, writer);
                     break;
-                case GameType.SNG:
+                case GameType.COM:
                     ProtoWriter.WriteInt32(1, writer);
                     break;
-                case GameType.PLO:
+                case GameType.SUN:
                     ProtoWriter.WriteInt32(2, writer);
                     break;
-                case GameType.PLOSNG:
+                case GameType.HOKOMC:
                     ProtoWriter.WriteInt32(3, writer);
                     break;
-                case GameType.PLOHI:
+                case GameType.HOKOMD:
                     ProtoWriter.WriteInt32(4, writer);
                     break;
-                case GameType.PLOHISNG:
+                case GameType.HOKOMH:
                     ProtoWriter.WriteInt32(5, writer);
                     break;
-                case GameType.TEXASPLUSSELF:
+                case GameType.HOKOMS:
                     ProtoWriter.WriteInt32(6, writer);
                     break;
                 default:
@@ -63,7 +63,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
     {
         // This holds the value for an absent field. It must match the value the writer omits, or a
         // round trip changes the type.
-        GameType type = GameType.TEXAS;
+        GameType type = GameType.TRIX;
         int fieldNumber;
         // The loop ends at the end of the message or the enclosing sub-item. If field 1 repeats,
         // the last value wins.
@@ -83,25 +83,25 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 switch (value)
                 {
                     case 0:
-                        type = GameType.TEXAS;
+                        type = GameType.TRIX;
                         break;
                     case 1:
-                        type = GameType.SNG;
+                        type = GameType.COM;
                         break;
                     case 2:
-                        type = GameType.PLO;
+                        type = GameType.SUN;
                         break;
                     case 3:
-                        type = GameType.PLOSNG;
+                        type = GameType.HOKOMC;
                         break;
                     case 4:
-                        type = GameType.PLOHI;
+                        type = GameType.HOKOMD;
                         break;
                     case 5:
-                        type = GameType.PLOHISNG;
+                        type = GameType.HOKOMH;
                         break;
                     case 6:
-                        type = GameType.TEXASPLUSSELF;
+                        type = GameType.HOKOMS;
                         break;
                     default:
                         // An unknown number on the wire throws rather than being mapped to a
@@ -203,7 +203,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
         // False is the default and is not written. An absent field 2 leaves autoSit unchanged.
         if (autoSit)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(autoSit, writer);
         }
         ProtoWriter.AppendExtensionData((IExtensible) obj, writer);
@@ -323,30 +323,30 @@ public sealed partial class CCProtocolSerializer : TypeModel
 
     private static void Write(LeaveTableReasons value, ProtoWriter writer)
     {
-        // Unlike the message fields, the header is always written here, even for CLIENT_REQUESTED,
+        // Unlike the message fields, the header is always written here, even for USER_REQUEST,
         // the reason that maps to 0.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (value)
         {
-            case LeaveTableReasons.CLIENT_REQUESTED:
+            case LeaveTableReasons.USER_REQUEST:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case LeaveTableReasons.NOT_ENOUGH_CHIPS:
+            case LeaveTableReasons.NOT_ENOUGH_CHIPS_REMAINING:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case LeaveTableReasons.KICKED_FOR_INACTIVITY:
+            case LeaveTableReasons.NO_RESPONCE:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-            case LeaveTableReasons.JOINED_ANOTHER_TABLE:
+            case LeaveTableReasons.CONNECTION_LOST:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
-            case LeaveTableReasons.NETWORK_FAILURE:
+            case LeaveTableReasons.BOT_PLAYER:
                 ProtoWriter.WriteInt32(4, writer);
                 break;
-            case LeaveTableReasons.SERVER_REQUESTED:
+            case LeaveTableReasons.DEALER_EXCEPTION:
                 ProtoWriter.WriteInt32(5, writer);
                 break;
-            case LeaveTableReasons.TOOKED_AN_SNG:
+            case LeaveTableReasons.TOURNAMENT_GAME_FINISHED:
                 ProtoWriter.WriteInt32(6, writer);
                 break;
             default:
@@ -362,24 +362,24 @@ public sealed partial class CCProtocolSerializer : TypeModel
         switch (wireValue)
         {
             case 0:
-                return LeaveTableReasons.CLIENT_REQUESTED;
+                return LeaveTableReasons.USER_REQUEST;
             case 1:
-                return LeaveTableReasons.NOT_ENOUGH_CHIPS;
+                return LeaveTableReasons.NOT_ENOUGH_CHIPS_REMAINING;
             case 2:
-                return LeaveTableReasons.KICKED_FOR_INACTIVITY;
+                return LeaveTableReasons.NO_RESPONCE;
             case 3:
-                return LeaveTableReasons.JOINED_ANOTHER_TABLE;
+                return LeaveTableReasons.CONNECTION_LOST;
             case 4:
-                return LeaveTableReasons.NETWORK_FAILURE;
+                return LeaveTableReasons.BOT_PLAYER;
             case 5:
-                return LeaveTableReasons.SERVER_REQUESTED;
+                return LeaveTableReasons.DEALER_EXCEPTION;
             case 6:
-                return LeaveTableReasons.TOOKED_AN_SNG;
+                return LeaveTableReasons.TOURNAMENT_GAME_FINISHED;
             default:
                 // ThrowEnumException throws, so this return is never reached with an unknown
                 // number.
                 reader.ThrowEnumException(typeof(LeaveTableReasons), wireValue);
-                return LeaveTableReasons.CLIENT_REQUESTED;
+                return LeaveTableReasons.USER_REQUEST;
         }
     }
 
@@ -544,34 +544,34 @@ public sealed partial class CCProtocolSerializer : TypeModel
         // A seat of 0 is not written. An absent field 1 leaves seat unchanged.
         if (seat != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(seat, writer);
         }
         LeaveTableReasons reason;
-        if ((reason = obj.reason) != LeaveTableReasons.KICKED_FOR_INACTIVITY)
+        if ((reason = obj.reason) != LeaveTableReasons.NO_RESPONCE)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             switch (reason)
             {
-                case LeaveTableReasons.CLIENT_REQUESTED:
+                case LeaveTableReasons.USER_REQUEST:
                     ProtoWriter.WriteInt32(0, writer);
                     break;
-                case LeaveTableReasons.NOT_ENOUGH_CHIPS:
+                case LeaveTableReasons.NOT_ENOUGH_CHIPS_REMAINING:
                     ProtoWriter.WriteInt32(1, writer);
                     break;
-                case LeaveTableReasons.KICKED_FOR_INACTIVITY:
+                case LeaveTableReasons.NO_RESPONCE:
                     ProtoWriter.WriteInt32(2, writer);
                     break;
-                case LeaveTableReasons.JOINED_ANOTHER_TABLE:
+                case LeaveTableReasons.CONNECTION_LOST:
                     ProtoWriter.WriteInt32(3, writer);
                     break;
-                case LeaveTableReasons.NETWORK_FAILURE:
+                case LeaveTableReasons.BOT_PLAYER:
                     ProtoWriter.WriteInt32(4, writer);
                     break;
-                case LeaveTableReasons.SERVER_REQUESTED:
+                case LeaveTableReasons.DEALER_EXCEPTION:
                     ProtoWriter.WriteInt32(5, writer);
                     break;
-                case LeaveTableReasons.TOOKED_AN_SNG:
+                case LeaveTableReasons.TOURNAMENT_GAME_FINISHED:
                     ProtoWriter.WriteInt32(6, writer);
                     break;
                 default:
@@ -584,7 +584,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
 
     private static PlayerLeftTable Read(PlayerLeftTable obj, ProtoReader reader)
     {
-        LeaveTableReasons leaveTableReasons = LeaveTableReasons.CLIENT_REQUESTED;
+        LeaveTableReasons leaveTableReasons = LeaveTableReasons.USER_REQUEST;
         int fieldNumber;
         while ((fieldNumber = reader.ReadFieldHeader()) > 0)
         {
@@ -611,25 +611,25 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 switch (num)
                 {
                     case 0:
-                        leaveTableReasons = LeaveTableReasons.CLIENT_REQUESTED;
+                        leaveTableReasons = LeaveTableReasons.USER_REQUEST;
                         break;
                     case 1:
-                        leaveTableReasons = LeaveTableReasons.NOT_ENOUGH_CHIPS;
+                        leaveTableReasons = LeaveTableReasons.NOT_ENOUGH_CHIPS_REMAINING;
                         break;
                     case 2:
-                        leaveTableReasons = LeaveTableReasons.KICKED_FOR_INACTIVITY;
+                        leaveTableReasons = LeaveTableReasons.NO_RESPONCE;
                         break;
                     case 3:
-                        leaveTableReasons = LeaveTableReasons.JOINED_ANOTHER_TABLE;
+                        leaveTableReasons = LeaveTableReasons.CONNECTION_LOST;
                         break;
                     case 4:
-                        leaveTableReasons = LeaveTableReasons.NETWORK_FAILURE;
+                        leaveTableReasons = LeaveTableReasons.BOT_PLAYER;
                         break;
                     case 5:
-                        leaveTableReasons = LeaveTableReasons.SERVER_REQUESTED;
+                        leaveTableReasons = LeaveTableReasons.DEALER_EXCEPTION;
                         break;
                     case 6:
-                        leaveTableReasons = LeaveTableReasons.TOOKED_AN_SNG;
+                        leaveTableReasons = LeaveTableReasons.TOURNAMENT_GAME_FINISHED;
                         break;
                     default:
                         reader.ThrowEnumException(typeof(LeaveTableReasons), num);
@@ -669,7 +669,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
         // unchanged, so they read back as the object's defaults.
         if (userId != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(userId, writer);
         }
         string playerName = obj.playerName;
@@ -683,7 +683,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
         {
             // Field 3 varint gives header (3 << 3) | 0 = 0x18. A chipCount of 300 then follows as
             // 0xAC 0x02, so the whole field is 3 bytes.
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             // WriteInt64 uses plain varints with no zigzag, so a negative chip count takes 10
             // bytes.
             ProtoWriter.WriteInt64(chipCount, writer);
@@ -691,13 +691,13 @@ public sealed partial class CCProtocolSerializer : TypeModel
         int numCards = obj.numCards;
         if (numCards != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(numCards, writer);
         }
         int seat = obj.seat;
         if (seat != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteInt32(seat, writer);
         }
         string tableId = obj.tableId;
@@ -711,39 +711,39 @@ public sealed partial class CCProtocolSerializer : TypeModel
         long fbId = obj.fbID;
         if (fbId != 0L)
         {
-            ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
             ProtoWriter.WriteInt64(fbId, writer);
         }
         int gamesPlayed = obj.gamesPlayed;
         if (gamesPlayed != 0)
         {
-            ProtoWriter.WriteFieldHeader(15, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
             ProtoWriter.WriteInt32(gamesPlayed, writer);
         }
         int gamesWon = obj.gamesWon;
         if (gamesWon != 0)
         {
-            ProtoWriter.WriteFieldHeader(16, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
             ProtoWriter.WriteInt32(gamesWon, writer);
         }
         long biggestWin = obj.biggestWin;
         if (biggestWin != 0L)
         {
-            ProtoWriter.WriteFieldHeader(17, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(17, WireType.Variant, writer);
             ProtoWriter.WriteInt64(biggestWin, writer);
         }
         TableType tableType;
-        // REAL is left off the wire. The numbers start at 1, so no TableType is sent as 0.
-        if ((tableType = obj.tableType) != TableType.REAL)
+        // COMPLEX is left off the wire. The numbers start at 1, so no TableType is sent as 0.
+        if ((tableType = obj.tableType) != TableType.COMPLEX)
         {
-            ProtoWriter.WriteFieldHeader(21, WireType.Varint, writer);
-            // REAL maps to 1 and FREEZE to 2. Any other TableType value throws.
+            ProtoWriter.WriteFieldHeader(21, WireType.Variant, writer);
+            // COMPLEX maps to 1 and BALOOT to 2. Any other TableType value throws.
             switch (tableType)
             {
-                case TableType.REAL:
+                case TableType.COMPLEX:
                     ProtoWriter.WriteInt32(1, writer);
                     break;
-                case TableType.FREEZE:
+                case TableType.BALOOT:
                     ProtoWriter.WriteInt32(2, writer);
                     break;
                 default:
@@ -754,14 +754,14 @@ public sealed partial class CCProtocolSerializer : TypeModel
         long tableChips = obj.tableChips;
         if (tableChips != 0L)
         {
-            ProtoWriter.WriteFieldHeader(23, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(23, WireType.Variant, writer);
             ProtoWriter.WriteInt64(tableChips, writer);
         }
         bool didFold = obj.didFold;
         // False is not written.
         if (didFold)
         {
-            ProtoWriter.WriteFieldHeader(24, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(24, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(didFold, writer);
         }
         string imageUrl = obj.imageUrl;

@@ -3,24 +3,13 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace Galbetor.Trix.CC
-{
     public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
     {
         /// <summary>
-        /// Each message type maps to its own integer key. The keys are not consecutive, so they are
-        /// not positions in this list, and a type added here needs a number no other entry uses.
-        /// The enums BidType and Blinds have no entry.
+        /// Each type, message or enum, maps to its own integer key. The static constructor fills
+        /// this table, and the Serialize and Deserialize switches use the same keys.
         /// </summary>
-        static readonly Dictionary<System.Type, int> knownTypes = new Dictionary<System.Type, int>
-                {
-                        {typeof(com.galbetor.trix.protocol.Auth), 0},
-                        {typeof(com.galbetor.trix.protocol.AvailableTables), 1},
-                        {typeof(com.galbetor.trix.protocol.CardMsg), 6},
-                        {typeof(com.galbetor.trix.protocol.CardsDealt), 7},
-                        {typeof(com.galbetor.trix.protocol.ChatMsg), 18},
-                        {typeof(com.galbetor.trix.protocol.CollectedBlind), 22},
-                };
+        static readonly Dictionary<System.Type, int> knownTypes;
         static void Write(com.galbetor.trix.protocol.Auth obj, ProtoBuf.ProtoWriter writer)
         {
                         // Only the exact Auth type is accepted. A derived instance throws instead
@@ -224,27 +213,27 @@ namespace Galbetor.Trix.CC
         {
                         // This writes its own field header as field 1, but the matching Read below
                         // reads only the value, so the caller must consume the header before
-                        // calling Read. Wire numbers 0 to 4 are fixed per member here and do not
-                        // follow the enum's underlying values. Any other value throws rather than
+                        // calling Read. Wire numbers 0 to 4 are fixed per member here and equal
+                        // the enum's underlying values. Any other value throws rather than
                         // writing an unmapped number.
                         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-                        if (value == com.galbetor.trix.protocol.BidType.Check)
+                        if (value == com.galbetor.trix.protocol.BidType.CHECK)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                         }
-                        else if (value == com.galbetor.trix.protocol.BidType.Bet)
+                        else if (value == com.galbetor.trix.protocol.BidType.RAISE)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                         }
-                        else if (value == com.galbetor.trix.protocol.BidType.Fold)
+                        else if (value == com.galbetor.trix.protocol.BidType.FOLD)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                         }
-                        else if (value == com.galbetor.trix.protocol.BidType.Allin)
+                        else if (value == com.galbetor.trix.protocol.BidType.CALL)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                         }
-                        else if (value == com.galbetor.trix.protocol.BidType.Call)
+                        else if (value == com.galbetor.trix.protocol.BidType.ALLIN)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                         }
@@ -259,19 +248,19 @@ namespace Galbetor.Trix.CC
                                     tmp1 = reader.ReadInt32();
                         if(tmp1 == 0)
             {
-                value= com.galbetor.trix.protocol.BidType.Check;
+                value= com.galbetor.trix.protocol.BidType.CHECK;
             } else if(tmp1 == 1)
             {
-                value= com.galbetor.trix.protocol.BidType.Bet;
+                value= com.galbetor.trix.protocol.BidType.RAISE;
             } else if(tmp1 == 2)
             {
-                value= com.galbetor.trix.protocol.BidType.Fold;
+                value= com.galbetor.trix.protocol.BidType.FOLD;
             } else if(tmp1 == 3)
             {
-                value= com.galbetor.trix.protocol.BidType.Allin;
+                value= com.galbetor.trix.protocol.BidType.CALL;
             } else if(tmp1 == 4)
             {
-                value= com.galbetor.trix.protocol.BidType.Call;
+                value= com.galbetor.trix.protocol.BidType.ALLIN;
             } else
             {
                                         // A number outside 0 to 4 throws, so the whole message
@@ -283,43 +272,43 @@ namespace Galbetor.Trix.CC
         static void Write(com.galbetor.trix.protocol.Blinds value, ProtoBuf.ProtoWriter writer)
         {
                         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-                        // The wire value is the blind amount itself, not an index. B50000 goes out
-                        // as varint 50000, which takes three bytes; B1000 takes two and B50000000
+                        // The wire value is the blind amount itself, not an index. BLIND_50000 goes out
+                        // as varint 50000, which takes three bytes; BLIND_1000 takes two and BLIND_50000000
                         // takes four. Changing a number here changes the wire format, and Read
                         // below must change with it.
-                        if (value == com.galbetor.trix.protocol.Blinds.B1000)
+                        if (value == com.galbetor.trix.protocol.Blinds.BLIND_1000)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(1000, writer);
                         }
-                        else if (value == com.galbetor.trix.protocol.Blinds.B10000)
+                        else if (value == com.galbetor.trix.protocol.Blinds.BLIND_10000)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(10000, writer);
                         }
-                        else if (value == com.galbetor.trix.protocol.Blinds.B50000)
+                        else if (value == com.galbetor.trix.protocol.Blinds.BLIND_50000)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(50000, writer);
                         }
-                        else if (value == com.galbetor.trix.protocol.Blinds.B100000)
+                        else if (value == com.galbetor.trix.protocol.Blinds.BLIND_100000)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(100000, writer);
                         }
-                        else if (value == com.galbetor.trix.protocol.Blinds.B500000)
+                        else if (value == com.galbetor.trix.protocol.Blinds.BLIND_500000)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(500000, writer);
                         }
-                        else if (value == com.galbetor.trix.protocol.Blinds.B1000000)
+                        else if (value == com.galbetor.trix.protocol.Blinds.BLIND_1000000)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(1000000, writer);
                         }
-                        else if (value == com.galbetor.trix.protocol.Blinds.B5000000)
+                        else if (value == com.galbetor.trix.protocol.Blinds.BLIND_5000000)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(5000000, writer);
                         }
-                        else if (value == com.galbetor.trix.protocol.Blinds.B10000000)
+                        else if (value == com.galbetor.trix.protocol.Blinds.BLIND_10000000)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(10000000, writer);
                         }
-                        else if (value == com.galbetor.trix.protocol.Blinds.B50000000)
+                        else if (value == com.galbetor.trix.protocol.Blinds.BLIND_50000000)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(50000000, writer);
                         }
@@ -336,31 +325,31 @@ namespace Galbetor.Trix.CC
                         // 2000 or 0, throws instead of producing an undefined Blinds value.
                         if(tmp64 == 1000)
             {
-                value= com.galbetor.trix.protocol.Blinds.B1000;
+                value= com.galbetor.trix.protocol.Blinds.BLIND_1000;
             } else if(tmp64 == 10000)
             {
-                value= com.galbetor.trix.protocol.Blinds.B10000;
+                value= com.galbetor.trix.protocol.Blinds.BLIND_10000;
             } else if(tmp64 == 50000)
             {
-                value= com.galbetor.trix.protocol.Blinds.B50000;
+                value= com.galbetor.trix.protocol.Blinds.BLIND_50000;
             } else if(tmp64 == 100000)
             {
-                value= com.galbetor.trix.protocol.Blinds.B100000;
+                value= com.galbetor.trix.protocol.Blinds.BLIND_100000;
             } else if(tmp64 == 500000)
             {
-                value= com.galbetor.trix.protocol.Blinds.B500000;
+                value= com.galbetor.trix.protocol.Blinds.BLIND_500000;
             } else if(tmp64 == 1000000)
             {
-                value= com.galbetor.trix.protocol.Blinds.B1000000;
+                value= com.galbetor.trix.protocol.Blinds.BLIND_1000000;
             } else if(tmp64 == 5000000)
             {
-                value= com.galbetor.trix.protocol.Blinds.B5000000;
+                value= com.galbetor.trix.protocol.Blinds.BLIND_5000000;
             } else if(tmp64 == 10000000)
             {
-                value= com.galbetor.trix.protocol.Blinds.B10000000;
+                value= com.galbetor.trix.protocol.Blinds.BLIND_10000000;
             } else if(tmp64 == 50000000)
             {
-                value= com.galbetor.trix.protocol.Blinds.B50000000;
+                value= com.galbetor.trix.protocol.Blinds.BLIND_50000000;
             } else
             {
                                         reader.ThrowEnumException(typeof(com.galbetor.trix.protocol.Blinds), tmp64);
@@ -375,25 +364,25 @@ namespace Galbetor.Trix.CC
                             }
                         com.galbetor.trix.protocol.Suit tmp25;
                         tmp25 = obj.suite;
-                                    // Spades has wire number 0 and is treated as the default, so a
-                                    // spades card writes no field 1 at all. A reader that sees no
+                                    // Hearts has wire number 0 and is treated as the default, so a
+                                    // hearts card writes no field 1 at all. A reader that sees no
                                     // field 1 keeps whatever suit the object already holds.
-                                    if(tmp25 != com.galbetor.trix.protocol.Suit.Spades)
+                                    if(tmp25 != com.galbetor.trix.protocol.Suit.HEARTS)
                 {
                                     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-                        if (tmp25 == com.galbetor.trix.protocol.Suit.Spades)
+                        if (tmp25 == com.galbetor.trix.protocol.Suit.HEARTS)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                         }
-                        else if (tmp25 == com.galbetor.trix.protocol.Suit.Hearts)
+                        else if (tmp25 == com.galbetor.trix.protocol.Suit.DIAMONDS)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                         }
-                        else if (tmp25 == com.galbetor.trix.protocol.Suit.Diamonds)
+                        else if (tmp25 == com.galbetor.trix.protocol.Suit.SPADES)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                         }
-                        else if (tmp25 == com.galbetor.trix.protocol.Suit.Clubs)
+                        else if (tmp25 == com.galbetor.trix.protocol.Suit.CLUBS)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                         }
@@ -404,65 +393,65 @@ namespace Galbetor.Trix.CC
                                     }
                         com.galbetor.trix.protocol.Figure tmp34;
                         tmp34 = obj.figure;
-                                    // Figure.Two is treated as the default and left off the wire,
+                                    // Figure.TWO is treated as the default and left off the wire,
                                     // even though its wire number is 2, not 0. On read, an absent
                                     // field 2 leaves figure as the CardMsg was constructed, so a
                                     // Two comes back as Two only if that is the starting value of
                                     // a new CardMsg.
-                                    if(tmp34 != com.galbetor.trix.protocol.Figure.Two)
+                                    if(tmp34 != com.galbetor.trix.protocol.Figure.TWO)
                 {
                                     // This mapping must stay in step with the one in Read, or
                                     // cards change rank on a round trip.
                                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-                        if (tmp34 == com.galbetor.trix.protocol.Figure.Two)
+                        if (tmp34 == com.galbetor.trix.protocol.Figure.TWO)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.Three)
+                        else if (tmp34 == com.galbetor.trix.protocol.Figure.THREE)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.Four)
+                        else if (tmp34 == com.galbetor.trix.protocol.Figure.FOUR)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.Five)
+                        else if (tmp34 == com.galbetor.trix.protocol.Figure.FIVE)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.Six)
+                        else if (tmp34 == com.galbetor.trix.protocol.Figure.SIX)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(6, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.Seven)
+                        else if (tmp34 == com.galbetor.trix.protocol.Figure.SEVEN)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(7, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.Eight)
+                        else if (tmp34 == com.galbetor.trix.protocol.Figure.EIGHT)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(8, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.Nine)
+                        else if (tmp34 == com.galbetor.trix.protocol.Figure.NINE)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(9, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.Ten)
+                        else if (tmp34 == com.galbetor.trix.protocol.Figure.TEN)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(10, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.Jack)
+                        else if (tmp34 == com.galbetor.trix.protocol.Figure.JACK)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(11, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.Queen)
+                        else if (tmp34 == com.galbetor.trix.protocol.Figure.QUEEN)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(12, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.King)
+                        else if (tmp34 == com.galbetor.trix.protocol.Figure.KING)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(13, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.Ace)
+                        else if (tmp34 == com.galbetor.trix.protocol.Figure.ACE)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(14, writer);
                         }
@@ -505,16 +494,16 @@ namespace Galbetor.Trix.CC
                                                 tmp26 = reader.ReadInt32();
                             if(tmp26 == 0)
                 {
-                    tmp27= com.galbetor.trix.protocol.Suit.Spades;
+                    tmp27= com.galbetor.trix.protocol.Suit.HEARTS;
                 } else if(tmp26 == 1)
                 {
-                    tmp27= com.galbetor.trix.protocol.Suit.Hearts;
+                    tmp27= com.galbetor.trix.protocol.Suit.DIAMONDS;
                 } else if(tmp26 == 2)
                 {
-                    tmp27= com.galbetor.trix.protocol.Suit.Diamonds;
+                    tmp27= com.galbetor.trix.protocol.Suit.SPADES;
                 } else if(tmp26 == 3)
                 {
-                    tmp27= com.galbetor.trix.protocol.Suit.Clubs;
+                    tmp27= com.galbetor.trix.protocol.Suit.CLUBS;
                 } else
                 {
                                                 reader.ThrowEnumException(typeof(com.galbetor.trix.protocol.Suit), tmp26);
@@ -538,43 +527,43 @@ namespace Galbetor.Trix.CC
                             // throw.
                             if(tmp35 == 2)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.Two;
+                    tmp36= com.galbetor.trix.protocol.Figure.TWO;
                 } else if(tmp35 == 3)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.Three;
+                    tmp36= com.galbetor.trix.protocol.Figure.THREE;
                 } else if(tmp35 == 4)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.Four;
+                    tmp36= com.galbetor.trix.protocol.Figure.FOUR;
                 } else if(tmp35 == 5)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.Five;
+                    tmp36= com.galbetor.trix.protocol.Figure.FIVE;
                 } else if(tmp35 == 6)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.Six;
+                    tmp36= com.galbetor.trix.protocol.Figure.SIX;
                 } else if(tmp35 == 7)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.Seven;
+                    tmp36= com.galbetor.trix.protocol.Figure.SEVEN;
                 } else if(tmp35 == 8)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.Eight;
+                    tmp36= com.galbetor.trix.protocol.Figure.EIGHT;
                 } else if(tmp35 == 9)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.Nine;
+                    tmp36= com.galbetor.trix.protocol.Figure.NINE;
                 } else if(tmp35 == 10)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.Ten;
+                    tmp36= com.galbetor.trix.protocol.Figure.TEN;
                 } else if(tmp35 == 11)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.Jack;
+                    tmp36= com.galbetor.trix.protocol.Figure.JACK;
                 } else if(tmp35 == 12)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.Queen;
+                    tmp36= com.galbetor.trix.protocol.Figure.QUEEN;
                 } else if(tmp35 == 13)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.King;
+                    tmp36= com.galbetor.trix.protocol.Figure.KING;
                 } else if(tmp35 == 14)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.Ace;
+                    tmp36= com.galbetor.trix.protocol.Figure.ACE;
                 } else
                 {
                                                 reader.ThrowEnumException(typeof(com.galbetor.trix.protocol.Figure), tmp35);
@@ -918,4 +907,3 @@ namespace Galbetor.Trix.CC
                                     return obj;
             }
         }
-}
