@@ -1,0 +1,41 @@
+// Stand-in for Unity Ads (UnityEngine.Advertisements): every placement has a video ready, and a video shown finishes as watched (ShowResult.Finished) on a later frame; Show is logged with "[Ads]".
+using System;
+using SdkStandIns;
+
+namespace UnityEngine.Advertisements
+{
+    public enum ShowResult
+    {
+        Failed,
+        Skipped,
+        Finished
+    }
+
+    public class ShowOptions
+    {
+        public Action<ShowResult> resultCallback { get; set; }
+
+        public string gamerSid { get; set; }
+    }
+
+    public static class Advertisement
+    {
+        public static bool IsReady(string placementId)
+        {
+            return true;
+        }
+
+        public static void Show(string placementId, ShowOptions options)
+        {
+            Debug.Log("[Ads] Unity Ads Show " + placementId + " for gamer " + options.gamerSid);
+            Later.Run(() =>
+            {
+                Debug.Log("[Ads] Unity Ads " + placementId + " watched to the end");
+                if (options.resultCallback != null)
+                {
+                    options.resultCallback(ShowResult.Finished);
+                }
+            });
+        }
+    }
+}
