@@ -1,7 +1,7 @@
 // Stand-in for the Facebook SDK (Facebook.Unity): a plain sign-in with no network; the user, friends and requests come from a JSON file.
 //
 // The setting (environment variable) FB_FRIENDS_FILE names a UTF-8 JSON file of this form; every key
-// may be left out:
+// may be left out; ids are digits, as the game reads a user's id as a number:
 //   {
 //     "token": "token-of-sam",                     access token that login hands out (default "stand-in-token")
 //     "id": "1001", "name": "Sam Player",          the signed-in user (default id "1", name "Player")
@@ -9,7 +9,7 @@
 //       { "id": "1002", "name": "Lee Friend", "installed": true },   installed (default true): in /me/friends
 //       { "id": "1003", "name": "Kim Other", "installed": false }   not installed: in /me/invitable_friends
 //     ],
-//     "invitable_friends": [ { "id": "inv-1", "name": "Ann Else" } ],   also in /me/invitable_friends
+//     "invitable_friends": [ { "id": "2001", "name": "Ann Else" } ],   also in /me/invitable_friends
 //     "apprequests": [ { "id": "555_1001", "message": "..." } ]         requests waiting for the user
 //   }
 // Any person (the user, a friend) may also have "first_name" (default: the first word of "name") and

@@ -36,7 +36,15 @@ namespace SdkStandIns
             queued = new List<Action>();
             foreach (Action answer in now)
             {
-                answer();
+                // An answer whose callback throws does not keep the others from running.
+                try
+                {
+                    answer();
+                }
+                catch (Exception e)
+                {
+                    Debug.LogException(e);
+                }
             }
         }
     }
