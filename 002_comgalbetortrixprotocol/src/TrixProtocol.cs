@@ -430,6 +430,8 @@ namespace com.galbetor.trix.protocol
 
   /// <summary>
   /// CHECK is 0, so a bid whose type field is missing decodes as CHECK rather than failing.
+  /// BLIND and TOTAL come after the wire values: the client shows a blind and a payout with them,
+  /// and they are never sent.
   /// </summary>
   [global::ProtoBuf.ProtoContract(Name=@"BidType")]
   public enum BidType
@@ -448,7 +450,13 @@ namespace com.galbetor.trix.protocol
     CALL = 3,
     
     [global::ProtoBuf.ProtoEnum(Name=@"ALLIN", Value=4)]
-    ALLIN = 4
+    ALLIN = 4,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"BLIND", Value=5)]
+    BLIND = 5,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"TOTAL", Value=6)]
+    TOTAL = 6
   }
 
   /// <summary>

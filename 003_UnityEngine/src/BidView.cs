@@ -31,13 +31,13 @@ public class BidView : MonoBehaviour
         // Check type first
         switch (type)
         {
-            case com.galbetor.trix.protocol.BidType.RETREAT:
+            case com.galbetor.trix.protocol.BidType.FOLD:
                 Message.text = "انسحب";
                 Message.gameObject.SetActive(true);
                 Amount.gameObject.SetActive(false);
                 CoinsImage.gameObject.SetActive(false);
                 break;
-            case com.galbetor.trix.protocol.BidType.PASS:
+            case com.galbetor.trix.protocol.BidType.CHECK:
                 Message.text = "بس";
                 Message.gameObject.SetActive(true);
                 Amount.gameObject.SetActive(false);

@@ -202,19 +202,19 @@ public class Brain
 		{
 			switch ((GameType)this.gameType) 
 			{
-			case GameType.BALOOT:
+			case GameType.HOKOMC:
 				hokomSuite = 3;
 				break;
  
-			case GameType.HOKOMC:
+			case GameType.HOKOMD:
 				hokomSuite = 1;
 				break;
  
-			case GameType.HOKOMD:
+			case GameType.HOKOMH:
 				hokomSuite = 0;
 				break;
  
-			case GameType.HOKOME:
+			case GameType.HOKOMS:
 				hokomSuite = 2;
 				break;
  
@@ -230,16 +230,16 @@ public class Brain
 	{
 		switch (error) 
 		{
-		case SitdownFailType.not_enough_xp:
+		case SitdownFailType.NOT_ENOUGH_EXPERIENCE:
 			GlobalEventManager.Broadcast<string>(GlobalEvent.SHOW_MESSAGE, "ليس لديك خبرة كافية");
 			break;
-		case SitdownFailType.table_full:
+		case SitdownFailType.TABLE_FULL:
 			GlobalEventManager.Broadcast<string>(GlobalEvent.SHOW_MESSAGE, "الطاولة ممتلئة");
 			break;
-		case SitdownFailType.not_enough_money:
+		case SitdownFailType.NOT_ENOUGH_CHIPS:
 			GlobalEventManager.Broadcast<string>(GlobalEvent.SHOW_MESSAGE, "ليس لديك ذراهم كافية");
 			break;
-		case SitdownFailType.seat_reserved:
+		case SitdownFailType.SEAT_TAKEN:
 			GlobalEventManager.Broadcast<string>(GlobalEvent.SHOW_MESSAGE, "المقعد محجوز");
 			break;
 		default:
@@ -282,7 +282,7 @@ public class Brain
 		{
 			// A leave for lack of money is logged only as NO_MORE_CHIPS. Otherwise a ROUND_END
 			// "left" event is sent, but only once GameStarted has run.
-			if(reason == LeaveTableReasons.NOT_ENOUGH_MONEY)
+			if(reason == LeaveTableReasons.NOT_ENOUGH_CHIPS_REMAINING)
 			{
 				Dictionary<string, object> props = new Dictionary<string, object>();
 				props.Add("tableId", tableId);

@@ -494,7 +494,7 @@ public class CardsManager : MonoBehaviour {
 		Brain brain = Brain.Instance;
 		// In non-trix games, once a suit has been led, check whether the hand can follow it and
 		// whether it holds a trump above the highest one on the table.
-		if (brain.gameType != (int)GameType.GAME_TRIX && brain.currentSuite != -1) {
+		if (brain.gameType != (int)GameType.TRIX && brain.currentSuite != -1) {
 			for (int i = 0; i < currentPlayerCards.Count; i++) {
 				card = currentPlayerCards [i];
 				if (card.Suite == brain.currentSuite) {
@@ -511,10 +511,10 @@ public class CardsManager : MonoBehaviour {
 		for (int i = 0; i < currentPlayerCards.Count; i++) {
 			card = currentPlayerCards [i];
 			switch (brain.gameType) {
-			case (int)GameType.GAME_HOKOM_HEARTS:
-			case (int)GameType.GAME_HOKOM_TRICKS:
-			case (int)GameType.GAME_HOKOM_TRICKS_KING:
-			case (int)GameType.GAME_HOKOM_KINGS:
+			case (int)GameType.HOKOMH:
+			case (int)GameType.HOKOMC:
+			case (int)GameType.HOKOMD:
+			case (int)GameType.HOKOMS:
 				allCardsDisabled = false;
 				if (hasSuite) {
 					// When following suit is possible, off-suit cards are disabled. A trump of the
@@ -534,7 +534,7 @@ public class CardsManager : MonoBehaviour {
 			// In trix a card is playable if it extends its suit's run by one below the minimum or
 			// one above the maximum, or if it is a jack. With an untouched suit the bounds are -1,
 			// so only the jack qualifies there.
-			case (int)GameType.GAME_TRIX:  //-- check the min and max cards in their suits. if card is less than +1 or greater than -1 it can be placed --//
+			case (int)GameType.TRIX:  //-- check the min and max cards in their suits. if card is less than +1 or greater than -1 it can be placed --//
 				//--check J as well since it can be played any time. server has the procedure here to remember when it has been played. we should not check it here --//
 				if (((trixMinCards [card.Suite]) - 1 == card.Figure) ||
 					((trixMaxCards [card.Suite]) + 1 == card.Figure) ||
@@ -606,7 +606,7 @@ public class CardsManager : MonoBehaviour {
 	public void PlayCard(GameCard card){
 		// During the doubling period a click doubles the card instead of playing it. The card
 		// leaves the seat list but stays in currentPlayerCards.
-		if (Brain.Instance.gameType == (int)GameType.GAME_DOUBLING && isDoublingPeriod) {
+		if (Brain.Instance.gameType == (int)GameType.COM && isDoublingPeriod) {
 			card.ActivateCard (false);
 			card.ShowTransparent (false);
 			RemovefromPlayerCards (card, PlayerManager.Instance.Player.Seat, true);
@@ -692,7 +692,7 @@ public class CardsManager : MonoBehaviour {
 		if (PlayerManager.Instance.Player.Seat != seat) {
 			card.ScaleForPlaying ();
 		}
-		if (selectedGameType == (int)GameType.GAME_TRIX) {
+		if (selectedGameType == (int)GameType.TRIX) {
 			// -1 marks an untouched suit. The first card played in that suit sets both min and
 			// max.
 			if ((card.Figure < trixMinCards [card.Suite]) || (trixMinCards [card.Suite] == -1)) {
@@ -704,7 +704,7 @@ public class CardsManager : MonoBehaviour {
 			TrixTablePanel.AddCard (card,animated);
 		} else {
 			//-- set hokomHighestRank if there is a higher rank hokom card (only for hokom games) --//
-			if(selectedGameType==(int)GameType.GAME_HOKOM_HEARTS || selectedGameType == (int)GameType.GAME_HOKOM_TRICKS || selectedGameType == (int)GameType.GAME_HOKOM_TRICKS_KING || selectedGameType == (int)GameType.GAME_HOKOM_KINGS){
+			if(selectedGameType==(int)GameType.HOKOMH || selectedGameType == (int)GameType.HOKOMC || selectedGameType == (int)GameType.HOKOMD || selectedGameType == (int)GameType.HOKOMS){
 				int currentCardRank = GetCardHokomRank(card,Brain.Instance.currentSuite,Brain.Instance.hokomSuite);
 				if(currentCardRank > hokomHighestRank){
 					hokomHighestRank = currentCardRank;
@@ -722,7 +722,7 @@ public class CardsManager : MonoBehaviour {
 
 	private void CollectTrick(int collectorSeat,List<int> scores){
 		int selectedGameType = Brain.Instance.gameType;
-		if (selectedGameType != (int)GameType.GAME_TRIX) {
+		if (selectedGameType != (int)GameType.TRIX) {
 			// This is the only reset point for the highest trump, so it must happen before the
 			// next trick's cards are placed.
 			hokomHighestRank = 0; //-- reset this also for trick,hearts etc. games just in case. it is not reset anywhere else and should be set to zero on every new trick --//
@@ -813,7 +813,7 @@ public class CardsManager : MonoBehaviour {
 			PlaceDoubledCardsForPlayer (seat); //--- the doubled cards must be placed also --//
 			int selectedGameType = Brain.Instance.gameType;
 			// The table positions are recomputed after one frame, once the layout has updated.
-			if (selectedGameType != (int)GameType.GAME_TRIX && seat != 0) {  //--- server removes cards from the table and from gamehand of a player who left, so we should also reposition his correct cards on the table. we cannot do it in ROUND_ENDED --//
+			if (selectedGameType != (int)GameType.TRIX && seat != 0) {  //--- server removes cards from the table and from gamehand of a player who left, so we should also reposition his correct cards on the table. we cannot do it in ROUND_ENDED --//
 				StartCoroutine (RearrangeTableCards ());
 			}
 		}
@@ -853,7 +853,7 @@ public class CardsManager : MonoBehaviour {
 			}
 			playerDobuledCards.Clear ();
 		}
-		if (Brain.Instance.gameType == (int)GameType.GAME_TRIX) {
+		if (Brain.Instance.gameType == (int)GameType.TRIX) {
 			// Trix cards are recycled and the run bounds reset only after the trix panel has faded
 			// out.
 			TweenAnimator.AddAnimation (new AlphaTweenAnimation (TrixTablePanel.Group, 0f, 0.2f, 0f, () => {

@@ -91,7 +91,7 @@ public class OtherRaiseBetPopup : MonoBehaviour
     {
         if (allIn)
         {
-            callback(BidType.ALL_IN, (long)tableChips);
+            callback(BidType.ALLIN, (long)tableChips);
         }
         else
         {
@@ -103,7 +103,7 @@ public class OtherRaiseBetPopup : MonoBehaviour
 
     public void AllinBid()
     {
-        callback(BidType.ALL_IN, (long)tableChips);
+        callback(BidType.ALLIN, (long)tableChips);
         Hide();
     }
 
@@ -117,7 +117,7 @@ public class OtherRaiseBetPopup : MonoBehaviour
         //all in
         if (newTotalAmount == tableChips)
         {
-            callback(BidType.ALL_IN, (long)tableChips);
+            callback(BidType.ALLIN, (long)tableChips);
         }
         else
         {

@@ -68,8 +68,8 @@ public class PlayerManager
 		Player.ConsecutiveLoginDays = userJsonNode["consecutiveLoginDays"].AsInt;
 		ExperienceManager.GameGiftsCount = data ["playerGameGiftsCount"].AsInt;
 		ExperienceManager.CreateExperienceFromJSONObject (data["playerExperiences"].AsArray);
-		CreateUserAlreadyOpenedTerritories(data["userOpenedTerritories"].AsArray, TableType.TABLE_TYPE_KALIMAT);
-		CreateUserAlreadyOpenedTerritories(data["balootUserOpenedTerritories"].AsArray, TableType.TABLE_TYPE_THREE_CARD);
+		CreateUserAlreadyOpenedTerritories(data["userOpenedTerritories"].AsArray, TableType.COMPLEX);
+		CreateUserAlreadyOpenedTerritories(data["balootUserOpenedTerritories"].AsArray, TableType.BALOOT);
 		Player.SentFeedback = data["alreadySentFeedback"].AsBool;
 	}
 

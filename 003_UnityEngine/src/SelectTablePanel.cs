@@ -89,16 +89,16 @@ public class SelectTablePanel : MonoBehaviour {
     }
 
     void UpdatePlayerVIP() {
-        SetTableType(VIPManager.SubscribedUser ? QueryTableType.QUERY_TABLE_TYPE_ONLY_VIP : QueryTableType.QUERY_TABLE_TYPE_ALL);
+        SetTableType(VIPManager.SubscribedUser ? QueryTableType.VIP : QueryTableType.ALL);
     }
 
     void SetTableType(QueryTableType queryType) {
         this.queryType = queryType;
         switch(queryType) {
-            case QueryTableType.QUERY_TABLE_TYPE_ONLY_VIP:
+            case QueryTableType.VIP:
                 VIPSelector.text = "طاولة VIP";
                 break;
-            case QueryTableType.QUERY_TABLE_TYPE_ONLY_NORMAL:
+            case QueryTableType.NORMAL:
                 VIPSelector.text = "طاولة عادية";
                 break;
             default:
@@ -190,7 +190,7 @@ public class SelectTablePanel : MonoBehaviour {
 
         // With a VIP-only or normal-only filter the bucket is already one kind, so the first four
         // are kept as they are.
-        if (queryType != QueryTableType.QUERY_TABLE_TYPE_ALL) {
+        if (queryType != QueryTableType.ALL) {
             return tables.GetRange(0, 4);
         }
 

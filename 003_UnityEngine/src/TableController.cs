@@ -143,21 +143,21 @@ public class TableController : MonoBehaviour {
 
     /// <summary>
     /// Restores the visible state for a user joining mid-game, based on the current table state;
-    /// WaitingForPlayers needs nothing extra.
+    /// IDLE needs nothing extra.
     /// </summary>
     private void UserJoinedRunningGame() {
         
         GameTypeView.SetType(Brain.Instance.gameType);
         ZoomIn(0);
 
-        switch (Brain.Instance.tableState) {
-            case TableState.WaitingForPlayers:
+        switch ((TableState)Brain.Instance.tableState) {
+            case TableState.IDLE:
                 break;
-            case TableState.DeclareBlinds:
+            case TableState.GAMBLING:
                 PotView.ShowPot(true);
                 break;
-            case TableState.Play:
-            case TableState.CalculateScore:
+            case TableState.PLAYING:
+            case TableState.RESULTS:
                 PotView.ShowPot(false);
                 GameTypeView.gameObject.SetActive(true);
                 break;
@@ -273,7 +273,7 @@ public class TableController : MonoBehaviour {
         }
         for (int i = 0; i < PlayersViews.Count; i++) {
             PlayerView view = PlayersViews[i];
-            view.UpdatePosition(i);
+            view.UpdatePosition(i, false);
             view.transform.position = positions[i];
         }
         
@@ -320,7 +320,7 @@ public class TableController : MonoBehaviour {
 
     private void HandleCollectedBlind(int seat, int blind) {
         InfoLabel.gameObject.SetActive(false);
-        PotView.SetBid(BidType.BT_BLIND, blind, seat, PlayersViews[seat].transform.position);
+        PotView.SetBid(BidType.BLIND, blind, seat, PlayersViews[seat].transform.position);
         PlayersViews[seat].UpdateTableChips();
         GlobalEventManager.Broadcast(GlobalEvent.PLAY_COINS_SOUND);
     }
@@ -379,25 +379,25 @@ public class TableController : MonoBehaviour {
         long totalBets = (long)data[3];
         totalAmount = totalBets;
         PotView.SetBid(type, amount, seat, PlayersViews[seat].transform.position);
-        if (type == BidType.BT_FOLD) {
+        if (type == BidType.FOLD) {
             PlayersViews[seat].DidFold();
         } else {
             PlayersViews[seat].UpdateTableChips();
         }
         switch (type) {
-            case BidType.BT_RAISE:
+            case BidType.RAISE:
                 GlobalEventManager.Broadcast(GlobalEvent.PLAY_COINS_SOUND);
                 break;
-            case BidType.BT_BLIND:
+            case BidType.BLIND:
                 GlobalEventManager.Broadcast(GlobalEvent.PLAY_COINS_SOUND);
                 break;
-            case BidType.BT_CALL:
+            case BidType.CALL:
                 GlobalEventManager.Broadcast(GlobalEvent.PLAY_COINS_SOUND);
                 break;
-            case BidType.BT_FOLD:
+            case BidType.FOLD:
                 GlobalEventManager.Broadcast(GlobalEvent.PLAY_FOLD_SOUND);
                 break;
-            case BidType.BT_PASS:
+            case BidType.CHECK:
                 GlobalEventManager.Broadcast(GlobalEvent.PLAY_PASS_SOUND);
                 break;
         }

@@ -1,0 +1,4 @@
+// Imported by the notification and daily-bonus popups, which use no type from it.
+namespace CasinoProtocol
+{
+}
