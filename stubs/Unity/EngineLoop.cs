@@ -40,7 +40,7 @@ namespace UnityEngine
         static int pendingScene = -1;
         internal static int activeScene;
         static bool building, cloning;
-        static int depth, frame;
+        static int depth, frame, phase;
         static float fixedTime;
         static PointerAction currentAction;
         internal static PointerEventData lastPointer;
@@ -66,6 +66,8 @@ namespace UnityEngine
             Time.deltaTime = deltaTime * Time.timeScale;
             Time.time += Time.deltaTime;
             currentAction = pointerActions.Count > 0 ? pointerActions.Dequeue() : null;
+            if (currentAction != null && EventSystem.current == null)
+                EventSystem.current = new GameObject("EventSystem").AddComponent<EventSystem>();
             Input.Apply(currentAction?.kind ?? 0, currentAction?.target, currentAction?.delta ?? Vector2.zero);
 
             RunStarts();
@@ -360,15 +362,17 @@ namespace UnityEngine
             }
         }
 
-        // Fields Unity would serialize: public or [SerializeField], not static, readonly, const or [NonSerialized].
+        // Fields Unity would serialize: public or [SerializeField], not static, readonly or [NonSerialized];
+        // the engine's own components keep all their state.
         static IEnumerable<FieldInfo> SerializedFields(Type type, bool withEngineFields)
         {
             for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
             {
-                if (!withEngineFields && t.Assembly == typeof(EngineLoop).Assembly) continue;
+                bool engine = t.Assembly == typeof(EngineLoop).Assembly;
+                if (engine && !withEngineFields) continue;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                    if (!f.IsInitOnly && (f.Attributes & FieldAttributes.NotSerialized) == 0 && (f.IsPublic || f.IsDefined(typeof(SerializeField), false))
-                        && !typeof(Delegate).IsAssignableFrom(f.FieldType))
+                    if (!typeof(Delegate).IsAssignableFrom(f.FieldType) && (engine || !f.IsInitOnly
+                        && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.IsDefined(typeof(SerializeField), false))))
                         yield return f;
             }
         }
@@ -507,27 +511,39 @@ namespace UnityEngine
             }
             object wait = c.routine.Current;
             c.frame = frame;
+            c.phase = phase;
             c.wait = wait is IEnumerator nested ? StartCoroutine(c.owner, nested) : wait;
             if (wait is WaitForSeconds seconds) c.resumeAt = Time.time + seconds.seconds;
         }
 
+        // Waits end in the coroutine pass after Update, or in the end-of-frame pass; none ends in the pass it began in,
+        // except waiting for another coroutine, which goes on as soon as that one finishes.
         static bool Ready(Coroutine c, bool endOfFrame)
         {
-            if (c.wait is WaitForEndOfFrame) return endOfFrame;
+            if (c.wait is Coroutine child) return child.done;
+            if (c.wait is WaitForEndOfFrame) return endOfFrame && c.phase != phase;
             if (endOfFrame || frame <= c.frame) return false;
             switch (c.wait)
             {
                 case WaitForSeconds _: return Time.time >= c.resumeAt;
                 case WWW www: return www.isDone;
-                case Coroutine child: return child.done;
                 default: return true;
             }
         }
 
         static void RunCoroutines(bool endOfFrame)
         {
-            foreach (Coroutine c in coroutines.ToArray())
-                if (!c.done && Ready(c, endOfFrame)) Step(c);
+            phase++;
+            for (bool again = true; again;)
+            {
+                again = false;
+                foreach (Coroutine c in coroutines.ToArray())
+                    if (!c.done && Ready(c, endOfFrame))
+                    {
+                        Step(c);
+                        again = true;
+                    }
+            }
             coroutines.RemoveAll(c => c.done);
         }
 
@@ -570,12 +586,7 @@ namespace UnityEngine
 
         static void Dispatch(PointerAction action)
         {
-            EventSystem system = EventSystem.current;
-            if (system == null)
-            {
-                system = new GameObject("EventSystem").AddComponent<EventSystem>();
-                EventSystem.current = system;
-            }
+            EventSystem system = EventSystem.current ?? (EventSystem.current = new GameObject("EventSystem").AddComponent<EventSystem>());
             Vector2 mouse = Input.mousePosition;
             if (action.kind == 1)
             {

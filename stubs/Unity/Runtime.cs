@@ -39,7 +39,7 @@ namespace UnityEngine
 
         public static void LogException(Exception exception)
         {
-            EngineLoop.Exceptions.Add(exception);
+            lock (EngineLoop.Exceptions) EngineLoop.Exceptions.Add(exception);
             Console.WriteLine("Exception: " + exception);
         }
     }
@@ -163,7 +163,7 @@ namespace UnityEngine
         internal System.Collections.IEnumerator routine;
         internal object wait;
         internal float resumeAt;
-        internal int frame;
+        internal int frame, phase;
         internal bool done;
         internal Coroutine() { }
     }

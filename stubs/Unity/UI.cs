@@ -276,14 +276,11 @@ namespace UnityEngine.UI
     public class InputField : Selectable
     {
         public class OnChangeEvent : UnityEvent<string> { }
-        public class SubmitEvent : UnityEvent<string> { }
 
         [SerializeField] string m_Text = "";
         [SerializeField] OnChangeEvent m_OnValueChanged = new OnChangeEvent();
-        [SerializeField] SubmitEvent m_OnEndEdit = new SubmitEvent();
 
         public OnChangeEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
-        public SubmitEvent onEndEdit { get { return m_OnEndEdit; } set { m_OnEndEdit = value; } }
 
         public string text
         {
