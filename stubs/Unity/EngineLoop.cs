@@ -282,6 +282,8 @@ namespace UnityEngine
             finally { building = false; }
             foreach (MonoBehaviour mb in behaviours.ToArray())
                 if (!mb.destroyed && mb.gameObject.activeInHierarchy) Awake(mb);
+            try { SceneManagement.SceneManager.RaiseSceneLoaded(index); }
+            catch (Exception e) { Debug.LogException(e); }
         }
 
         // ---- Instantiate ----
