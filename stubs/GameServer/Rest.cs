@@ -354,6 +354,7 @@ namespace GameServer
 					if (user.Chips < State.COMPETITION_FEE) throw new Refused(403, "not enough chips");
 					user.Chips -= State.COMPETITION_FEE;
 					user.JoinedCompetition = true;
+					user.CompetitionScore = Math.Max(0, user.CompetitionScore);
 					return Reply(new JsonObject { ["chips"] = user.Chips, ["diamonds"] = user.Diamonds });
 				case "viewcompetitionscores":
 					foreach (string fbId in Ids(p["toHandleIds"])) State.Friend(fbId, user);

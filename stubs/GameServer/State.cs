@@ -294,7 +294,7 @@ namespace GameServer
 			FriendGifts.Add(new FriendGift
 			{
 				FromFbId = fbIdText, ToFbId = asking.FbId.ToString(),
-				RequestId = "g" + NowMs() + "_" + asking.FbId, SendTime = NowMs()
+				RequestId = "g" + fbIdText + "_" + asking.FbId, SendTime = NowMs()
 			});
 			return friend;
 		}
@@ -378,7 +378,6 @@ namespace GameServer
 			}
 			foreach (User user in joined)
 			{
-				user.JoinedCompetition = false;
 				user.CompetitionScore = user.Simulated ? random.Next(0, 500) : 0;
 				user.JoinedCompetition = user.Simulated;
 			}
