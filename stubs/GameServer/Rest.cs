@@ -29,6 +29,7 @@ namespace GameServer
 		{
 			HttpListener listener = new HttpListener();
 			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			listener.Prefixes.Add("http://localhost:" + port + "/");
 			listener.Start();
 			Task.Run(async () =>
 			{

@@ -1,7 +1,10 @@
 // Stand-in for the game's servers: the small in-memory state (users, gifts, store, packages, competition) behind REST and socket.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text.Json;
+using System.Text.Json.Nodes;
 
 namespace GameServer
 {
@@ -103,7 +106,7 @@ namespace GameServer
 		public static readonly List<User> Users = new List<User>();
 		public static readonly List<GameGift> GameGifts = new List<GameGift>();
 		public static readonly List<FriendGift> FriendGifts = new List<FriendGift>();
-		static int nextUserId = 1001;
+		static int nextUserId = 5001;
 		static int nextGiftId = 1;
 		static int nextPurchaseId = 1;
 		static int simulatedCount;
@@ -181,8 +184,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The Facebook id is the session token itself when it is digits, otherwise a stable digits
-		/// id made from it (the stand-in has no Graph API to ask).
+		/// Another session's Facebook id is the token itself when it is digits, otherwise a stable
+		/// digits id made from it (there is no Graph API to ask).
 		/// </summary>
 		public static long FbIdFromSession(string session)
 		{
@@ -196,10 +199,40 @@ namespace GameServer
 			return 100000000000000L + (long)(hash % 900000000000000UL);
 		}
 
+		/// <summary>
+		/// The Facebook stand-in's account file (setting FB_FRIENDS_FILE), read with the same
+		/// defaults, so that its token signs in as its user id and friends get their names.
+		/// </summary>
+		static JsonObject FacebookFile()
+		{
+			string path = Environment.GetEnvironmentVariable("FB_FRIENDS_FILE");
+			try
+			{
+				return string.IsNullOrEmpty(path) ? new JsonObject() : JsonNode.Parse(File.ReadAllText(path)) as JsonObject ?? new JsonObject();
+			}
+			catch (Exception e) when (e is IOException || e is JsonException)
+			{
+				Program.Log("FB_FRIENDS_FILE not read: " + e.Message);
+				return new JsonObject();
+			}
+		}
+
+		static string FacebookName(JsonObject file, string fbId)
+		{
+			foreach (string list in new[] { "friends", "invitable_friends" })
+			{
+				JsonNode person = (file[list] as JsonArray)?.FirstOrDefault(one => (string)one?["id"] == fbId);
+				if (person != null) return (string)person["name"];
+			}
+			return null;
+		}
+
 		/// <summary>Finds the user of a Facebook session, creating it on first sight.</summary>
 		public static User Login(string session, string platform)
 		{
-			long fbId = FbIdFromSession(session);
+			JsonObject file = FacebookFile();
+			bool account = session == ((string)file["token"] ?? "stand-in-token");
+			long fbId = account ? long.Parse((string)file["id"] ?? "1") : FbIdFromSession(session);
 			User user = Users.FirstOrDefault(u => u.FbId == fbId && !u.Simulated);
 			if (user == null)
 			{
@@ -212,7 +245,7 @@ namespace GameServer
 				}
 				else
 				{
-					user = NewUser(fbId, "Player " + nextUserId);
+					user = NewUser(fbId, account ? (string)file["name"] ?? "Player" : "Player " + nextUserId);
 					user.Chips = NEW_USER_CHIPS;
 					user.Diamonds = NEW_USER_DIAMONDS;
 				}
@@ -271,7 +304,7 @@ namespace GameServer
 			long fbId;
 			if (!long.TryParse(fbIdText, out fbId)) return null;
 			Random r = new Random((int)(fbId % int.MaxValue));
-			friend = NewUser(fbId, "Friend " + fbIdText.Substring(Math.Max(0, fbIdText.Length - 4)));
+			friend = NewUser(fbId, FacebookName(FacebookFile(), fbIdText) ?? "Friend " + fbIdText.Substring(Math.Max(0, fbIdText.Length - 4)));
 			friend.Simulated = true;
 			friend.NewUser = false;
 			friend.Chips = r.Next(5, 500) * 1000;

@@ -156,7 +156,7 @@ namespace GameServer
 		// QueryTables → AvailableTables filtered by blind, table type and VIP / normal / all.
 		public static void Query(Session session, QueryTables query)
 		{
-			session.User.LatestGamePlayed = (int)query.tableType;
+			if (Enum.IsDefined(query.tableType)) session.User.LatestGamePlayed = (int)query.tableType;
 			AvailableTables answer = new AvailableTables();
 			answer.tables.AddRange(all.Where(t => t.Blind == (int)query.blind && t.Type == query.tableType
 				&& (query.queryTableType == QueryTableType.ALL || t.Vip == (query.queryTableType == QueryTableType.VIP)))
@@ -168,7 +168,7 @@ namespace GameServer
 		public static void PlayNow(Session session, PlayNow request)
 		{
 			User user = session.User;
-			user.LatestGamePlayed = (int)request.tableType;
+			if (Enum.IsDefined(request.tableType)) user.LatestGamePlayed = (int)request.tableType;
 			Table table = all.Where(t => t.Type == request.tableType && (!t.Vip || IsVip(user)) && !t.Running && Players(t) < 4
 					&& (t.Blind * 10L <= user.Chips || t.Blind == (int)Blinds.BLIND_1000))
 				.OrderByDescending(t => t.Blind).ThenByDescending(Players).FirstOrDefault();
