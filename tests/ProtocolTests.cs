@@ -78,6 +78,7 @@ public class ProtocolTests
         }
         foreach (BidType b in Enum.GetValues(typeof(BidType)))
         {
+            if (b > BidType.ALLIN) continue; // display values (BLIND, TOTAL) never go on the wire
             Assert.Equal(new byte[] { 0x08, (byte)b }, Bytes(b));
             Assert.Equal(b, Back<BidType>(Bytes(b)));
             var bid = Bytes(new PlayerPlacedBid { type = b });
