@@ -58,6 +58,8 @@ public class SocketCommunicator : MonoBehaviour
 	/// Offset in memStream of the current message's length prefix.
 	/// </summary>
 	private long startReadPosition;
+	//Bytes taken by the current message's length prefix
+	private long prefixLength;
 
 	/// <summary>
 	/// Set by HandleDisconnect, which can run on the read callback. Update consumes it so Brain
@@ -105,6 +107,7 @@ public class SocketCommunicator : MonoBehaviour
 			iAsyncResult = stream.BeginRead(readBuffer, 0, READ_BUFFER_SIZE, asyncCallback = new AsyncCallback(DoRead), null );
 
 			Debug.Log("Connection Succeeded");
+			conncetionTrialTimes = 0;
 			// Auth must be the first message on a new link.
 			AuthenticatePlayer(authToken);
 			// First heartbeat after 10 s, then every 10 s. Update cancels it on disconnect.
@@ -130,6 +133,7 @@ public class SocketCommunicator : MonoBehaviour
 			}
 			else
 			{
+				conncetionTrialTimes = 0;
 				Brain.Instance.ConnectionFailed();
 			}
 		}
@@ -176,19 +180,19 @@ public class SocketCommunicator : MonoBehaviour
 	/// </summary>
 	private void DoRead(IAsyncResult ar)
 	{
-		if(client.GetStream() == null)
-		{
-			return;
-		}
-
-		if(!client.Connected)
-		{
-			return;
-		}
-
 		int BytesRead = 0;
 		try
 		{
+			if(client.GetStream() == null)
+			{
+				return;
+			}
+
+			if(!client.Connected)
+			{
+				return;
+			}
+
 			//Then we use Socket.EndRead to figure out how many bytes we have read
 			//that we can use
 			NetworkStream ns = client.GetStream();
@@ -224,11 +228,12 @@ public class SocketCommunicator : MonoBehaviour
 				{
 					startReadPosition = memStream.Position;
 					activeMessageLength = ProtoReader.DirectReadVarintInt32(memStream);
+					prefixLength = memStream.Position - startReadPosition;
 				}
 
-				// Deserialize only once the bytes from the prefix onward cover the body. For
-				// example, a 1-byte prefix of 40 needs 41 buffered bytes.
-				if(activeMessageLength > 0 && activeMessageLength < (memStream.Length - startReadPosition))
+				// Deserialize only once the bytes from the prefix onward cover the prefix and the
+				// body. For example, a 2-byte prefix of 200 needs 202 buffered bytes.
+				if(prefixLength + activeMessageLength <= (memStream.Length - startReadPosition))
 				{
 					// DeserializeWithLengthPrefix reads the prefix itself, so rewind to it.
 					memStream.Position = startReadPosition;
@@ -240,8 +245,8 @@ public class SocketCommunicator : MonoBehaviour
 				}
 				else
 				{
-					// Incomplete message: keep activeMessageLength and startReadPosition for the
-					// next read and leave Position at the end so new bytes append.
+					// Incomplete message: keep activeMessageLength, prefixLength and startReadPosition
+					// for the next read and leave Position at the end so new bytes append.
 					memStream.Position = tempPosition;
 					break;
 				}
@@ -262,7 +267,6 @@ public class SocketCommunicator : MonoBehaviour
 			Debug.Log ("Exception while reading message " + e.StackTrace);
 			// Discard any half-read message state before closing.
 			activeMessageLength = 0;
-			asyncCallback.EndInvoke(iAsyncResult);
 			HandleDisconnect();
 		}
 	}
@@ -298,13 +302,15 @@ public class SocketCommunicator : MonoBehaviour
 		{
 			activeMessageLength = 0;
 		}
+		// The next link starts with an empty buffer, not with this link's unread bytes.
+		memStream = new MemoryStream();
 
 		disconnected = true;
 	}
 
 	public void Disconnect()
 	{
-		if(client != null)
+		if(client != null && client.Connected)
 		{
 			// Disconnect(false) leaves the socket unusable for reuse.
 			client.Client.Disconnect(false);

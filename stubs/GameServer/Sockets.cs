@@ -36,14 +36,6 @@ namespace GameServer
 			Container container = Sockets.Wrap(message);
 			MemoryStream frame = new MemoryStream();
 			Sockets.Serializer.SerializeWithLengthPrefix(frame, container, typeof(Container), PrefixStyle.Base128, 0);
-			if (frame.Length > 512 && frame.Length % 512 == 1)
-			{
-				// The client checks a 2-byte prefix frame one byte early: a frame of 512k+1 bytes
-				// could be read one byte short, so an unknown field makes it longer.
-				Extensible.AppendValue(container, 1000, 0);
-				frame = new MemoryStream();
-				Sockets.Serializer.SerializeWithLengthPrefix(frame, container, typeof(Container), PrefixStyle.Base128, 0);
-			}
 			if (Outbox.Writer.TryWrite(frame.ToArray()))
 			{
 				Program.Log("TCP -> " + Name + " " + Sockets.Describe(message));

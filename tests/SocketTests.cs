@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using ProtoBuf;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using com.galbetor.trix.protocol;
+using Xunit;
+
+// The socket link of 003 (Brain's SocketCommunicator) against the test's own loopback server.
+public class SocketTests
+{
+	static readonly CCProtocolSerializer serializer = new CCProtocolSerializer();
+
+	// A fresh world and a fresh Brain, whose SocketCommunicator is a world object; scenes 0 to 2 are empty.
+	static SocketCommunicator NewCommunicator()
+	{
+		EngineLoop.ResetWorld();
+		for (int i = 0; i < 3; i++) EngineLoop.RegisterScene(i, () => { });
+		typeof(Brain).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		Assert.NotNull(Brain.Instance);
+		return Resources.FindObjectsOfTypeAll<SocketCommunicator>().Single();
+	}
+
+	static byte[] Frame(Container container)
+	{
+		MemoryStream frame = new MemoryStream();
+		serializer.SerializeWithLengthPrefix(frame, container, typeof(Container), PrefixStyle.Base128, 0);
+		return frame.ToArray();
+	}
+
+	static Container Joined(string tableId)
+	{
+		TableMsg table = new TableMsg { Id = tableId };
+		for (int seat = 0; seat < 4; seat++)
+			table.player.Add(new PlayerMsg { userId = -1 - seat, playerName = "Robot player " + seat, seat = seat, fbID = -1000, chipCount = 250000 });
+		return new Container { joinedtableMsg = new JoinedTable { table = table } };
+	}
+
+	// Connects as the program does, takes the connection and checks the Auth that comes first on it.
+	static TcpClient Accept(SocketCommunicator communicator, TcpListener listener)
+	{
+		communicator.ConnectToServer("token-1", "127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+		Assert.True(EngineLoop.RunUntil(listener.Pending, 5));
+		TcpClient server = listener.AcceptTcpClient();
+		Container auth = (Container)serializer.DeserializeWithLengthPrefix(server.GetStream(), null, typeof(Container), PrefixStyle.Base128, 0);
+		Assert.Equal("token-1", auth.authMsg.authToken);
+		return server;
+	}
+
+	static TcpClient SignIn(SocketCommunicator communicator, TcpListener listener)
+	{
+		TcpClient server = Accept(communicator, listener);
+		server.GetStream().Write(Frame(new Container { loginsuccessMsg = new LoginSuccess() }));
+		Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE, 5));
+		return server;
+	}
+
+	static bool BackToLoadingScene() => EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.LOADING_SCENE, 5);
+
+	[Fact]
+	public void LostConnection_GoesBackToLoadingScene_AndSignsInAgain()
+	{
+		SocketCommunicator communicator = NewCommunicator();
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		try
+		{
+			// The server closes in the middle of a frame.
+			TcpClient server = SignIn(communicator, listener);
+			byte[] frame = Frame(Joined("T1"));
+			server.GetStream().Write(frame, 0, frame.Length / 2);
+			server.Close();
+			Assert.True(BackToLoadingScene());
+			// A logout or maintenance notice then disconnects the closed link once more.
+			Brain.Instance.Disconnect();
+
+			// Signed in again; this time the link breaks with a reset.
+			server = SignIn(communicator, listener);
+			server.Client.LingerState = new LingerOption(true, 0);
+			server.Client.Close();
+			Assert.True(BackToLoadingScene());
+		}
+		finally
+		{
+			listener.Stop();
+		}
+	}
+
+	[Fact]
+	public void Frames_LongOrSharingAReadOrSplit_AreEachOneMessage()
+	{
+		// The handlers' REST calls go to a closed port on this machine.
+		GameConstants.SERVER_URL = "http://127.0.0.1:9/CCRestServer";
+		SocketCommunicator communicator = NewCommunicator();
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		try
+		{
+			using TcpClient server = Accept(communicator, listener);
+			NetworkStream stream = server.GetStream();
+			byte[] a = Frame(Joined("A")), b = Frame(Joined("B")), c = Frame(Joined("C")), d = Frame(Joined("D"));
+			Assert.InRange(a.Length, 128, 255);
+
+			// Two frames with 2-byte prefixes in one read; a zero-length frame (an empty Container) before
+			// another in one read; a frame whose last byte comes in a read of its own.
+			stream.Write(a.Concat(b).ToArray());
+			Thread.Sleep(100);
+			stream.Write(new byte[] { 0 }.Concat(c).ToArray());
+			Thread.Sleep(100);
+			stream.Write(d, 0, d.Length - 1);
+			Thread.Sleep(100);
+			stream.Write(d, d.Length - 1, 1);
+
+			List<string> joined = new List<string>();
+			Assert.True(EngineLoop.RunUntil(() =>
+			{
+				string id = Brain.Instance.requestedTable?.Id;
+				if (id != null && (joined.Count == 0 || joined[joined.Count - 1] != id)) joined.Add(id);
+				return id == "D";
+			}, 5));
+			Assert.Equal(new[] { "A", "B", "C", "D" }, joined);
+			Assert.Equal(4, Brain.Instance.requestedTable.Players.Count);
+		}
+		finally
+		{
+			listener.Stop();
+		}
+	}
+}
