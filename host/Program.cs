@@ -233,26 +233,38 @@ static class Program
                 yield return below;
     }
 
-    // One line per active object: indent by depth, name, its components (not Transform) and its text.
+    // One line per active object: indent by depth, name, its components (not Transform), its text; a run of
+    // same-named siblings without texts shows once, with its count.
     static void Dump()
     {
         var sb = new StringBuilder("[dump] scene " + SceneManager.GetActiveScene().buildIndex + "\n");
-        foreach (GameObject go in Active())
+        Dump(Resources.FindObjectsOfTypeAll<GameObject>().Where(g => g.transform.parent == null && g.activeSelf).ToList(), 0, sb);
+        Console.Write(sb.ToString());
+    }
+
+    static void Dump(List<GameObject> objects, int depth, StringBuilder sb)
+    {
+        for (int i = 0, run; i < objects.Count; i += run)
         {
-            int depth = 0;
-            for (Transform t = go.transform.parent; t != null; t = t.parent) depth++;
+            GameObject go = objects[i];
+            for (run = 1; i + run < objects.Count && objects[i + run].name == go.name && !Active(go).Any(Shows) && !Active(objects[i + run]).Any(Shows);)
+                run++;
             sb.Append(' ', 2 * depth).Append(go.name);
             string[] components = go.GetComponents<Component>().Where(c => !(c is Transform)).Select(c => c.GetType().Name)
                 .Where(n => n != go.name).ToArray();
             if (components.Length > 0) sb.Append(" [").Append(string.Join(",", components)).Append(']');
-            string text = go.GetComponent<Text>()?.text ?? go.GetComponent<InputField>()?.text;
-            if (!string.IsNullOrEmpty(text)) sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
+            if (Shows(go)) sb.Append(" \"").Append(TextOf(go).Replace("\n", "\\n")).Append('"');
             Toggle toggle = go.GetComponent<Toggle>();
             if (toggle != null) sb.Append(toggle.isOn ? " on" : " off");
+            if (run > 1) sb.Append(" x").Append(run);
             sb.Append('\n');
+            Dump(go.transform.Cast<Transform>().Select(t => t.gameObject).Where(g => g.activeSelf).ToList(), depth + 1, sb);
         }
-        Console.Write(sb.ToString());
     }
+
+    static string TextOf(GameObject go) => go.GetComponent<Text>()?.text ?? go.GetComponent<InputField>()?.text;
+
+    static bool Shows(GameObject go) => !string.IsNullOrEmpty(TextOf(go));
 
     // Words split at spaces; "double quotes" keep spaces.
     static List<string> Words(string line)

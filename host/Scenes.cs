@@ -52,7 +52,7 @@ public static class Scenes
 
     static void MainScene()
     {
-        Events();
+        Services();
         Root<MainPanel>();
 
         SelectTablePanel tables = Root<SelectTablePanel>();
@@ -111,16 +111,13 @@ public static class Scenes
         Tabs(results.TabsGroup, results.OnTabChanged, results.WorldTab, results.CountryTab, results.FriendsTab);
         Root<JoinCompetitionPopup>();
         Root<CompetitionHelpPopup>();
-
-        Root<MessagePanel>();
         Root<LoadingIndicator>();
-        Root<SoundManager>();
         Root<CanvasManager>();
     }
 
     static void TableScene()
     {
-        Events();
+        Services();
         Root<TweenAnimator>();
 
         TableController table = Root<TableController>();
@@ -147,8 +144,6 @@ public static class Scenes
             bubble.name = "ChatBubble" + seat;
         }
         Root<SettingsMenu>();
-        Root<MessagePanel>();
-        Root<SoundManager>();
         Root<CanvasManager>();
     }
 
@@ -166,6 +161,14 @@ public static class Scenes
         var go = new GameObject("EventSystem");
         go.AddComponent<EventSystem>();
         go.AddComponent<StandaloneInputModuleCustom>();
+    }
+
+    // First in the scene, so SoundManager has read the sound setting before SettingsMenu's Awake shows it.
+    static void Services()
+    {
+        Events();
+        Root<SoundManager>();
+        Root<MessagePanel>();
     }
 
     static void Prefabs(Component owner, params Component[] templates)

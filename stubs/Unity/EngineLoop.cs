@@ -416,8 +416,9 @@ namespace UnityEngine
         {
             if (typeof(Component).IsAssignableFrom(t))
             {
-                // A field of a type that an enclosing object carries refers to that object (a row's link to its panel).
-                if (fromAncestor)
+                // A field of a script type that an enclosing object carries refers to that object (a row's link to its panel);
+                // an engine type (every object has a Transform) gets an object of its own.
+                if (fromAncestor && t.Assembly != typeof(EngineLoop).Assembly)
                     for (Transform a = owner.transform.parent; a != null; a = a.parent)
                     {
                         Component found = a.gameObject.GetComponent(t);

@@ -1,0 +1,41 @@
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Facebook.Unity;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class StartTests
+{
+    // Job 1, first half: the loading scene offers the Facebook login; with no server behind
+    // SERVER_URL the login ends in the connection-error text.
+    [Fact]
+    public void LoadingSceneOffersLoginAndShowsTheConnectionErrorWithoutServer()
+    {
+        string serverUrl = GameConstants.SERVER_URL;
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        GameConstants.SERVER_URL = "http://127.0.0.1:" + port + "/CCRestServer";
+        try
+        {
+            Scenes.Register();
+            EngineLoop.ResetWorld();
+            SceneManager.LoadScene(GameConstants.LOADING_SCENE);
+            LoadingPanel panel = null;
+            Assert.True(EngineLoop.RunUntil(() => (panel = Resources.FindObjectsOfTypeAll<LoadingPanel>().FirstOrDefault()) != null
+                && panel.FacebookLoginButton.activeSelf, 5));
+            Assert.True(FB.IsInitialized);
+
+            panel.FBLogin();
+            Assert.False(panel.FacebookLoginButton.activeSelf);
+            Assert.True(EngineLoop.RunUntil(() => panel.MessageText.text == "خطأ في الاتصال. الرجاء المحاولة مرة أخرى", 10));
+        }
+        finally
+        {
+            GameConstants.SERVER_URL = serverUrl;
+        }
+    }
+}
