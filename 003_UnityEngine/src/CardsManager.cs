@@ -344,7 +344,7 @@ public class CardsManager : MonoBehaviour {
 				card.RTarget = 0;
 			} else { //--back cards --//
 				//-- calculate rotation amount --//
-				float middleIndex = (cardsToLoad.Count - 1) / 2;
+				float middleIndex = (cardsToLoad.Count - 1) / 2f;
 				float middleScore = (middleIndex - i)*BACK_CARD_ANGLE;
 				//-- calculate positions on a circle where card is the fotal point --//
 				float middleScoreRadian = middleScore*Mathf.Deg2Rad;
@@ -577,6 +577,8 @@ public class CardsManager : MonoBehaviour {
 			card.ShowTransparent (false);
 		}
 		cardsSelectionManager.Reset(true);
+		CancelInvoke ("TrixPass");
+		PassButton.gameObject.SetActive (false);
 	}
 
 	private int GetCardHokomRank(GameCard card,int currentSuit,int currentHokomSuit){

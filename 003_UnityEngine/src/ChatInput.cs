@@ -15,7 +15,7 @@ public class ChatInput : MonoBehaviour
 	/// Counted down by Time.fixedDeltaTime once per LateUpdate; the external panel hides only once
 	/// it reaches zero.
 	/// </summary>
-	float timer = 3000.0f;
+	float timer = 3.0f;
 
 	void Awake()
 	{
@@ -69,7 +69,7 @@ public class ChatInput : MonoBehaviour
 	void aChatMessageArrived(string message)
 	{
 		// Each message adds to the remaining time rather than resetting it.
-		timer += 3000.0f;
+		timer += 3.0f;
 		externalChatPanel.gameObject.SetActive (true);
 		externalChatText.text = message;
 	}

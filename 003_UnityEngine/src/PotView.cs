@@ -38,6 +38,7 @@ public class PotView : MonoBehaviour {
 		UpdatePot ();
 		BidView bidView = BidViews[playerSeat];
 		bidView.transform.position = Pot.transform.position;
+		bidView.Reset ();
 		bidView.Show (com.galbetor.trix.protocol.BidType.TOTAL, amount);
 		GlobalEventManager.Broadcast(GlobalEvent.PLAY_MOVE_COINS_SOUND);
 		// The chips go 90% of the way toward the seat, and the fade waits one duration before

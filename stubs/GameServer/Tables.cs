@@ -385,6 +385,13 @@ namespace GameServer
 				{
 					if (table.Seats[seat] != null && table.Seats[seat].User == null) StandUp(table, seat, LeaveTableReasons.BOT_PLAYER);
 				}
+				// Nobody plays here any more: the spectators are sent away.
+				foreach (Session watcher in table.Watchers.ToList())
+				{
+					watcher.Send(new KickoutSpectators());
+					watcher.Table = null;
+				}
+				table.Watchers.Clear();
 			}
 		}
 
