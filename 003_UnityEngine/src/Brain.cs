@@ -202,15 +202,15 @@ public class Brain
 		{
 			switch ((GameType)this.gameType) 
 			{
-			case GameType.HOKOMC:
+			case GameType.HOKOMH:
 				hokomSuite = 3;
 				break;
  
-			case GameType.HOKOMD:
+			case GameType.HOKOMC:
 				hokomSuite = 1;
 				break;
  
-			case GameType.HOKOMH:
+			case GameType.HOKOMD:
 				hokomSuite = 0;
 				break;
  

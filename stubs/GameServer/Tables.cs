@@ -718,9 +718,9 @@ namespace GameServer
 		{
 			switch (type)
 			{
-				case GameType.HOKOMC: return (int)Suit.CLUBS;
-				case GameType.HOKOMD: return (int)Suit.DIAMONDS;
-				case GameType.HOKOMH: return (int)Suit.HEARTS;
+				case GameType.HOKOMC: return (int)Suit.DIAMONDS;
+				case GameType.HOKOMD: return (int)Suit.HEARTS;
+				case GameType.HOKOMH: return (int)Suit.CLUBS;
 				case GameType.HOKOMS: return (int)Suit.SPADES;
 			}
 			return -1;
