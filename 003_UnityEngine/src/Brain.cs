@@ -708,7 +708,7 @@ public class Brain
 		comm.PlayerWantToDoubleCard(card);
 	}
  
-	public void PlayerWantsToBid(BidType bidType, float amount)
+	public void PlayerWantsToBid(BidType bidType, long amount)
 	{
 		comm.PlayerWantsToBid(bidType, amount);
 	}

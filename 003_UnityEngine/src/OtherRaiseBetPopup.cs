@@ -15,15 +15,17 @@ public class OtherRaiseBetPopup : MonoBehaviour
 
     public Slider RaiseSlider;
 
-    private float betAmount;
-    private float totalAmount;
-    private float tableChips;
+    private long betAmount;
+    private long totalAmount;
+    private long tableChips;
     private bool allIn;
+    private string callText;
 
     private Action<BidType, long> callback;
 
     void Awake()
     {
+        callText = CallButtonText.text;
         Hide();
     }
 
@@ -45,12 +47,16 @@ public class OtherRaiseBetPopup : MonoBehaviour
         this.tableChips = tableChips;
 
         // When matching the bet would take every chip on the table, calling becomes all-in and
-        // raising is hidden.
-        if (tableChips <= totalAmount)
+        // raising is hidden. The chips already bet this round count towards the bet.
+        allIn = tableChips <= totalAmount - betAmount;
+        if (allIn)
         {
-            allIn = true;
             CallButtonText.text = "نعم (كل ما لدي)";
             RaiseBetButton.gameObject.SetActive(false);
+        }
+        else
+        {
+            CallButtonText.text = callText;
         }
 
         CurrentBetAmount.text = NumberUtils.FormatNumber(totalAmount);

@@ -12,7 +12,7 @@ public class RaiseBetPopup : MonoBehaviour
 
     public Slider RaiseSlider;
 
-    private float tableChips;
+    private long tableChips;
 
     private Action<BidType, long> callback;
 

@@ -414,14 +414,13 @@ public class SocketCommunicator : MonoBehaviour
 		WriteEncodedMessage(msg);
 	}
 
-	public void PlayerWantsToBid(BidType _ttype, float amount)
+	public void PlayerWantsToBid(BidType _ttype, long amount)
 	{
 		PlayerWantsBid msg = new PlayerWantsBid();
 		com.galbetor.trix.protocol.TableBidMsg tM = new TableBidMsg();
 		
 		tM.type = (int)_ttype;
-		// The fractional part is truncated toward zero, e.g. 12.9 is sent as 12.
-		tM.amount = (long)amount;
+		tM.amount = amount;
 		
 		msg.bid = tM;
 		WriteEncodedMessage(msg);

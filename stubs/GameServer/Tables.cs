@@ -426,11 +426,8 @@ namespace GameServer
 				{
 					table.Dealer = (table.Dealer + 1) % 4;
 					Broadcast(table, new GameStarted { dealer = table.Dealer, gameId = table.Id + "-" + table.Games });
-				}
-				await Step(table);
-				foreach (int seat in Order(table, table.Dealer + 1))
-				{
-					lock (State.Sync)
+					// The blinds follow at once: the client shows the pot half a second after GameStarted.
+					foreach (int seat in Order(table, table.Dealer + 1))
 					{
 						Seat s = table.Seats[seat];
 						if (s == null || !s.InGame) continue;
@@ -439,8 +436,8 @@ namespace GameServer
 						table.Pot += blind;
 						Broadcast(table, new CollectedBlind { userId = s.UserId, seat = seat, userChips = s.Chips, amount = blind });
 					}
-					await Pause(table, Settings.StepMs / 2);
 				}
+				await Step(table);
 				dealt = Deal(table, 0);
 				await Step(table);
 				Send(table, new GameTypeSelected { type = table.GameType });
