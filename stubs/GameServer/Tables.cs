@@ -441,8 +441,8 @@ namespace GameServer
 				dealt = Deal(table, 0);
 				await Step(table);
 				Send(table, new GameTypeSelected { type = table.GameType });
-				// The client spins the game type badge for about a second and a half.
-				await Pause(table, 1500);
+				// The client spins the game type badge for 31 frames of 0.02 to 0.05 s: about 1.6 s at 30 frames a second.
+				await Pause(table, 2500);
 				await Gamble(table);
 				if (table.Type == TableType.BALOOT)
 				{
