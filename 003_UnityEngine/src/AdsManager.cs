@@ -53,11 +53,11 @@ public class AdsManager : MonoBehaviour
 
     public void ShowAd()
     {
-        // Minus one lifts the frame cap while the video plays; every finish, skip, fail, dismiss
+        // Minus one lifts the frame cap while a video plays; every finish, skip, fail, dismiss
         // and close path sets it back to thirty.
-        Application.targetFrameRate = -1;
         if (Advertisement.IsReady("rewardedVideo"))
         {
+            Application.targetFrameRate = -1;
             Debug.Log("Showing UnityAds Video");
             // Appending an empty string turns the numeric user id into the string the ad options
             // take.
@@ -70,6 +70,7 @@ public class AdsManager : MonoBehaviour
         }
         else if (Chartboost.hasRewardedVideo(CBLocation.Default))
         {
+            Application.targetFrameRate = -1;
             Debug.Log("Showing Chartboost Video");
             Chartboost.showRewardedVideo(CBLocation.Default);
             GlobalEventManager.Broadcast(GlobalEvent.AD_AVAILABLE, false);

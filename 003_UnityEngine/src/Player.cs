@@ -193,10 +193,11 @@ public class Player
     }
 
     /// <summary>
-    /// Unlike GetStoreItemInUse, this and IsItemPurchased throw when PurchasedStoreItems is null.
+    /// Like GetStoreItemInUse, this and IsItemPurchased find nothing while the list is not loaded.
     /// </summary>
     public bool IsItemIsInstalled(int storeItemId)
     {
+        if (PurchasedStoreItems == null) return false;
         foreach (PurchasedStoreItem purchasedItem in PurchasedStoreItems)
         {
             if (purchasedItem.ItemId == storeItemId && purchasedItem.InUse)
@@ -210,6 +211,7 @@ public class Player
 
     public bool IsItemPurchased(int storeItemId)
     {
+        if (PurchasedStoreItems == null) return false;
         foreach (PurchasedStoreItem purchasedItem in PurchasedStoreItems)
         {
             if (purchasedItem.ItemId == storeItemId)

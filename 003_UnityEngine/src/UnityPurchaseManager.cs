@@ -43,8 +43,10 @@ public class UnityPurchaseManager : IStoreListener
 
 	public void InitializePurchasing(IUnityPurchaseListener listener)
 	{
-		// Both package lists must be loaded first. Otherwise nothing is stored, not even the
-		// listener.
+		// The listener is kept first: a purchase before the store is set up reports to it (code 100).
+		m_listener = listener;
+
+		// Both package lists must be loaded first. Otherwise the store is not set up.
 		if(PurchaseManager.DiamondsPackages.Count == 0 || PurchaseManager.VIPPackages.Count == 0)
 			return;
 
@@ -52,8 +54,6 @@ public class UnityPurchaseManager : IStoreListener
 		{
 			return;
 		}
-
-		m_listener = listener;
 
 		builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
 

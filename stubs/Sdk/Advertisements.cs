@@ -1,4 +1,4 @@
-// Stand-in for Unity Ads (UnityEngine.Advertisements): every placement has a video ready, and a video shown finishes as watched (ShowResult.Finished) on a later frame; Show is logged with "[Ads]".
+// Stand-in for Unity Ads (UnityEngine.Advertisements): every placement has a video ready (unless a test sets Advertisement.NoFillForTests), and a video shown finishes as watched (ShowResult.Finished) on a later frame; Show is logged with "[Ads]".
 using System;
 using SdkStandIns;
 
@@ -20,9 +20,12 @@ namespace UnityEngine.Advertisements
 
     public static class Advertisement
     {
+        /// <summary>False (a video ready) unless a test sets it.</summary>
+        public static bool NoFillForTests;
+
         public static bool IsReady(string placementId)
         {
-            return true;
+            return !NoFillForTests;
         }
 
         public static void Show(string placementId, ShowOptions options)
