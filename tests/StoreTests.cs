@@ -86,6 +86,15 @@ public class StoreTests
                 List<StoreItemView> rings = Shown(store);
                 Assert.Equal(new[] { "اشتر بـ 15 K", "اشتر بـ 50 K", "اشتر بـ 150 K" }, rings.Select(v => v.StoreItemPrice.text));
 
+                // A ring previewed but not bought leaves the default frame on the next opening.
+                rings[1].Preview();
+                Assert.False(store.PreviewDefultRingImage.gameObject.activeSelf);
+                store.Hide();
+                Find<MainPanel>().OpenStorePopup(false);
+                Assert.True(store.PreviewDefultRingImage.gameObject.activeSelf);
+                Assert.False(store.PreviewRingImage.gameObject.activeSelf);
+                store.OnTabChanged(2);
+
                 rings[2].PurchaseItem();
                 Assert.Equal("لا يوجد لديك الكفاية من الذراهم", message.text);
                 message.text = "";

@@ -261,6 +261,7 @@ public class StorePopup : BasePopup
             PreviewDefultRingImage.gameObject.SetActive(false);
         } else {
             PreviewRingImage.gameObject.SetActive(false);
+            PreviewDefultRingImage.gameObject.SetActive(true);
         }
         int storeItemInUse2 = PlayerManager.Instance.Player.GetStoreItemInUse("CARD");
         if (storeItemInUse2 > -1) {
