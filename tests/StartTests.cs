@@ -9,7 +9,7 @@ using Xunit;
 public class StartTests
 {
     // Job 1, first half: the loading scene offers the Facebook login; with no server behind
-    // SERVER_URL the login ends in the connection-error text.
+    // SERVER_URL the login ends in the connection-error text, and the login button is back.
     [Fact]
     public void LoadingSceneOffersLoginAndShowsTheConnectionErrorWithoutServer()
     {
@@ -32,6 +32,8 @@ public class StartTests
             panel.FBLogin();
             Assert.False(panel.FacebookLoginButton.activeSelf);
             Assert.True(EngineLoop.RunUntil(() => panel.MessageText.text == "خطأ في الاتصال. الرجاء المحاولة مرة أخرى", 10));
+            // The text asks to try again: the login button is back.
+            Assert.True(panel.FacebookLoginButton.activeSelf);
         }
         finally
         {

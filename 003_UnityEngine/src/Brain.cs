@@ -99,6 +99,7 @@ public class Brain
 	public void ConnectionFailed()
 	{
 		GlobalEventManager.Broadcast<string>(GlobalEvent.SHOW_MESSAGE, "خطأ في الاتصال. الرجاء المحاولة لاحقا");
+		GlobalEventManager.Broadcast(GlobalEvent.PLAYER_NOT_LOGGED_IN);
 	}
  
 	public void ServerDisconnected()

@@ -125,7 +125,12 @@ public class FacebookManager
         else if (FB.IsLoggedIn)
 		{
             // Friend loading leads on to the server player-info request and app-request cleanup,
-            // so login is only finished once GetFriendsCallback runs.
+            // so login is only finished once GetFriendsCallback runs. A login after a lost
+            // connection had no Logout, so the last session's lists and cursor go here.
+            FbFriendsIds = null;
+            FbFriends = null;
+            InvitableFriends = null;
+            playingFriendsNextUrlToken = string.Empty;
             GetFriends();
             GetInvitableFriends();
         }

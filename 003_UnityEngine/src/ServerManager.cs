@@ -101,6 +101,7 @@ public class ServerManager
 		{
 			Debug.LogError("Error from server : " + www.error);
 			GlobalEventManager.Broadcast<string>(GlobalEvent.SHOW_MESSAGE, "خطأ في الاتصال. الرجاء المحاولة مرة أخرى");
+			GlobalEventManager.Broadcast(GlobalEvent.PLAYER_NOT_LOGGED_IN);
 		}
 	}
 

@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>
+/// Signs in as a user does (loading scene, login button, Facebook login) and reaches the lobby; signs
+/// out again to the loading scene. For the tests of the jobs that start in the lobby.
+/// </summary>
+public static class TestSession
+{
+    public static T Find<T>() where T : Component => Resources.FindObjectsOfTypeAll<T>().FirstOrDefault();
+
+    /// <summary>
+    /// A fresh world (Brain's and ServerManager's link objects go with the old one), scene 0 at the
+    /// given server, the login button pressed; returns once scene 1 is up and the lobby has the VIP
+    /// result and the online count.
+    /// </summary>
+    public static void SignIn(string serverUrl)
+    {
+        LoadingPanel panel = LoadingScene(serverUrl);
+        panel.FBLogin();
+        Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE
+            && VIPManager.RemainingDays >= 0 && Find<MainPanel>()?.OnlinePlayersValue.text.Length > 0, 10));
+    }
+
+    /// <summary>Scene 0 of a fresh world at the given server, once the login button shows.</summary>
+    public static LoadingPanel LoadingScene(string serverUrl)
+    {
+        GameConstants.SERVER_URL = serverUrl;
+        Scenes.Register();
+        EngineLoop.ResetWorld();
+        foreach (Type type in new[] { typeof(Brain), typeof(ServerManager) })
+            type.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        SceneManager.LoadScene(GameConstants.LOADING_SCENE);
+        LoadingPanel panel = null;
+        Assert.True(EngineLoop.RunUntil(() => (panel = Find<LoadingPanel>()) != null && panel.FacebookLoginButton.activeSelf, 5));
+        return panel;
+    }
+
+    /// <summary>The game's logout: Facebook session closed, link closed, a new loading scene.</summary>
+    public static void SignOut()
+    {
+        LoadingPanel old = Find<LoadingPanel>();
+        FacebookManager.Instance.Logout();
+        Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.LOADING_SCENE
+            && Find<LoadingPanel>() is LoadingPanel panel && panel != old, 5));
+    }
+}
