@@ -99,6 +99,7 @@ public class Brain
 	public void ConnectionFailed()
 	{
 		GlobalEventManager.Broadcast<string>(GlobalEvent.SHOW_MESSAGE, "خطأ في الاتصال. الرجاء المحاولة لاحقا");
+		GlobalEventManager.Broadcast(GlobalEvent.PLAYER_NOT_LOGGED_IN);
 	}
  
 	public void ServerDisconnected()
@@ -202,15 +203,15 @@ public class Brain
 		{
 			switch ((GameType)this.gameType) 
 			{
-			case GameType.HOKOMC:
+			case GameType.HOKOMH:
 				hokomSuite = 3;
 				break;
  
-			case GameType.HOKOMD:
+			case GameType.HOKOMC:
 				hokomSuite = 1;
 				break;
  
-			case GameType.HOKOMH:
+			case GameType.HOKOMD:
 				hokomSuite = 0;
 				break;
  
