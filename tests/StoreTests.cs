@@ -17,35 +17,16 @@ public class StoreTests
 {
     const string PurchaseFailed = "حدث خطأ في عملية الشراء";
 
-    static T Find<T>() where T : Component => Resources.FindObjectsOfTypeAll<T>().First();
+    static T Find<T>() where T : Component => TestSession.Find<T>();
 
-    // A fresh world, the loading scene, the login button, and the lobby once the purchased items,
-    // the three package lists and the VIP state have arrived.
+    // Signed in, once the lobby also has the purchased items and the three package lists; the app
+    // store answers its set-up on a later frame.
     static void SignIn(GameServerPeer server)
     {
-        GameConstants.SERVER_URL = server.ServerUrl;
-        EngineLoop.ResetWorld();
-        // ResetWorld ends the objects that the persistent REST and socket singletons made; fresh
-        // singletons make their own.
-        foreach (Type type in new[] { typeof(ServerManager), typeof(Brain) })
-            type.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        Scenes.Register();
-        SceneManager.LoadScene(GameConstants.LOADING_SCENE);
-        LoadingPanel panel = null;
-        Assert.True(EngineLoop.RunUntil(() => (panel = Resources.FindObjectsOfTypeAll<LoadingPanel>().FirstOrDefault()) != null
-            && panel.FacebookLoginButton.activeSelf, 5));
-        panel.FBLogin();
-        Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE
-            && PlayerManager.Instance.Player.PurchasedStoreItems != null && PurchaseManager.ChipsPackages.Count > 0
-            && PurchaseManager.DiamondsPackages.Count > 0 && PurchaseManager.VIPPackages.Count > 0 && VIPManager.RemainingDays == 0, 15));
-        // The app store answers its set-up on a later frame.
+        TestSession.SignIn(server.ServerUrl);
+        Assert.True(EngineLoop.RunUntil(() => PlayerManager.Instance.Player.PurchasedStoreItems != null && PurchaseManager.ChipsPackages.Count > 0
+            && PurchaseManager.DiamondsPackages.Count > 0 && PurchaseManager.VIPPackages.Count > 0, 5));
         EngineLoop.Run(0.2f);
-    }
-
-    static void SignOut()
-    {
-        Brain.Instance.Disconnect();
-        Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.LOADING_SCENE, 5));
     }
 
     // The store's views of the open tab, in list order.
@@ -117,7 +98,7 @@ public class StoreTests
             }
             finally
             {
-                SignOut();
+                TestSession.SignOut();
             }
         }
     }
@@ -153,7 +134,7 @@ public class StoreTests
             }
             finally
             {
-                SignOut();
+                TestSession.SignOut();
             }
         }
     }
@@ -190,7 +171,7 @@ public class StoreTests
             }
             finally
             {
-                SignOut();
+                TestSession.SignOut();
             }
         }
     }
@@ -237,7 +218,7 @@ public class StoreTests
             }
             finally
             {
-                SignOut();
+                TestSession.SignOut();
             }
         }
     }
@@ -267,7 +248,7 @@ public class StoreTests
             finally
             {
                 UnityPurchasing.PaidReceiptForTests = null;
-                SignOut();
+                TestSession.SignOut();
             }
         }
     }
@@ -296,7 +277,7 @@ public class StoreTests
             finally
             {
                 typeof(UnityPurchaseManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-                SignOut();
+                TestSession.SignOut();
             }
         }
     }
@@ -318,7 +299,7 @@ public class StoreTests
             }
             finally
             {
-                SignOut();
+                TestSession.SignOut();
             }
         }
     }
@@ -360,7 +341,7 @@ public class StoreTests
             finally
             {
                 Advertisement.NoFillForTests = false;
-                SignOut();
+                TestSession.SignOut();
             }
         }
     }
@@ -384,7 +365,7 @@ public class StoreTests
                 settings.Logout();
                 LoadingPanel panel = null;
                 Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.LOADING_SCENE
-                    && (panel = Resources.FindObjectsOfTypeAll<LoadingPanel>().FirstOrDefault()) != null && panel.FacebookLoginButton.activeSelf, 5));
+                    && (panel = Find<LoadingPanel>()) != null && panel.FacebookLoginButton.activeSelf, 5));
                 Assert.False(FB.IsLoggedIn);
 
                 panel.FBLogin();
@@ -399,7 +380,7 @@ public class StoreTests
             }
             finally
             {
-                SignOut();
+                TestSession.SignOut();
             }
         }
     }
