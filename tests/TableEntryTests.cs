@@ -15,29 +15,15 @@ public class TableEntryTests
 {
 	static readonly CCProtocolSerializer serializer = new CCProtocolSerializer();
 
-	static T Find<T>() where T : UnityEngine.Object => Resources.FindObjectsOfTypeAll<T>().FirstOrDefault();
+	static T Find<T>() where T : Component => TestSession.Find<T>();
 
 	static int Scene => SceneManager.GetActiveScene().buildIndex;
 
-	// A fresh world and Brain; the loading scene's login runs against the server stand-in up to the table list.
+	// Signed in through the shared session helper, up to the first table list.
 	static void SignIn(GameServerPeer server)
 	{
-		GameConstants.SERVER_URL = server.ServerUrl;
-		Scenes.Register();
-		EngineLoop.ResetWorld();
-		typeof(Brain).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		SceneManager.LoadScene(GameConstants.LOADING_SCENE);
-		LoadingPanel panel = null;
-		Assert.True(EngineLoop.RunUntil(() => (panel = Find<LoadingPanel>()) != null && panel.FacebookLoginButton.activeSelf, 5));
-		panel.FBLogin();
-		Assert.True(EngineLoop.RunUntil(() => Scene == GameConstants.MAIN_SCENE && Rows().Count > 0, 10));
-	}
-
-	static void SignOut(string serverUrl)
-	{
-		Brain.Instance.Disconnect();
-		EngineLoop.RunUntil(() => Scene == GameConstants.LOADING_SCENE, 5);
-		GameConstants.SERVER_URL = serverUrl;
+		TestSession.SignIn(server.ServerUrl);
+		Assert.True(EngineLoop.RunUntil(() => Rows().Count > 0, 5));
 	}
 
 	// The shown rows of the table list, top first.
@@ -65,7 +51,6 @@ public class TableEntryTests
 	[Fact]
 	public void TableList_FollowsGameTypeFilterAndBlind()
 	{
-		string serverUrl = GameConstants.SERVER_URL;
 		using (var server = new GameServerPeer())
 		{
 			try
@@ -94,7 +79,7 @@ public class TableEntryTests
 			}
 			finally
 			{
-				SignOut(serverUrl);
+				TestSession.SignOut();
 			}
 		}
 	}
@@ -103,7 +88,6 @@ public class TableEntryTests
 	[Fact]
 	public void JoinVipTable_IsRefused_PlayNowJoins()
 	{
-		string serverUrl = GameConstants.SERVER_URL;
 		using (var server = new GameServerPeer())
 		{
 			try
@@ -123,7 +107,7 @@ public class TableEntryTests
 			}
 			finally
 			{
-				SignOut(serverUrl);
+				TestSession.SignOut();
 			}
 		}
 	}
@@ -133,7 +117,6 @@ public class TableEntryTests
 	[Fact]
 	public void Sit_TakenSeatRefused_OwnSeatTurnedToTheBottom()
 	{
-		string serverUrl = GameConstants.SERVER_URL;
 		using (var server = new GameServerPeer())
 		{
 			try
@@ -162,7 +145,7 @@ public class TableEntryTests
 			}
 			finally
 			{
-				SignOut(serverUrl);
+				TestSession.SignOut();
 			}
 		}
 	}
@@ -174,7 +157,6 @@ public class TableEntryTests
 	[Fact]
 	public void GameStart_DealerBlindsPotHandAndGameType()
 	{
-		string serverUrl = GameConstants.SERVER_URL;
 		using (var server = new GameServerPeer("TRIX_GAME_TYPE", "5"))
 		{
 			try
@@ -215,7 +197,7 @@ public class TableEntryTests
 			}
 			finally
 			{
-				SignOut(serverUrl);
+				TestSession.SignOut();
 			}
 		}
 	}
@@ -245,7 +227,8 @@ public class TableEntryTests
 		GameConstants.SERVER_URL = "http://127.0.0.1:9/CCRestServer";
 		Scenes.Register();
 		EngineLoop.ResetWorld();
-		typeof(Brain).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		foreach (Type type in new[] { typeof(Brain), typeof(ServerManager) })
+			type.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		PlayerManager.Instance.Player = new Player();
 		int me = PlayerManager.Instance.Player.UserId;
 		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
