@@ -433,11 +433,8 @@ namespace GameServer
 				{
 					table.Dealer = (table.Dealer + 1) % 4;
 					Broadcast(table, new GameStarted { dealer = table.Dealer, gameId = table.Id + "-" + table.Games });
-				}
-				await Step(table);
-				foreach (int seat in Order(table, table.Dealer + 1))
-				{
-					lock (State.Sync)
+					// The blinds follow at once: the client shows the pot half a second after GameStarted.
+					foreach (int seat in Order(table, table.Dealer + 1))
 					{
 						Seat s = table.Seats[seat];
 						if (s == null || !s.InGame) continue;
@@ -446,13 +443,13 @@ namespace GameServer
 						table.Pot += blind;
 						Broadcast(table, new CollectedBlind { userId = s.UserId, seat = seat, userChips = s.Chips, amount = blind });
 					}
-					await Pause(table, Settings.StepMs / 2);
 				}
+				await Step(table);
 				dealt = Deal(table, 0);
 				await Step(table);
 				Send(table, new GameTypeSelected { type = table.GameType });
-				// The client spins the game type badge for about a second and a half.
-				await Pause(table, 1500);
+				// The client spins the game type badge for 31 frames of 0.02 to 0.05 s: about 1.6 s at 30 frames a second.
+				await Pause(table, 2500);
 				await Gamble(table);
 				if (table.Type == TableType.BALOOT)
 				{
@@ -725,9 +722,9 @@ namespace GameServer
 		{
 			switch (type)
 			{
-				case GameType.HOKOMC: return (int)Suit.CLUBS;
-				case GameType.HOKOMD: return (int)Suit.DIAMONDS;
-				case GameType.HOKOMH: return (int)Suit.HEARTS;
+				case GameType.HOKOMC: return (int)Suit.DIAMONDS;
+				case GameType.HOKOMD: return (int)Suit.HEARTS;
+				case GameType.HOKOMH: return (int)Suit.CLUBS;
 				case GameType.HOKOMS: return (int)Suit.SPADES;
 			}
 			return -1;
