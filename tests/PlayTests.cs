@@ -57,6 +57,7 @@ public class PlayTests
 		listener?.Stop();
 		EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.LOADING_SCENE, 5);
 		EngineLoop.ResetWorld();
+		Scenes.Register();
 	}
 
 	void Send(Container container)
