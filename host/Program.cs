@@ -256,6 +256,7 @@ static class Program
             if (Shows(go)) sb.Append(" \"").Append(TextOf(go).Replace("\n", "\\n")).Append('"');
             Toggle toggle = go.GetComponent<Toggle>();
             if (toggle != null) sb.Append(toggle.isOn ? " on" : " off");
+            if (go.GetComponent<Selectable>() is Selectable selectable && !selectable.interactable) sb.Append(" disabled");
             if (run > 1) sb.Append(" x").Append(run);
             sb.Append('\n');
             Dump(go.transform.Cast<Transform>().Select(t => t.gameObject).Where(g => g.activeSelf).ToList(), depth + 1, sb);

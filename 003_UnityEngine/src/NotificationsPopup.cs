@@ -43,14 +43,14 @@ public class NotificationsPopup : BasePopup {
 	private void UpdateNotificationPopup(List<GameGiftItem> itemsRecieved) {
 		LoadingIndicator.SetActive(false);
 
-		// Only a count above one shows the list. An empty list would fail at index 0, so this
-		// relies on at least one gift arriving.
+		// Only a count above one shows the list. An empty list (the cached count was stale) has
+		// no type, so the popup closes as for an unknown one.
 		if (itemsRecieved.Count > 1) {
 			UpdateUI(itemsRecieved);
 			ScrollView.gameObject.SetActive(true);
 		} else {
 			ScrollView.gameObject.SetActive(false);
-			string gameGiftType = itemsRecieved[0].GiftType;
+			string gameGiftType = itemsRecieved.Count > 0 ? itemsRecieved[0].GiftType : null;
 			switch (gameGiftType) {
 				case "LEVEL_UP":
 					LevelUpNotificationPanel.UpdateUI(itemsRecieved[0]);

@@ -66,11 +66,10 @@ public class SendDiamondsPopup : BasePopup
 	{
 		try
 		{
-			// Text that is not a number, or is out of int range (OverflowException), is not caught
-			// by this FormatException handler.
+			// Text that is not a number, or is out of int range, is a wrong number.
 			amountToSend = int.Parse(DiamondsAmount.text);
 		}
-		catch(System.FormatException e)
+		catch(System.Exception e) when (e is System.FormatException || e is System.OverflowException)
 		{
 			GlobalEventManager.Broadcast(GlobalEvent.SHOW_MESSAGE, "قمت بإدخال عدد خاطئ");
 			Debug.LogError(e.Message);

@@ -65,13 +65,14 @@ public class SendGiftsPopup : BasePopup
 				SendGiftItem listItem = (SendGiftItem)GameObject.Instantiate(ListItemPrefab);
 				listItem.transform.SetParent(ScrollView.content.transform, false);
 			}
-			// First throws if a gift comes from someone outside FbFriends.
-			FBFriend friend = friends.First((FBFriend item) => item.Id == giftMessage.FromFBId);
+			// First throws if a gift comes from someone outside FbFriends. A friend's second gift
+			// gets a row of its own.
+			FBFriend friend = FacebookManager.Instance.FbFriends.First((FBFriend item) => item.Id == giftMessage.FromFBId);
 
 			ScrollView.content.transform.GetChild(count).GetComponent<SendGiftItem>().UpdateUI(friend, giftMessage);
 			ScrollView.content.transform.GetChild(count).gameObject.SetActive(true);
-			// Friends who sent a gift are listed first and removed here, so each friend gets
-			// exactly one row.
+			// Friends who sent a gift are listed first and removed here, so the friends listed
+			// after them get one row each.
 			friends.Remove(friend);
 		}
 
