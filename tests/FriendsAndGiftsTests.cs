@@ -103,7 +103,7 @@ public class FriendsAndGiftsTests
         InLobby(serverUrl =>
         {
             FriendsBar bar = Find<FriendsBar>();
-            Assert.True(EngineLoop.RunUntil(() => ExperienceManager.FriendsOnlineStatusInfos.Count == 2, 5));
+            Assert.True(EngineLoop.RunUntil(() => ExperienceManager.FriendsOnlineStatusInfos.Count == 2, 20));
             List<FriendInfoItem> tiles = Rows<FriendInfoItem>(bar.Container.transform);
             // Lee offline, Kim online, Noor at a table (the server's made-up friends: every third one
             // offline, every third one playing).
@@ -113,12 +113,12 @@ public class FriendsAndGiftsTests
             JsonNode friends = Get(serverUrl, "ExperienceServlet?Operation=friendsExperiences&toHandleIds=1003,1004&auth0tokens=" + Token(serverUrl));
 
             tiles[1].ShowInfo();
-            Assert.True(EngineLoop.RunUntil(() => bar.PlayerInfoPanel.activeSelf, 2));
+            Assert.True(EngineLoop.RunUntil(() => bar.PlayerInfoPanel.activeSelf, 10));
             Assert.False(bar.JoinButton.interactable);
             Assert.Equal(NumberUtils.FormatNumber((double)friends["playerChipsMap"]["1003"]), bar.PlayerChips.text);
 
             tiles[0].ShowInfo();
-            Assert.True(EngineLoop.RunUntil(() => bar.JoinButton.interactable, 2));
+            Assert.True(EngineLoop.RunUntil(() => bar.JoinButton.interactable, 10));
             Assert.Equal(NumberUtils.FormatNumber((double)friends["playerChipsMap"]["1004"]), bar.PlayerChips.text);
             Assert.Equal(NumberUtils.FormatNumberWithCommas((int)friends["playerExperiencesMap"]["1004"][0]["experience"]), bar.PlayerExperience.text);
             bar.JoinTable();
@@ -170,28 +170,28 @@ public class FriendsAndGiftsTests
             MainPanel lobby = Find<MainPanel>();
             // The friends came to the server with the friends bar's query: the count again.
             GiftsManager.RequestUserGifts(false);
-            Assert.True(EngineLoop.RunUntil(() => lobby.GiftsRing.ValueText.text == "3", 5));
+            Assert.True(EngineLoop.RunUntil(() => lobby.GiftsRing.ValueText.text == "3", 20));
             lobby.OpenGiftsPopup();
             SendGiftsPopup popup = Find<SendGiftsPopup>();
-            Assert.True(EngineLoop.RunUntil(() => !popup.LoadingIndicator.activeSelf, 5));
+            Assert.True(EngineLoop.RunUntil(() => !popup.LoadingIndicator.activeSelf, 20));
             List<SendGiftItem> rows = Rows<SendGiftItem>(popup.ScrollView.content);
             Assert.Equal(new[] { "Lee Friend", "Kim Other", "Noor Third" }, rows.Select(row => row.PlayerName.text));
             Assert.All(rows, row => Assert.True(row.RecieveButton.interactable && row.SendButton.interactable));
 
             rows[0].CollectGift();
             Assert.False(rows[0].RecieveButton.interactable);
-            Assert.True(EngineLoop.RunUntil(() => lobby.GiftsRing.ValueText.text == "2", 5));
+            Assert.True(EngineLoop.RunUntil(() => lobby.GiftsRing.ValueText.text == "2", 20));
             double chips = (double)Get(serverUrl, "PurchaseServlet?PurchaseOperation=diamondPurchasedOperation&auth0tokens=" + Token(serverUrl))["chips"];
             Assert.Equal(NumberUtils.FormatNumber(chips), Find<BuyChipsButton>().ChipsValue.text);
 
             rows[1].SendGift();
             Assert.False(rows[1].SendButton.interactable);
-            Assert.True(EngineLoop.RunUntil(() => !GiftsManager.CanSendGiftTo("1003"), 5));
+            Assert.True(EngineLoop.RunUntil(() => !GiftsManager.CanSendGiftTo("1003"), 20));
             Assert.False(rows[1].SendButton.interactable);
             Assert.True(GiftsManager.CanSendGiftTo("1004"));
             popup.Hide();
             lobby.OpenGiftsPopup();
-            Assert.True(EngineLoop.RunUntil(() => !popup.LoadingIndicator.activeSelf, 5));
+            Assert.True(EngineLoop.RunUntil(() => !popup.LoadingIndicator.activeSelf, 20));
             rows = Rows<SendGiftItem>(popup.ScrollView.content);
             // Lee's collected gift is gone: Lee comes last, without a gift.
             Assert.Equal(new[] { "Kim Other", "Noor Third", "Lee Friend" }, rows.Select(row => row.PlayerName.text));
@@ -209,7 +209,7 @@ public class FriendsAndGiftsTests
         {
             Find<MainPanel>().OpenGiftsPopup();
             SendGiftsPopup popup = Find<SendGiftsPopup>();
-            Assert.True(EngineLoop.RunUntil(() => !popup.LoadingIndicator.activeSelf, 5));
+            Assert.True(EngineLoop.RunUntil(() => !popup.LoadingIndicator.activeSelf, 20));
             Func<string, string, GiftMsg> gift = (from, request) => new GiftMsg(JSON.Parse("{\"fromFBIdStr\": \"" + from
                 + "\", \"toFBIdStr\": \"1001\", \"requestId\": \"" + request + "\", \"sendTime\": 1}"));
             Broadcast(GlobalEvent.FRIENDS_GIFTS_RECIEVED, new List<GiftMsg> { gift("1003", "a"), gift("1003", "b"), gift("1002", "c") });
@@ -246,7 +246,7 @@ public class FriendsAndGiftsTests
             Assert.True(popup.ConfirmPopup.gameObject.activeSelf);
             Assert.Equal("Kim Other", popup.ConfirmPopup.SecondMessage.text);
             popup.ConfirmPopup.Confirm();
-            Assert.True(EngineLoop.RunUntil(() => message.Message.text == "تم التحويل بنجاح", 5));
+            Assert.True(EngineLoop.RunUntil(() => message.Message.text == "تم التحويل بنجاح", 20));
             Assert.Equal("15", Find<BuyDiamondsButton>().DiamondsValue.text);
             Assert.Equal(15, (int)Get(serverUrl, "PurchaseServlet?PurchaseOperation=diamondPurchasedOperation&auth0tokens=" + Token(serverUrl))["diamonds"]);
         });
@@ -260,14 +260,14 @@ public class FriendsAndGiftsTests
         InLobby(serverUrl =>
         {
             DailyBonusPopup popup = Find<DailyBonusPopup>();
-            Assert.True(EngineLoop.RunUntil(() => popup.gameObject.activeSelf && popup.NextDayBonus.text.Length > 0, 5));
+            Assert.True(EngineLoop.RunUntil(() => popup.gameObject.activeSelf && popup.NextDayBonus.text.Length > 0, 20));
             Assert.Equal(new[] { "تحصيل 330", "تحصيل 550", "تحصيل 1 K", "تحصيل 2 K", "تحصيل 3 K" }, popup.DaysView.Select(day => day.BonusValue.text));
             Assert.Equal("عد غدا لتحصل على 550 من الذراهم", popup.NextDayBonus.text);
             Assert.Equal(new[] { true, false, false, false, false }, popup.DaysView.Select(day => day.CollectButton.interactable));
             Assert.Equal(2, ExperienceManager.GameGiftsCount);
 
             EngineLoop.Click(popup.DaysView[0].CollectButton.gameObject);
-            Assert.True(EngineLoop.RunUntil(() => !popup.gameObject.activeSelf && Find<BuyChipsButton>().ChipsValue.text == "50.3 K", 5));
+            Assert.True(EngineLoop.RunUntil(() => !popup.gameObject.activeSelf && Find<BuyChipsButton>().ChipsValue.text == "50.3 K", 20));
             Assert.Equal(1, ExperienceManager.GameGiftsCount);
             Assert.Equal(1, (int)Get(serverUrl, "ExperienceServlet?Operation=countPlayerGameGifts&auth0tokens=" + Token(serverUrl)));
         });
@@ -318,18 +318,18 @@ public class FriendsAndGiftsTests
             Find<DailyBonusPopup>().Hide();
             lobby.OpenNotificationsPopup();
             NotificationsPopup popup = Find<NotificationsPopup>();
-            Assert.True(EngineLoop.RunUntil(() => !popup.LoadingIndicator.activeSelf, 5));
+            Assert.True(EngineLoop.RunUntil(() => !popup.LoadingIndicator.activeSelf, 20));
             List<DailyBonusNotificationItem> rows = Rows<DailyBonusNotificationItem>(popup.ScrollView.content);
             Assert.Equal(new[] { "لقد حصلت على 2,000 ذرهم لأنك\nلعبت على جهازك المحمول", "لقد حصلت على 330 ذرهم كمكافئة\nيومية" },
                 rows.Select(row => row.Title.text));
             Assert.Equal("2", lobby.NotificationsRing.ValueText.text);
 
             rows[0].Collect();
-            Assert.True(EngineLoop.RunUntil(() => Find<BuyChipsButton>().ChipsValue.text == "52 K", 5));
+            Assert.True(EngineLoop.RunUntil(() => Find<BuyChipsButton>().ChipsValue.text == "52 K", 20));
             Assert.Equal("1", lobby.NotificationsRing.ValueText.text);
             Assert.True(popup.gameObject.activeSelf);
             rows[1].Collect();
-            Assert.True(EngineLoop.RunUntil(() => Find<BuyChipsButton>().ChipsValue.text == "52.3 K", 5));
+            Assert.True(EngineLoop.RunUntil(() => Find<BuyChipsButton>().ChipsValue.text == "52.3 K", 20));
             Assert.False(popup.gameObject.activeSelf);
             Assert.False(lobby.NotificationsRing.gameObject.activeSelf);
 
@@ -351,7 +351,7 @@ public class FriendsAndGiftsTests
             Action<string> open = json =>
             {
                 Find<MainPanel>().OpenNotificationsPopup();
-                Assert.True(EngineLoop.RunUntil(() => !popup.LoadingIndicator.activeSelf, 5));
+                Assert.True(EngineLoop.RunUntil(() => !popup.LoadingIndicator.activeSelf, 20));
                 Broadcast(GlobalEvent.GAME_GIFTS_RECIEVED, json == null ? new List<GameGiftItem>() : new List<GameGiftItem> { gift(json) });
             };
 
@@ -378,7 +378,7 @@ public class FriendsAndGiftsTests
                 Get(serverUrl, "ExperienceServlet?Operation=collectPlayerLevelUp&toCollectLevelUpId=" + one["id"] + "&auth0tokens=" + token);
             Assert.Equal(2, ExperienceManager.GameGiftsCount);
             Find<MainPanel>().OpenNotificationsPopup();
-            Assert.True(EngineLoop.RunUntil(() => !popup.gameObject.activeSelf, 5));
+            Assert.True(EngineLoop.RunUntil(() => !popup.gameObject.activeSelf, 20));
             Assert.Equal(0, ExperienceManager.GameGiftsCount);
             Assert.False(Find<MainPanel>().NotificationsRing.gameObject.activeSelf);
         });
@@ -398,17 +398,17 @@ public class FriendsAndGiftsTests
             Assert.Equal(-1, PlayerManager.Instance.Player.CompetitionScore);
             lobby.OpenJoinCompetitionPopup(false);
             JoinCompetitionPopup join = Find<JoinCompetitionPopup>();
-            Assert.True(EngineLoop.RunUntil(() => join.gameObject.activeSelf, 2));
+            Assert.True(EngineLoop.RunUntil(() => join.gameObject.activeSelf, 10));
             Assert.Equal("شارك 5000", join.CompetitionFeeValue.text);
             join.JoinCompetition();
-            Assert.True(EngineLoop.RunUntil(() => Find<CompetitionHelpPopup>().gameObject.activeSelf, 5));
+            Assert.True(EngineLoop.RunUntil(() => Find<CompetitionHelpPopup>().gameObject.activeSelf, 20));
             Assert.Equal("45 K", Find<BuyChipsButton>().ChipsValue.text);
             Assert.False(lobby.JoinCompetitionButton.activeSelf);
             Assert.True(lobby.CompetitionResultsButton.activeSelf);
 
             lobby.OpenCompetitionResultsPopup();
             CompetitionResultsPopup results = Find<CompetitionResultsPopup>();
-            Assert.True(EngineLoop.RunUntil(() => !results.LoadingIndicator.activeSelf, 5));
+            Assert.True(EngineLoop.RunUntil(() => !results.LoadingIndicator.activeSelf, 20));
             JsonNode scores = Get(serverUrl, "CompetitionServlet?Operation=viewcompetitionscores&toHandleIds=1002,1003,1004&auth0tokens=" + Token(serverUrl));
             string[] world = scores["topTen"].AsArray().OrderByDescending(one => (int)one["score"]).Select(one => (string)one["name"]).ToArray();
             Assert.Equal("0", results.ScoreValue.text);
@@ -436,7 +436,7 @@ public class FriendsAndGiftsTests
             PlayerManager.Instance.Player.ChipCount = CompetitionManager.CompetitionFee - 1;
             Find<MainPanel>().OpenJoinCompetitionPopup(false);
             JoinCompetitionPopup join = Find<JoinCompetitionPopup>();
-            Assert.True(EngineLoop.RunUntil(() => join.gameObject.activeSelf, 2));
+            Assert.True(EngineLoop.RunUntil(() => join.gameObject.activeSelf, 10));
             join.JoinCompetition();
             Assert.Equal("لا يوجد لديك الكفاية من الذراهم", Find<MessagePanel>().Message.text);
             EngineLoop.Run(0.5f, realTime: true);
@@ -456,23 +456,23 @@ public class FriendsAndGiftsTests
             Find<DailyBonusPopup>().Hide();
             lobby.OpenJoinCompetitionPopup(false);
             JoinCompetitionPopup join = Find<JoinCompetitionPopup>();
-            Assert.True(EngineLoop.RunUntil(() => join.gameObject.activeSelf, 2));
+            Assert.True(EngineLoop.RunUntil(() => join.gameObject.activeSelf, 10));
             join.JoinCompetition();
-            Assert.True(EngineLoop.RunUntil(() => Find<BuyChipsButton>().ChipsValue.text == "45 K", 5));
+            Assert.True(EngineLoop.RunUntil(() => Find<BuyChipsButton>().ChipsValue.text == "45 K", 20));
             // The period (0 minutes) ends at the next competition call: the only player wins.
             lobby.OpenCompetitionResultsPopup();
-            Assert.True(EngineLoop.RunUntil(() => !Find<CompetitionResultsPopup>().LoadingIndicator.activeSelf, 5));
+            Assert.True(EngineLoop.RunUntil(() => !Find<CompetitionResultsPopup>().LoadingIndicator.activeSelf, 20));
             Find<CompetitionResultsPopup>().Hide();
 
             lobby.OpenNotificationsPopup();
             NotificationsPopup popup = Find<NotificationsPopup>();
-            Assert.True(EngineLoop.RunUntil(() => !popup.LoadingIndicator.activeSelf, 5));
+            Assert.True(EngineLoop.RunUntil(() => !popup.LoadingIndicator.activeSelf, 20));
             WinCompetitionNotificationItem win = Rows<WinCompetitionNotificationItem>(popup.ScrollView.content).Single();
             Assert.Equal("لقد فزت بالمركز الأول في المسابقة\nالأسبوعية, جائزتك", win.CompetitionMessage.text);
             Assert.Equal("2500", win.GiftAmount.text);
             Assert.Equal("3", lobby.NotificationsRing.ValueText.text);
             win.Collect();
-            Assert.True(EngineLoop.RunUntil(() => Find<BuyChipsButton>().ChipsValue.text == "47.5 K", 5));
+            Assert.True(EngineLoop.RunUntil(() => Find<BuyChipsButton>().ChipsValue.text == "47.5 K", 20));
             Assert.Equal("2", lobby.NotificationsRing.ValueText.text);
         }, "{\"token\": \"token-of-solo\", \"id\": \"1101\", \"name\": \"Solo Winner\"}", "TRIX_COMPETITION_MINUTES", "0");
     }

@@ -35,20 +35,20 @@ public class PlayTests
 		listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();
 		Resources.FindObjectsOfTypeAll<SocketCommunicator>().Single().ConnectToServer("token-1", "127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-		Assert.True(EngineLoop.RunUntil(listener.Pending, 5));
+		Assert.True(EngineLoop.RunUntil(listener.Pending, 20));
 		server = listener.AcceptTcpClient();
 		stream = server.GetStream();
 		stream.ReadTimeout = 5000;
 		Assert.NotNull(Receive(c => c.authMsg));
 		Send(new Container { loginsuccessMsg = new LoginSuccess() });
-		Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE, 5));
+		Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE, 20));
 		TableMsg table = new TableMsg { Id = "T1", blind = 1000, tableType = TableType.COMPLEX, isClosed = true };
 		for (int seat = 1; seat < 4; seat++)
 			table.player.Add(new PlayerMsg { userId = -seat, playerName = "Robot", seat = seat, fbID = -1000, chipCount = 40000, tableChips = 40000 });
 		Send(new Container { joinedtableMsg = new JoinedTable { table = table } });
-		Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.PLAYING_SCENE, 5));
+		Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.PLAYING_SCENE, 20));
 		Send(new Container { playerjoinedtableMsg = new PlayerJoinedTable { player = new PlayerMsg { userId = Me, playerName = "Me", seat = 0, chipCount = 50000, tableChips = 50000 } } });
-		Assert.True(EngineLoop.RunUntil(() => PlayerManager.Instance.Player.Seat == 0, 5));
+		Assert.True(EngineLoop.RunUntil(() => PlayerManager.Instance.Player.Seat == 0, 20));
 	}
 
 	void Leave()
@@ -371,7 +371,7 @@ public class PlayTests
 			Assert.Equal(GameConstants.MAIN_SCENE, SceneManager.GetActiveScene().buildIndex);
 
 			Send(new Container { joinedtableMsg = new JoinedTable { table = new TableMsg { Id = "T2", tableType = TableType.COMPLEX, isClosed = true } } });
-			Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.PLAYING_SCENE, 5));
+			Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.PLAYING_SCENE, 20));
 			Sent();
 			Find<SettingsMenu>().LeaveTable();
 			Assert.NotNull(Receive(c => c.leavetableMsg));

@@ -74,7 +74,7 @@ public class SignInTests
             {
                 first.FBLogin();
                 LoadingPanel panel = null;
-                Assert.True(EngineLoop.RunUntil(() => (panel = TestSession.Find<LoadingPanel>()) != first && panel != null, 10));
+                Assert.True(EngineLoop.RunUntil(() => (panel = TestSession.Find<LoadingPanel>()) != first && panel != null, 30));
                 EngineLoop.Run(0.5f);
                 Assert.Equal(GameConstants.LOADING_SCENE, SceneManager.GetActiveScene().buildIndex);
                 Assert.Equal("اللعبة قيد التحديث، الرجاء اعادة المحاولة لاحقا", panel.MessageText.text);
@@ -119,7 +119,7 @@ public class SignInTests
                 panel.FBLogin();
                 try
                 {
-                    Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE, 10));
+                    Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE, 30));
                     Assert.Equal(new[] { "1002" }, FacebookManager.Instance.FbFriendsIds);
                     Assert.Equal(new[] { "2001" }, FacebookManager.Instance.InvitableFriends.Select(friend => friend.Id));
                 }

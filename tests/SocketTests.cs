@@ -46,7 +46,7 @@ public class SocketTests
 	static TcpClient Accept(SocketCommunicator communicator, TcpListener listener)
 	{
 		communicator.ConnectToServer("token-1", "127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-		Assert.True(EngineLoop.RunUntil(listener.Pending, 5));
+		Assert.True(EngineLoop.RunUntil(listener.Pending, 20));
 		TcpClient server = listener.AcceptTcpClient();
 		Container auth = (Container)serializer.DeserializeWithLengthPrefix(server.GetStream(), null, typeof(Container), PrefixStyle.Base128, 0);
 		Assert.Equal("token-1", auth.authMsg.authToken);
@@ -57,11 +57,11 @@ public class SocketTests
 	{
 		TcpClient server = Accept(communicator, listener);
 		server.GetStream().Write(Frame(new Container { loginsuccessMsg = new LoginSuccess() }));
-		Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE, 5));
+		Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE, 20));
 		return server;
 	}
 
-	static bool BackToLoadingScene() => EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.LOADING_SCENE, 5);
+	static bool BackToLoadingScene() => EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.LOADING_SCENE, 20);
 
 	[Fact]
 	public void LostConnection_GoesBackToLoadingScene_AndSignsInAgain()

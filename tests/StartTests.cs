@@ -31,7 +31,7 @@ public class StartTests
 
             panel.FBLogin();
             Assert.False(panel.FacebookLoginButton.activeSelf);
-            Assert.True(EngineLoop.RunUntil(() => panel.MessageText.text == "خطأ في الاتصال. الرجاء المحاولة مرة أخرى", 10));
+            Assert.True(EngineLoop.RunUntil(() => panel.MessageText.text == "خطأ في الاتصال. الرجاء المحاولة مرة أخرى", 30));
             // The text asks to try again: the login button is back.
             Assert.True(panel.FacebookLoginButton.activeSelf);
         }

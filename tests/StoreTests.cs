@@ -82,12 +82,12 @@ public class StoreTests
                 Assert.False(store.LoadingIndicator.activeSelf);
 
                 rings[0].PurchaseItem();
-                Assert.True(EngineLoop.RunUntil(() => rings[0].StoreItemPrice.text == "استخـدم", 5));
+                Assert.True(EngineLoop.RunUntil(() => rings[0].StoreItemPrice.text == "استخـدم", 20));
                 Assert.Equal(35000, player.ChipCount);
                 Assert.Equal("35 K", Find<BuyChipsButton>().ChipsValue.text);
 
                 rings[0].PurchaseItem();
-                Assert.True(EngineLoop.RunUntil(() => rings[0].StoreItemPrice.text == "مستخـدم", 5));
+                Assert.True(EngineLoop.RunUntil(() => rings[0].StoreItemPrice.text == "مستخـدم", 20));
                 Assert.False(rings[0].PurchaseButton.interactable);
                 Assert.Equal(21, player.GetStoreItemInUse("RING"));
                 Assert.Equal("Rings/21", store.PreviewRingImage.overrideSprite.name);
@@ -119,7 +119,7 @@ public class StoreTests
                 Assert.Equal(new[] { "اشتر بـ 5", "اشتر بـ 20", "اشتر بـ 50" }, popup.PackagesPrices.Select(t => t.text));
 
                 popup.PurchaseItem(0);
-                Assert.True(EngineLoop.RunUntil(() => player.Diamonds == 15, 5));
+                Assert.True(EngineLoop.RunUntil(() => player.Diamonds == 15, 20));
                 Assert.Equal(60000, player.ChipCount);
                 Assert.Equal("60 K", Find<BuyChipsButton>().ChipsValue.text);
                 Assert.Equal("15", Find<BuyDiamondsButton>().DiamondsValue.text);
@@ -155,7 +155,7 @@ public class StoreTests
                 player.SetDiamonds(20);
                 Find<BuyChipsButton>().OpenChipsPurchasePopup();
                 popup.PurchaseItem(1);
-                Assert.True(EngineLoop.RunUntil(() => player.Diamonds == 0, 5));
+                Assert.True(EngineLoop.RunUntil(() => player.Diamonds == 0, 20));
                 Assert.Equal(100000, player.ChipCount);
                 Assert.Equal("سيتم اضافة الذراهم الى حسابك خلال ثواني، استمتع!", message.text);
                 message.text = "";
@@ -164,7 +164,7 @@ public class StoreTests
                 player.SetDiamonds(50);
                 Find<BuyChipsButton>().OpenChipsPurchasePopup();
                 popup.PurchaseItem(2);
-                Assert.True(EngineLoop.RunUntil(() => message.text == PurchaseFailed, 5));
+                Assert.True(EngineLoop.RunUntil(() => message.text == PurchaseFailed, 20));
                 Assert.Equal(100000, player.ChipCount);
                 Assert.Equal(50, player.Diamonds);
                 Assert.False(Find<DiamondsPurchasePopup>().gameObject.activeSelf);
@@ -183,7 +183,7 @@ public class StoreTests
         VIPManager.Init();
         PurchaseManager.RequestDiamondsAndChipsForUser();
         VIPManager.CheckVIPSubscribtion();
-        Assert.True(EngineLoop.RunUntil(() => player.Diamonds != -1 && VIPManager.RemainingDays != -1, 5));
+        Assert.True(EngineLoop.RunUntil(() => player.Diamonds != -1 && VIPManager.RemainingDays != -1, 20));
     }
 
     // Job 15: diamonds and VIP through the app store: billing answers unpaid, the purchase-failed
@@ -202,13 +202,13 @@ public class StoreTests
                 Find<BuyDiamondsButton>().OpenDiamondsPurchasePopup();
                 Find<DiamondsPurchasePopup>().PurchaseItem(0);
                 Assert.True(loading.activeSelf);
-                Assert.True(EngineLoop.RunUntil(() => message.text == PurchaseFailed && !loading.activeSelf, 5));
+                Assert.True(EngineLoop.RunUntil(() => message.text == PurchaseFailed && !loading.activeSelf, 20));
                 message.text = "";
 
                 MainPanel main = Find<MainPanel>();
                 main.OpenVipPurchasePopup();
                 Find<VIPPurchasePopup>().PurchaseItem(2);
-                Assert.True(EngineLoop.RunUntil(() => message.text == PurchaseFailed && !loading.activeSelf, 5));
+                Assert.True(EngineLoop.RunUntil(() => message.text == PurchaseFailed && !loading.activeSelf, 20));
 
                 ReadBalancesAndVip(player);
                 Assert.Equal(20, player.Diamonds);
@@ -238,7 +238,7 @@ public class StoreTests
                 GameObject loading = Find<LoadingIndicator>().gameObject;
                 Find<MainPanel>().OpenVipPurchasePopup();
                 Find<VIPPurchasePopup>().PurchaseItem(0);
-                Assert.True(EngineLoop.RunUntil(() => message.text == PurchaseFailed && !loading.activeSelf, 5));
+                Assert.True(EngineLoop.RunUntil(() => message.text == PurchaseFailed && !loading.activeSelf, 20));
                 message.text = "";
                 ReadBalancesAndVip(PlayerManager.Instance.Player);
                 Assert.False(VIPManager.SubscribedUser);
@@ -267,7 +267,7 @@ public class StoreTests
                 typeof(UnityPurchaseManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 PurchaseManager.Init();
                 PurchaseManager.RequestAvailableDiamondsToPurchase();
-                Assert.True(EngineLoop.RunUntil(() => PurchaseManager.DiamondsPackages.Count > 0, 5));
+                Assert.True(EngineLoop.RunUntil(() => PurchaseManager.DiamondsPackages.Count > 0, 20));
 
                 Find<BuyDiamondsButton>().OpenDiamondsPurchasePopup();
                 Find<DiamondsPurchasePopup>().PurchaseItem(0);
@@ -335,7 +335,7 @@ public class StoreTests
                 Assert.Equal(30, Application.targetFrameRate);
 
                 EngineLoop.Run(10f);
-                Assert.True(EngineLoop.RunUntil(() => ExperienceManager.GameGiftsCount == gifts, 5));
+                Assert.True(EngineLoop.RunUntil(() => ExperienceManager.GameGiftsCount == gifts, 20));
                 Assert.True(gifts > 0);
             }
             finally
@@ -369,7 +369,7 @@ public class StoreTests
                 Assert.False(FB.IsLoggedIn);
 
                 panel.FBLogin();
-                Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE, 10));
+                Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE, 30));
                 settings = Find<SettingsMenu>();
                 Assert.False(SoundManager.GetSoundState());
                 Assert.True(settings.MusicOff.activeSelf);

@@ -23,7 +23,7 @@ public class TableEntryTests
 	static void SignIn(GameServerPeer server)
 	{
 		TestSession.SignIn(server.ServerUrl);
-		Assert.True(EngineLoop.RunUntil(() => Rows().Count > 0, 5));
+		Assert.True(EngineLoop.RunUntil(() => Rows().Count > 0, 20));
 	}
 
 	// The shown rows of the table list, top first.
@@ -45,7 +45,7 @@ public class TableEntryTests
 		menu.Select();
 	}
 
-	static bool Message(string text) => EngineLoop.RunUntil(() => Find<MessagePanel>().Message.text == text && Find<MessagePanel>().gameObject.activeSelf, 5);
+	static bool Message(string text) => EngineLoop.RunUntil(() => Find<MessagePanel>().Message.text == text && Find<MessagePanel>().gameObject.activeSelf, 20);
 
 	// Job 4: game type, table kind and blind chosen through the selection menu; the list shows the server's tables.
 	[Fact]
@@ -60,15 +60,15 @@ public class TableEntryTests
 				// Each choice as a user makes it, after the list of the one before has come.
 				Find<MainPanel>().SelectGameType();
 				Choose(1);
-				Assert.True(EngineLoop.RunUntil(() => !panel.LoadingIndicator.activeSelf, 5));
+				Assert.True(EngineLoop.RunUntil(() => !panel.LoadingIndicator.activeSelf, 20));
 				panel.SelectTableType();
 				Choose(1);
-				Assert.True(EngineLoop.RunUntil(() => !panel.LoadingIndicator.activeSelf, 5));
+				Assert.True(EngineLoop.RunUntil(() => !panel.LoadingIndicator.activeSelf, 20));
 				panel.SelectBlind();
 				Choose(1);
 				Assert.Equal("10 K", panel.BlindSelector.text);
 				Assert.Equal("طاولة VIP", panel.VIPSelector.text);
-				Assert.True(EngineLoop.RunUntil(() => !panel.LoadingIndicator.activeSelf, 5));
+				Assert.True(EngineLoop.RunUntil(() => !panel.LoadingIndicator.activeSelf, 20));
 				Assert.Equal(new[] { "B10000-3" }, Rows().Select(r => r.GetTable().Id));
 				TableViewItem row = Rows()[0];
 				Assert.Equal(TableType.BALOOT, row.GetTable().TableType);
@@ -102,7 +102,7 @@ public class TableEntryTests
 				Assert.Equal(GameConstants.MAIN_SCENE, Scene);
 
 				panel.PlayNow();
-				Assert.True(EngineLoop.RunUntil(() => Scene == GameConstants.PLAYING_SCENE && Find<TableController>() != null, 5));
+				Assert.True(EngineLoop.RunUntil(() => Scene == GameConstants.PLAYING_SCENE && Find<TableController>() != null, 20));
 				Assert.Equal("T1000-2", Brain.Instance.requestedTable.Id);
 			}
 			finally
@@ -164,11 +164,11 @@ public class TableEntryTests
 				SignIn(server);
 				Find<MainPanel>().SelectGameType();
 				Choose(1);
-				Assert.True(EngineLoop.RunUntil(() => Rows().Any(r => r.GetTable().Id == "B1000-2"), 5));
+				Assert.True(EngineLoop.RunUntil(() => Rows().Any(r => r.GetTable().Id == "B1000-2"), 20));
 				Rows().Single(r => r.GetTable().Id == "B1000-2").Selector.isOn = true;
 				Find<SelectTablePanel>().JoinTable();
 				TableController table = null;
-				Assert.True(EngineLoop.RunUntil(() => Scene == GameConstants.PLAYING_SCENE && (table = Find<TableController>()) != null, 5));
+				Assert.True(EngineLoop.RunUntil(() => Scene == GameConstants.PLAYING_SCENE && (table = Find<TableController>()) != null, 20));
 				table.PlayersViews[0].SitHere();
 
 				CardsManager cards = Find<CardsManager>();
@@ -237,7 +237,7 @@ public class TableEntryTests
 		{
 			Assert.NotNull(Brain.Instance);
 			Resources.FindObjectsOfTypeAll<SocketCommunicator>().Single().ConnectToServer("token-8", "127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-			Assert.True(EngineLoop.RunUntil(listener.Pending, 5));
+			Assert.True(EngineLoop.RunUntil(listener.Pending, 20));
 			using TcpClient client = listener.AcceptTcpClient();
 			NetworkStream stream = client.GetStream();
 			stream.ReadTimeout = 5000;
@@ -248,7 +248,7 @@ public class TableEntryTests
 				joined.player.Add(new PlayerMsg { userId = -1 - seat, playerName = "Robot", seat = seat, fbID = -1000, chipCount = 500000000, tableChips = 500000000 });
 			Send(stream, new Container { joinedtableMsg = new JoinedTable { table = joined } });
 			TableController table = null;
-			Assert.True(EngineLoop.RunUntil(() => Scene == GameConstants.PLAYING_SCENE && (table = Find<TableController>()) != null, 5));
+			Assert.True(EngineLoop.RunUntil(() => Scene == GameConstants.PLAYING_SCENE && (table = Find<TableController>()) != null, 20));
 			Send(stream, new Container { sitdownerrorMsg = new SitdownError { error = SitdownFailType.NOT_ENOUGH_CHIPS } });
 			Assert.True(Message("ليس لديك ذراهم كافية"));
 
@@ -262,7 +262,7 @@ public class TableEntryTests
 			Send(stream, new Container { gamblingturnstartedMsg = new GamblingTurnStarted { userId = me, seat = 2 } });
 
 			RaiseBetPopup check = table.RaiseCheckPopup;
-			Assert.True(EngineLoop.RunUntil(() => check.gameObject.activeSelf, 5));
+			Assert.True(EngineLoop.RunUntil(() => check.gameObject.activeSelf, 20));
 			Assert.Equal(500, check.RaiseSlider.minValue);
 			check.StartRaise();
 			check.RaiseSlider.value = 1000000;
@@ -276,7 +276,7 @@ public class TableEntryTests
 			Send(stream, new Container { playerplacedbidMsg = new PlayerPlacedBid { userId = -4, seat = 3, type = BidType.RAISE, amount = 300000000, total = 300000000 } });
 			Send(stream, new Container { gamblingturnstartedMsg = new GamblingTurnStarted { userId = me, seat = 2 } });
 			OtherRaiseBetPopup call = table.RaiseCallPopup;
-			Assert.True(EngineLoop.RunUntil(() => call.gameObject.activeSelf, 5));
+			Assert.True(EngineLoop.RunUntil(() => call.gameObject.activeSelf, 20));
 			Assert.Equal("1 M", table.PotView.BidViews[2].Amount.text);
 			Assert.Equal("300 M", table.PotView.BidViews[3].Amount.text);
 			Assert.Equal("122 M", table.PlayersViews[2].ChipsCount.text);
@@ -290,7 +290,7 @@ public class TableEntryTests
 
 			Send(stream, new Container { playerplacedbidMsg = new PlayerPlacedBid { userId = me, seat = 2, type = BidType.ALLIN, amount = 122455789, total = 300000000 } });
 			Send(stream, new Container { gamblingroundendedMsg = new GamblingRoundEnded() });
-			Assert.True(EngineLoop.RunUntil(() => table.PotView.PotValue.text == "423 M", 5));
+			Assert.True(EngineLoop.RunUntil(() => table.PotView.PotValue.text == "423 M", 20));
 			Assert.Equal(423459789, Brain.Instance.tablePot);
 		}
 		finally

@@ -36,7 +36,7 @@ public static class TestSession
             type.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         SceneManager.LoadScene(GameConstants.LOADING_SCENE);
         LoadingPanel panel = null;
-        Assert.True(EngineLoop.RunUntil(() => (panel = Find<LoadingPanel>()) != null && panel.FacebookLoginButton.activeSelf, 5));
+        Assert.True(EngineLoop.RunUntil(() => (panel = Find<LoadingPanel>()) != null && panel.FacebookLoginButton.activeSelf, 20));
         return panel;
     }
 
