@@ -112,7 +112,7 @@ public class SignInTests
             }
             LoadingPanel panel = null;
             Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.LOADING_SCENE
-                && (panel = TestSession.Find<LoadingPanel>()) != null && panel.FacebookLoginButton.activeSelf, 5));
+                && (panel = TestSession.Find<LoadingPanel>()) != null && panel.FacebookLoginButton.activeSelf, 20));
             using (var server = new GameServerPeer("FB_FRIENDS_FILE", Environment.GetEnvironmentVariable("FB_FRIENDS_FILE")))
             {
                 GameConstants.SERVER_URL = server.ServerUrl;

@@ -18,15 +18,9 @@ public class StartTests
         listener.Start();
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;
         listener.Stop();
-        GameConstants.SERVER_URL = "http://127.0.0.1:" + port + "/CCRestServer";
         try
         {
-            Scenes.Register();
-            EngineLoop.ResetWorld();
-            SceneManager.LoadScene(GameConstants.LOADING_SCENE);
-            LoadingPanel panel = null;
-            Assert.True(EngineLoop.RunUntil(() => (panel = Resources.FindObjectsOfTypeAll<LoadingPanel>().FirstOrDefault()) != null
-                && panel.FacebookLoginButton.activeSelf, 5));
+            LoadingPanel panel = TestSession.LoadingScene("http://127.0.0.1:" + port + "/CCRestServer");
             Assert.True(FB.IsInitialized);
 
             panel.FBLogin();

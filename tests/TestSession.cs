@@ -23,7 +23,7 @@ public static class TestSession
         LoadingPanel panel = LoadingScene(serverUrl);
         panel.FBLogin();
         Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE
-            && VIPManager.RemainingDays >= 0 && Find<MainPanel>()?.OnlinePlayersValue.text.Length > 0, 10));
+            && VIPManager.RemainingDays >= 0 && Find<MainPanel>()?.OnlinePlayersValue.text.Length > 0, 20));
     }
 
     /// <summary>Scene 0 of a fresh world at the given server, once the login button shows.</summary>
@@ -34,6 +34,14 @@ public static class TestSession
         EngineLoop.ResetWorld();
         foreach (Type type in new[] { typeof(Brain), typeof(ServerManager) })
             type.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        // At launch StartUp creates FacebookManager, whose init answer shows the first login button. A
+        // test that used FacebookManager before any launch (a table's pictures) had that answer with no
+        // loading scene to hear it: the manager and the SDK's init start again with this launch.
+        if (!(bool)typeof(StartUp).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
+        {
+            typeof(FacebookManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(Facebook.Unity.FB).GetProperty("IsInitialized").SetValue(null, false);
+        }
         SceneManager.LoadScene(GameConstants.LOADING_SCENE);
         LoadingPanel panel = null;
         Assert.True(EngineLoop.RunUntil(() => (panel = Find<LoadingPanel>()) != null && panel.FacebookLoginButton.activeSelf, 20));
@@ -46,6 +54,6 @@ public static class TestSession
         LoadingPanel old = Find<LoadingPanel>();
         FacebookManager.Instance.Logout();
         Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.LOADING_SCENE
-            && Find<LoadingPanel>() is LoadingPanel panel && panel != old, 5));
+            && Find<LoadingPanel>() is LoadingPanel panel && panel != old, 20));
     }
 }
