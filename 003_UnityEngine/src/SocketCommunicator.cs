@@ -58,7 +58,9 @@ public class SocketCommunicator : MonoBehaviour
 	/// Offset in memStream of the current message's length prefix.
 	/// </summary>
 	private long startReadPosition;
-	//Bytes taken by the current message's length prefix
+	/// <summary>
+	/// Bytes taken by the current message's length prefix.
+	/// </summary>
 	private long prefixLength;
 
 	/// <summary>
