@@ -33,13 +33,18 @@ namespace GameServer
 		/// <summary>Frames the message at once (so later changes to it do not matter) and queues it.</summary>
 		public void Send(IExtensible message)
 		{
-			Container container = Sockets.Wrap(message);
-			MemoryStream frame = new MemoryStream();
-			Sockets.Serializer.SerializeWithLengthPrefix(frame, container, typeof(Container), PrefixStyle.Base128, 0);
-			if (Outbox.Writer.TryWrite(frame.ToArray()))
+			if (Send(Sockets.Wrap(message)))
 			{
 				Program.Log("TCP -> " + Name + " " + Sockets.Describe(message));
 			}
+		}
+
+		/// <summary>Frames the Container at once and queues it; false once the connection is closing.</summary>
+		public bool Send(Container container)
+		{
+			MemoryStream frame = new MemoryStream();
+			Sockets.Serializer.SerializeWithLengthPrefix(frame, container, typeof(Container), PrefixStyle.Base128, 0);
+			return Outbox.Writer.TryWrite(frame.ToArray());
 		}
 	}
 
@@ -169,10 +174,7 @@ namespace GameServer
 				Program.Log("TCP " + session.Name + (user == null ? " unknown token: closing" : " maintenance: closing"));
 				if (Settings.Maintenance)
 				{
-					Container maintenance = new Container { inMaintenance = true };
-					MemoryStream frame = new MemoryStream();
-					Serializer.SerializeWithLengthPrefix(frame, maintenance, typeof(Container), PrefixStyle.Base128, 0);
-					session.Outbox.Writer.TryWrite(frame.ToArray());
+					session.Send(new Container { inMaintenance = true });
 				}
 				session.Outbox.Writer.TryComplete();
 				Task.Delay(200).ContinueWith(_ => session.Client.Close());
