@@ -48,15 +48,7 @@ namespace GameServer
 			if (request.HttpMethod == "POST")
 			{
 				string body = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd();
-				string type = request.ContentType ?? "";
-				if (type.StartsWith("multipart/form-data"))
-				{
-					ReadMultipart(body, type, p);
-				}
-				else
-				{
-					p.Add(HttpUtility.ParseQueryString(body));
-				}
+				p.Add(HttpUtility.ParseQueryString(body));
 			}
 			string path = request.Url.AbsolutePath;
 			string servlet = path.Substring(path.LastIndexOf('/') + 1);
@@ -90,20 +82,6 @@ namespace GameServer
 			context.Response.ContentLength64 = bytes.Length;
 			context.Response.OutputStream.Write(bytes, 0, bytes.Length);
 			context.Response.Close();
-		}
-
-		static void ReadMultipart(string body, string contentType, NameValueCollection p)
-		{
-			string boundary = "--" + contentType.Substring(contentType.IndexOf("boundary=") + 9).Trim('"');
-			foreach (string part in body.Split(boundary))
-			{
-				int nameAt = part.IndexOf("name=\"");
-				int valueAt = part.IndexOf("\r\n\r\n");
-				if (nameAt < 0 || valueAt < 0) continue;
-				string name = part.Substring(nameAt + 6, part.IndexOf('"', nameAt + 6) - nameAt - 6);
-				string value = part.Substring(valueAt + 4);
-				p.Add(name, value.EndsWith("\r\n") ? value.Substring(0, value.Length - 2) : value);
-			}
 		}
 
 		static JsonObject Reply(JsonNode payload)
