@@ -168,7 +168,7 @@ namespace GameServer
 
 		static void Authenticate(Session session, Auth auth)
 		{
-			User user = State.ByToken(string.IsNullOrEmpty(auth.authToken) ? auth.fbsession : auth.authToken);
+			User user = State.ByToken(auth.authToken);
 			if (Settings.Maintenance || user == null)
 			{
 				Program.Log("TCP " + session.Name + (user == null ? " unknown token: closing" : " maintenance: closing"));
