@@ -88,7 +88,7 @@ namespace GameServer
 		public string ItemId;
 		public string Title;
 		public double Price;
-		/// <summary>What the package gives: chips for a chips package (price in diamonds), diamonds or VIP days otherwise.</summary>
+		/// <summary>The chips a chips package gives (its price is in diamonds); diamond and VIP packages are only listed, as receipts are refused.</summary>
 		public long Amount;
 	}
 
@@ -129,18 +129,18 @@ namespace GameServer
 
 		public static readonly List<Package> DiamondPackages = new List<Package>
 		{
-			new Package { ItemId = "4b9e068c", Title = "20 جوهرة", Price = 0.99, Amount = 20 },
-			new Package { ItemId = "ea3ef8c0", Title = "120 جوهرة", Price = 4.99, Amount = 120 },
-			new Package { ItemId = "6c838e70", Title = "300 جوهرة", Price = 9.99, Amount = 300 },
-			new Package { ItemId = "58494678", Title = "700 جوهرة", Price = 19.99, Amount = 700 },
-			new Package { ItemId = "4b91010cd", Title = "2000 جوهرة", Price = 49.99, Amount = 2000 },
+			new Package { ItemId = "4b9e068c", Title = "20 جوهرة", Price = 0.99 },
+			new Package { ItemId = "ea3ef8c0", Title = "120 جوهرة", Price = 4.99 },
+			new Package { ItemId = "6c838e70", Title = "300 جوهرة", Price = 9.99 },
+			new Package { ItemId = "58494678", Title = "700 جوهرة", Price = 19.99 },
+			new Package { ItemId = "4b91010cd", Title = "2000 جوهرة", Price = 49.99 },
 		};
 
 		public static readonly List<Package> VipPackages = new List<Package>
 		{
-			new Package { ItemId = "4vip010cd", Title = "VIP أسبوع", Price = 2.99, Amount = 7 },
-			new Package { ItemId = "4vip210cd", Title = "VIP شهر", Price = 9.99, Amount = 30 },
-			new Package { ItemId = "4vip410cd", Title = "VIP ثلاثة أشهر", Price = 24.99, Amount = 90 },
+			new Package { ItemId = "4vip010cd", Title = "VIP أسبوع", Price = 2.99 },
+			new Package { ItemId = "4vip210cd", Title = "VIP شهر", Price = 9.99 },
+			new Package { ItemId = "4vip410cd", Title = "VIP ثلاثة أشهر", Price = 24.99 },
 		};
 
 		public static readonly List<Package> ChipsPackages = new List<Package>
