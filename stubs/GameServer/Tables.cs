@@ -17,7 +17,6 @@ namespace GameServer
 		public int UserId;
 		public long FbId;
 		public string Name;
-		public long Chips;
 		public long TableChips;
 		public bool InGame;
 		public bool Folded;
@@ -89,7 +88,7 @@ namespace GameServer
 		{
 			int id = nextRobotId++;
 			long chips = table.Blind * 40L;
-			return new Seat { UserId = -id, FbId = -1000, Name = "Robot " + id, Chips = chips, TableChips = chips };
+			return new Seat { UserId = -id, FbId = -1000, Name = "Robot " + id, TableChips = chips };
 		}
 
 		public static int RobotCount()
@@ -125,7 +124,7 @@ namespace GameServer
 			Seat s = table.Seats[seat];
 			return new PlayerMsg
 			{
-				userId = s.UserId, playerName = s.Name, chipCount = s.Chips, numCards = s.Hand.Count, seat = seat,
+				userId = s.UserId, playerName = s.Name, chipCount = s.TableChips, numCards = s.Hand.Count, seat = seat,
 				fbID = s.FbId, tableChips = s.TableChips, didFold = s.Folded, tableType = table.Type, tableId = table.Id,
 				gamesPlayed = s.User != null ? s.User.GamesPlayed : 0, gamesWon = s.User != null ? s.User.GamesWon : 0
 			};
@@ -221,7 +220,7 @@ namespace GameServer
 			}
 			table.Seats[seat] = new Seat
 			{
-				User = user, Session = session, UserId = user.Id, FbId = user.FbId, Name = user.Name, Chips = user.Chips, TableChips = user.Chips
+				User = user, Session = session, UserId = user.Id, FbId = user.FbId, Name = user.Name, TableChips = user.Chips
 			};
 			user.TableId = table.Id;
 			Broadcast(table, new PlayerJoinedTable { player = PlayerJson(table, seat) });
@@ -240,7 +239,7 @@ namespace GameServer
 			int seat = Array.IndexOf(table.Seats, null);
 			table.Seats[seat] = new Seat
 			{
-				User = friend, UserId = friend.Id, FbId = friend.FbId, Name = friend.Name, Chips = friend.Chips, TableChips = friend.Chips
+				User = friend, UserId = friend.Id, FbId = friend.FbId, Name = friend.Name, TableChips = friend.Chips
 			};
 			friend.TableId = table.Id;
 			Broadcast(table, new PlayerJoinedTable { player = PlayerJson(table, seat) });
@@ -441,7 +440,7 @@ namespace GameServer
 						int blind = (int)Math.Min(table.Blind, s.TableChips);
 						Pay(s, blind);
 						table.Pot += blind;
-						Broadcast(table, new CollectedBlind { userId = s.UserId, seat = seat, userChips = s.Chips, amount = blind });
+						Broadcast(table, new CollectedBlind { userId = s.UserId, seat = seat, userChips = s.TableChips, amount = blind });
 					}
 				}
 				await Step(table);
@@ -499,7 +498,7 @@ namespace GameServer
 				{
 					Seat s = table.Seats[seat];
 					if (s == null || s.TableChips >= table.Blind) continue;
-					if (s.User == null) s.Chips = s.TableChips = table.Blind * 40L;
+					if (s.User == null) s.TableChips = table.Blind * 40L;
 					else StandUp(table, seat, LeaveTableReasons.NOT_ENOUGH_CHIPS_REMAINING);
 				}
 			}
@@ -513,7 +512,6 @@ namespace GameServer
 		static void Pay(Seat s, long amount)
 		{
 			s.TableChips -= amount;
-			s.Chips -= amount;
 			if (s.User != null) s.User.Chips -= amount;
 		}
 
@@ -882,7 +880,6 @@ namespace GameServer
 					if (won)
 					{
 						s.TableChips += share;
-						s.Chips += share;
 					}
 					int points = 10 + (won ? 20 : 0);
 					User user = s.User;
@@ -906,7 +903,7 @@ namespace GameServer
 						final.winners.Add(new FinalWins
 						{
 							amount = share, experiencePoints = points * expFactor,
-							winner = new WinnerMsg { userId = s.UserId, seat = seat, userChips = s.Chips, tableChips = s.TableChips }
+							winner = new WinnerMsg { userId = s.UserId, seat = seat, userChips = s.TableChips, tableChips = s.TableChips }
 						});
 					}
 				}
