@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using ProtoBuf;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using com.galbetor.trix.protocol;
@@ -15,11 +13,8 @@ using Xunit;
 public class PlayTests
 {
 	const int Me = 7;
-	static readonly CCProtocolSerializer serializer = new CCProtocolSerializer();
 
-	TcpListener listener;
-	TcpClient server;
-	NetworkStream stream;
+	SocketPeer server;
 
 	// Signed in (scenes 0 and 1 empty), at a Trix table with robots in seats 1-3, seated in seat 0.
 	void AtTable()
@@ -32,14 +27,8 @@ public class PlayTests
 		typeof(Brain).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Assert.NotNull(Brain.Instance);
 		PlayerManager.Instance.Player = new Player(new PlayerMsg { userId = Me, playerName = "Me", chipCount = 50000, seat = -1 });
-		listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		Resources.FindObjectsOfTypeAll<SocketCommunicator>().Single().ConnectToServer("token-1", "127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-		Assert.True(EngineLoop.RunUntil(listener.Pending, 20));
-		server = listener.AcceptTcpClient();
-		stream = server.GetStream();
-		stream.ReadTimeout = 5000;
-		Assert.NotNull(Receive(c => c.authMsg));
+		server = new SocketPeer();
+		server.Accept(Resources.FindObjectsOfTypeAll<SocketCommunicator>().Single(), "token-1");
 		Send(new Container { loginsuccessMsg = new LoginSuccess() });
 		Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE, 20));
 		TableMsg table = new TableMsg { Id = "T1", blind = 1000, tableType = TableType.COMPLEX, isClosed = true };
@@ -53,17 +42,13 @@ public class PlayTests
 
 	void Leave()
 	{
-		server?.Close();
-		listener?.Stop();
+		server?.Dispose();
 		EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.LOADING_SCENE, 5);
 		EngineLoop.ResetWorld();
 		Scenes.Register();
 	}
 
-	void Send(Container container)
-	{
-		serializer.SerializeWithLengthPrefix(stream, container, typeof(Container), PrefixStyle.Base128, 0);
-	}
+	void Send(Container container) => server.Send(container);
 
 	// Sends the messages, then runs frames (at game speed) until the client has handled them all.
 	void Play(params Container[] messages)
@@ -82,21 +67,13 @@ public class PlayTests
 		EngineLoop.Run(0.1f);
 	}
 
-	// The next message of the kind the client sent (its keep-alives skipped).
-	T Receive<T>(Func<Container, T> pick) where T : class
-	{
-		while (true)
-		{
-			T found = pick((Container)serializer.DeserializeWithLengthPrefix(stream, null, typeof(Container), PrefixStyle.Base128, 0));
-			if (found != null) return found;
-		}
-	}
+	T Receive<T>(Func<Container, T> pick) where T : class => server.Receive(pick);
 
 	// Everything the client has sent so far.
 	List<Container> Sent()
 	{
 		var sent = new List<Container>();
-		while (stream.DataAvailable) sent.Add((Container)serializer.DeserializeWithLengthPrefix(stream, null, typeof(Container), PrefixStyle.Base128, 0));
+		while (server.Stream.DataAvailable) sent.Add(server.Next());
 		return sent;
 	}
 

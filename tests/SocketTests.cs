@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -42,21 +41,10 @@ public class SocketTests
 		return new Container { joinedtableMsg = new JoinedTable { table = table } };
 	}
 
-	// Connects as the program does, takes the connection and checks the Auth that comes first on it.
-	static TcpClient Accept(SocketCommunicator communicator, TcpListener listener)
+	static TcpClient SignIn(SocketCommunicator communicator, SocketPeer peer)
 	{
-		communicator.ConnectToServer("token-1", "127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-		Assert.True(EngineLoop.RunUntil(listener.Pending, 20));
-		TcpClient server = listener.AcceptTcpClient();
-		Container auth = (Container)serializer.DeserializeWithLengthPrefix(server.GetStream(), null, typeof(Container), PrefixStyle.Base128, 0);
-		Assert.Equal("token-1", auth.authMsg.authToken);
-		return server;
-	}
-
-	static TcpClient SignIn(SocketCommunicator communicator, TcpListener listener)
-	{
-		TcpClient server = Accept(communicator, listener);
-		server.GetStream().Write(Frame(new Container { loginsuccessMsg = new LoginSuccess() }));
+		TcpClient server = peer.Accept(communicator, "token-1");
+		peer.Send(new Container { loginsuccessMsg = new LoginSuccess() });
 		Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE, 20));
 		return server;
 	}
@@ -67,12 +55,10 @@ public class SocketTests
 	public void LostConnection_GoesBackToLoadingScene_AndSignsInAgain()
 	{
 		SocketCommunicator communicator = NewCommunicator();
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		try
+		using (SocketPeer peer = new SocketPeer())
 		{
 			// The server closes in the middle of a frame.
-			TcpClient server = SignIn(communicator, listener);
+			TcpClient server = SignIn(communicator, peer);
 			byte[] frame = Frame(Joined("T1"));
 			server.GetStream().Write(frame, 0, frame.Length / 2);
 			server.Close();
@@ -81,14 +67,10 @@ public class SocketTests
 			Brain.Instance.Disconnect();
 
 			// Signed in again; this time the link breaks with a reset.
-			server = SignIn(communicator, listener);
+			server = SignIn(communicator, peer);
 			server.Client.LingerState = new LingerOption(true, 0);
 			server.Client.Close();
 			Assert.True(BackToLoadingScene());
-		}
-		finally
-		{
-			listener.Stop();
 		}
 	}
 
@@ -98,12 +80,10 @@ public class SocketTests
 		// The handlers' REST calls go to a closed port on this machine.
 		GameConstants.SERVER_URL = "http://127.0.0.1:9/CCRestServer";
 		SocketCommunicator communicator = NewCommunicator();
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		try
+		using (SocketPeer peer = new SocketPeer())
 		{
-			using TcpClient server = Accept(communicator, listener);
-			NetworkStream stream = server.GetStream();
+			peer.Accept(communicator, "token-1");
+			NetworkStream stream = peer.Stream;
 			byte[] a = Frame(Joined("A")), b = Frame(Joined("B")), c = Frame(Joined("C")), d = Frame(Joined("D"));
 			Assert.InRange(a.Length, 128, 255);
 
@@ -126,10 +106,6 @@ public class SocketTests
 			}, 5));
 			Assert.Equal(new[] { "A", "B", "C", "D" }, joined);
 			Assert.Equal(4, Brain.Instance.requestedTable.Players.Count);
-		}
-		finally
-		{
-			listener.Stop();
 		}
 	}
 }

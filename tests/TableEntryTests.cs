@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using ProtoBuf;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using com.galbetor.trix.protocol;
@@ -13,8 +10,6 @@ using Xunit;
 // Issue 8: the table list, joining, sitting, the game start and the bets (jobs 4, 5, 18, 19, 20).
 public class TableEntryTests
 {
-	static readonly CCProtocolSerializer serializer = new CCProtocolSerializer();
-
 	static T Find<T>() where T : Component => TestSession.Find<T>();
 
 	static int Scene => SceneManager.GetActiveScene().buildIndex;
@@ -204,18 +199,8 @@ public class TableEntryTests
 
 	static string CardSprite(GameCard card) => "Cards/" + "23456789TJQKA"[card.Figure - 2] + "HDSC"[card.Suite];
 
-	static void Send(NetworkStream stream, Container container) =>
-		serializer.SerializeWithLengthPrefix(stream, container, typeof(Container), PrefixStyle.Base128, 0);
-
 	// The next bid the client sends (heartbeats skipped).
-	static TableBidMsg NextBid(NetworkStream stream)
-	{
-		while (true)
-		{
-			Container c = (Container)serializer.DeserializeWithLengthPrefix(stream, null, typeof(Container), PrefixStyle.Base128, 0);
-			if (c.playerwantsbidMsg != null) return c.playerwantsbidMsg.bid;
-		}
-	}
+	static TableBidMsg NextBid(SocketPeer server) => server.Receive(c => c.playerwantsbidMsg).bid;
 
 	// Job 20 against the test's own table server, with chip counts above float precision: the check popup's
 	// raise, the call popup forced to all-in, each sent with the exact amount; bids and pot shown. A sit-down
@@ -231,35 +216,29 @@ public class TableEntryTests
 			type.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		PlayerManager.Instance.Player = new Player();
 		int me = PlayerManager.Instance.Player.UserId;
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
+		SocketPeer server = new SocketPeer();
 		try
 		{
 			Assert.NotNull(Brain.Instance);
-			Resources.FindObjectsOfTypeAll<SocketCommunicator>().Single().ConnectToServer("token-8", "127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-			Assert.True(EngineLoop.RunUntil(listener.Pending, 20));
-			using TcpClient client = listener.AcceptTcpClient();
-			NetworkStream stream = client.GetStream();
-			stream.ReadTimeout = 5000;
-			serializer.DeserializeWithLengthPrefix(stream, null, typeof(Container), PrefixStyle.Base128, 0);
+			server.Accept(Resources.FindObjectsOfTypeAll<SocketCommunicator>().Single(), "token-8");
 
 			TableMsg joined = new TableMsg { Id = "T8", blind = 1000, tableType = TableType.COMPLEX, isClosed = true };
 			foreach (int seat in new[] { 0, 1, 3 })
 				joined.player.Add(new PlayerMsg { userId = -1 - seat, playerName = "Robot", seat = seat, fbID = -1000, chipCount = 500000000, tableChips = 500000000 });
-			Send(stream, new Container { joinedtableMsg = new JoinedTable { table = joined } });
+			server.Send(new Container { joinedtableMsg = new JoinedTable { table = joined } });
 			TableController table = null;
 			Assert.True(EngineLoop.RunUntil(() => Scene == GameConstants.PLAYING_SCENE && (table = Find<TableController>()) != null, 20));
-			Send(stream, new Container { sitdownerrorMsg = new SitdownError { error = SitdownFailType.NOT_ENOUGH_CHIPS } });
+			server.Send(new Container { sitdownerrorMsg = new SitdownError { error = SitdownFailType.NOT_ENOUGH_CHIPS } });
 			Assert.True(Message("ليس لديك ذراهم كافية"));
 
-			Send(stream, new Container { playerjoinedtableMsg = new PlayerJoinedTable { player = new PlayerMsg
+			server.Send(new Container { playerjoinedtableMsg = new PlayerJoinedTable { player = new PlayerMsg
 				{ userId = me, playerName = "Me", seat = 2, fbID = -1000, chipCount = 123456789, tableChips = 123456789 } } });
-			Send(stream, new Container { gamestartedMsg = new GameStarted { dealer = 1, gameId = "T8-1" } });
+			server.Send(new Container { gamestartedMsg = new GameStarted { dealer = 1, gameId = "T8-1" } });
 			foreach (int seat in new[] { 2, 3, 0, 1 })
-				Send(stream, new Container { collectedblindMsg = new CollectedBlind { userId = seat == 2 ? me : -1 - seat, seat = seat, amount = 1000,
+				server.Send(new Container { collectedblindMsg = new CollectedBlind { userId = seat == 2 ? me : -1 - seat, seat = seat, amount = 1000,
 					userChips = seat == 2 ? 123455789 : 499999000 } });
-			Send(stream, new Container { gamblingroundstartedMsg = new GamblingRoundStarted() });
-			Send(stream, new Container { gamblingturnstartedMsg = new GamblingTurnStarted { userId = me, seat = 2 } });
+			server.Send(new Container { gamblingroundstartedMsg = new GamblingRoundStarted() });
+			server.Send(new Container { gamblingturnstartedMsg = new GamblingTurnStarted { userId = me, seat = 2 } });
 
 			RaiseBetPopup check = table.RaiseCheckPopup;
 			Assert.True(EngineLoop.RunUntil(() => check.gameObject.activeSelf, 20));
@@ -268,13 +247,13 @@ public class TableEntryTests
 			check.RaiseSlider.value = 1000000;
 			Assert.Equal("1 M", check.AmountOfBet.text);
 			check.CommitRaise();
-			TableBidMsg bid = NextBid(stream);
+			TableBidMsg bid = NextBid(server);
 			Assert.Equal((int)BidType.RAISE, bid.type);
 			Assert.Equal(1000000, bid.amount);
 
-			Send(stream, new Container { playerplacedbidMsg = new PlayerPlacedBid { userId = me, seat = 2, type = BidType.RAISE, amount = 1000000, total = 1000000 } });
-			Send(stream, new Container { playerplacedbidMsg = new PlayerPlacedBid { userId = -4, seat = 3, type = BidType.RAISE, amount = 300000000, total = 300000000 } });
-			Send(stream, new Container { gamblingturnstartedMsg = new GamblingTurnStarted { userId = me, seat = 2 } });
+			server.Send(new Container { playerplacedbidMsg = new PlayerPlacedBid { userId = me, seat = 2, type = BidType.RAISE, amount = 1000000, total = 1000000 } });
+			server.Send(new Container { playerplacedbidMsg = new PlayerPlacedBid { userId = -4, seat = 3, type = BidType.RAISE, amount = 300000000, total = 300000000 } });
+			server.Send(new Container { gamblingturnstartedMsg = new GamblingTurnStarted { userId = me, seat = 2 } });
 			OtherRaiseBetPopup call = table.RaiseCallPopup;
 			Assert.True(EngineLoop.RunUntil(() => call.gameObject.activeSelf, 20));
 			Assert.Equal("1 M", table.PotView.BidViews[2].Amount.text);
@@ -284,18 +263,18 @@ public class TableEntryTests
 			Assert.Equal("نعم (كل ما لدي)", call.CallButtonText.text);
 			Assert.False(call.RaiseBetButton.gameObject.activeSelf);
 			call.CallBid();
-			bid = NextBid(stream);
+			bid = NextBid(server);
 			Assert.Equal((int)BidType.ALLIN, bid.type);
 			Assert.Equal(122455789, bid.amount);
 
-			Send(stream, new Container { playerplacedbidMsg = new PlayerPlacedBid { userId = me, seat = 2, type = BidType.ALLIN, amount = 122455789, total = 300000000 } });
-			Send(stream, new Container { gamblingroundendedMsg = new GamblingRoundEnded() });
+			server.Send(new Container { playerplacedbidMsg = new PlayerPlacedBid { userId = me, seat = 2, type = BidType.ALLIN, amount = 122455789, total = 300000000 } });
+			server.Send(new Container { gamblingroundendedMsg = new GamblingRoundEnded() });
 			Assert.True(EngineLoop.RunUntil(() => table.PotView.PotValue.text == "423 M", 20));
 			Assert.Equal(423459789, Brain.Instance.tablePot);
 		}
 		finally
 		{
-			listener.Stop();
+			server.Dispose();
 			Brain.Instance.Disconnect();
 			EngineLoop.RunUntil(() => Scene == GameConstants.LOADING_SCENE, 5);
 			GameConstants.SERVER_URL = serverUrl;
