@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net.Http;
 using System.Reflection;
 using System.Text.Json.Nodes;
 using Facebook.Unity;
@@ -22,19 +21,11 @@ public class FriendsAndGiftsTests
 
     static T Find<T>() where T : Component => TestSession.Find<T>();
 
-    static JsonNode Get(string serverUrl, string servletAndQuery)
-    {
-        using (var http = new HttpClient())
-            return JsonNode.Parse(http.GetStringAsync(serverUrl + "/" + servletAndQuery).Result)["objectToSend"];
-    }
+    static JsonNode Get(string serverUrl, string servletAndQuery) => GameServerPeer.Get(serverUrl, servletAndQuery)["objectToSend"];
 
     // The server's token for the signed-in user, for the test's own look at the server's state.
-    static string Token(string serverUrl)
-    {
-        using (var http = new HttpClient())
-            return (string)JsonNode.Parse(http.GetStringAsync(serverUrl + "/AuthenticationServlet?platform=mobile&fbsession="
-                + AccessToken.CurrentAccessToken.TokenString).Result)["reponseToken"];
-    }
+    static string Token(string serverUrl) =>
+        (string)GameServerPeer.Get(serverUrl, "AuthenticationServlet?platform=mobile&fbsession=" + AccessToken.CurrentAccessToken.TokenString)["reponseToken"];
 
     // Signs in with the given Facebook account (null: the three friends) against a fresh server started
     // with the settings, runs the job in the lobby, signs out.

@@ -2,7 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
+using System.Text.Json.Nodes;
 
 /// <summary>
 /// Runs stubs/GameServer, as the README starts it, on free loopback ports for the tests that
@@ -31,7 +33,14 @@ public sealed class GameServerPeer : IDisposable
         new System.Threading.Thread(() => process.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
     }
 
-    static int FreePort()
+    /// <summary>The server's JSON answer to a GET of the servlet and query, for a test's own look at its state.</summary>
+    public static JsonNode Get(string serverUrl, string servletAndQuery)
+    {
+        using (var http = new HttpClient())
+            return JsonNode.Parse(http.GetStringAsync(serverUrl + "/" + servletAndQuery).Result);
+    }
+
+    public static int FreePort()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Net.Http;
 using System.Text.Json.Nodes;
 using Facebook.Unity;
 using UnityEngine;
@@ -12,12 +11,6 @@ using Xunit;
 // Jobs 1 to 3: sign in through stubs/GameServer, the lobby's values, maintenance, the server gone and back.
 public class SignInTests
 {
-    static JsonNode Get(string serverUrl, string servletAndQuery)
-    {
-        using (var http = new HttpClient())
-            return JsonNode.Parse(http.GetStringAsync(serverUrl + "/" + servletAndQuery).Result);
-    }
-
     // Jobs 1 and 3: the login reaches scene 1 through the servlets and the socket; the lobby shows
     // what the server holds for the player.
     [Fact]
@@ -28,7 +21,7 @@ public class SignInTests
             TestSession.SignIn(server.ServerUrl);
             try
             {
-                JsonNode auth = Get(server.ServerUrl, "AuthenticationServlet?platform=mobile&fbsession=" + AccessToken.CurrentAccessToken.TokenString);
+                JsonNode auth = GameServerPeer.Get(server.ServerUrl, "AuthenticationServlet?platform=mobile&fbsession=" + AccessToken.CurrentAccessToken.TokenString);
                 JsonNode user = auth["objectToSend"]["user"];
                 string token = "&auth0tokens=" + (string)auth["reponseToken"];
                 JsonNode experience = auth["objectToSend"]["playerExperiences"].AsArray()
@@ -41,13 +34,13 @@ public class SignInTests
                 Assert.Equal(level.ToString(), lobby.LevelValue.text);
                 Assert.Equal(StepsUtils.GetStepName(level), lobby.RankValue.text);
                 Assert.Equal(NumberUtils.FormatNumberWithCommas((long)experience["experience"]), lobby.ExperienceValue.text);
-                Assert.Equal(Get(server.ServerUrl, "UserManagementServlet?Operation=requestOnlineUsersCount" + token)["objectToSend"].ToString(),
+                Assert.Equal(GameServerPeer.Get(server.ServerUrl, "UserManagementServlet?Operation=requestOnlineUsersCount" + token)["objectToSend"].ToString(),
                     lobby.OnlinePlayersValue.text);
-                int gifts = (int)Get(server.ServerUrl, "FriendsGiftsServlet?GiftOperation=Requestusergifts&inDetails=False" + token)["objectToSend"];
+                int gifts = (int)GameServerPeer.Get(server.ServerUrl, "FriendsGiftsServlet?GiftOperation=Requestusergifts&inDetails=False" + token)["objectToSend"];
                 Assert.Equal(gifts != 0, lobby.GiftsRing.gameObject.activeSelf);
                 Assert.Equal(NumberUtils.GetOneDigitCount(gifts), lobby.GiftsRing.ValueText.text);
                 // Not a VIP (no paid package): the normal panel.
-                Assert.Equal(0, (double)Get(server.ServerUrl, "VIPServiceServlet?Operation=checkSubscription" + token)["objectToSend"]["timeDifference"]);
+                Assert.Equal(0, (double)GameServerPeer.Get(server.ServerUrl, "VIPServiceServlet?Operation=checkSubscription" + token)["objectToSend"]["timeDifference"]);
                 Assert.True(lobby.NormalPanel.activeSelf);
                 Assert.False(lobby.VipPanel.activeSelf);
                 // A competition on, not joined: the join button.

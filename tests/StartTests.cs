@@ -1,6 +1,4 @@
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Facebook.Unity;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -14,10 +12,7 @@ public class StartTests
     public void LoadingSceneOffersLoginAndShowsTheConnectionErrorWithoutServer()
     {
         string serverUrl = GameConstants.SERVER_URL;
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
+        int port = GameServerPeer.FreePort();
         try
         {
             LoadingPanel panel = TestSession.LoadingScene("http://127.0.0.1:" + port + "/CCRestServer");
