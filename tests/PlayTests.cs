@@ -20,11 +20,9 @@ public class PlayTests
 	void AtTable()
 	{
 		GameConstants.SERVER_URL = "http://127.0.0.1:9/CCRestServer";
-		EngineLoop.ResetWorld();
-		Scenes.Register();
+		TestSession.FreshWorld();
 		EngineLoop.RegisterScene(GameConstants.LOADING_SCENE, () => { });
 		EngineLoop.RegisterScene(GameConstants.MAIN_SCENE, () => { });
-		typeof(Brain).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Assert.NotNull(Brain.Instance);
 		PlayerManager.Instance.Player = new Player(new PlayerMsg { userId = Me, playerName = "Me", chipCount = 50000, seat = -1 });
 		server = new SocketPeer();

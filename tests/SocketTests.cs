@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 using ProtoBuf;
 using UnityEngine;
@@ -19,9 +18,8 @@ public class SocketTests
 	// A fresh world and a fresh Brain, whose SocketCommunicator is a world object; scenes 0 to 2 are empty.
 	static SocketCommunicator NewCommunicator()
 	{
-		EngineLoop.ResetWorld();
+		TestSession.FreshWorld();
 		for (int i = 0; i < 3; i++) EngineLoop.RegisterScene(i, () => { });
-		typeof(Brain).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Assert.NotNull(Brain.Instance);
 		return Resources.FindObjectsOfTypeAll<SocketCommunicator>().Single();
 	}

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using com.galbetor.trix.protocol;
@@ -210,10 +209,7 @@ public class TableEntryTests
 	{
 		string serverUrl = GameConstants.SERVER_URL;
 		GameConstants.SERVER_URL = "http://127.0.0.1:9/CCRestServer";
-		Scenes.Register();
-		EngineLoop.ResetWorld();
-		foreach (Type type in new[] { typeof(Brain), typeof(ServerManager) })
-			type.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		TestSession.FreshWorld();
 		PlayerManager.Instance.Player = new Player();
 		int me = PlayerManager.Instance.Player.UserId;
 		SocketPeer server = new SocketPeer();

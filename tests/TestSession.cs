@@ -30,10 +30,7 @@ public static class TestSession
     public static LoadingPanel LoadingScene(string serverUrl)
     {
         GameConstants.SERVER_URL = serverUrl;
-        Scenes.Register();
-        EngineLoop.ResetWorld();
-        foreach (Type type in new[] { typeof(Brain), typeof(ServerManager) })
-            type.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        FreshWorld();
         // At launch StartUp creates FacebookManager, whose init answer shows the first login button. A
         // test that used FacebookManager before any launch (a table's pictures) had that answer with no
         // loading scene to hear it: the manager and the SDK's init start again with this launch.
@@ -46,6 +43,18 @@ public static class TestSession
         LoadingPanel panel = null;
         Assert.True(EngineLoop.RunUntil(() => (panel = Find<LoadingPanel>()) != null && panel.FacebookLoginButton.activeSelf, 20));
         return panel;
+    }
+
+    /// <summary>
+    /// The game's scenes in a fresh world, with new Brain and ServerManager (their link objects go with
+    /// the old world).
+    /// </summary>
+    public static void FreshWorld()
+    {
+        Scenes.Register();
+        EngineLoop.ResetWorld();
+        foreach (Type type in new[] { typeof(Brain), typeof(ServerManager) })
+            type.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     /// <summary>The game's logout: Facebook session closed, link closed, a new loading scene.</summary>
