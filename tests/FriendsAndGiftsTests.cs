@@ -31,10 +31,7 @@ public class FriendsAndGiftsTests
     // with the settings, runs the job in the lobby, signs out.
     static void InLobby(Action<string> job, string account = Account, params string[] settings)
     {
-        string path = Path.GetTempFileName();
-        File.WriteAllText(path, account);
-        Environment.SetEnvironmentVariable("FB_FRIENDS_FILE", path);
-        typeof(FB).GetField("account", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        string path = TestSession.FacebookAccount(account);
         try
         {
             using (var server = new GameServerPeer(settings.Concat(new[] { "FB_FRIENDS_FILE", path }).ToArray()))
@@ -52,8 +49,7 @@ public class FriendsAndGiftsTests
         }
         finally
         {
-            Environment.SetEnvironmentVariable("FB_FRIENDS_FILE", null);
-            typeof(FB).GetField("account", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            TestSession.FacebookAccount(null);
             File.Delete(path);
         }
     }

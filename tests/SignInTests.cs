@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.Json.Nodes;
 using Facebook.Unity;
 using UnityEngine;
@@ -81,21 +79,12 @@ public class SignInTests
         }
     }
 
-    // The Facebook stand-in's account (read once, from the file FB_FRIENDS_FILE names); null: none.
-    static void FacebookAccount(string json)
-    {
-        string path = null;
-        if (json != null) File.WriteAllText(path = Path.GetTempFileName(), json);
-        Environment.SetEnvironmentVariable("FB_FRIENDS_FILE", path);
-        typeof(FB).GetField("account", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-    }
-
     // Job 2: the server goes away under the lobby; the loading scene offers the login again, which
     // reaches the lobby once a server is back, with this session's friends only.
     [Fact]
     public void ServerGone_BackToLoadingScene_SignsInAgainWhenBack()
     {
-        FacebookAccount("{\"id\": \"1001\", \"name\": \"Sam Player\", \"friends\": [{\"id\": \"1002\", \"name\": \"Lee Friend\"}],"
+        TestSession.FacebookAccount("{\"id\": \"1001\", \"name\": \"Sam Player\", \"friends\": [{\"id\": \"1002\", \"name\": \"Lee Friend\"}],"
             + " \"invitable_friends\": [{\"id\": \"2001\", \"name\": \"Ann Else\"}]}");
         try
         {
@@ -124,7 +113,7 @@ public class SignInTests
         }
         finally
         {
-            FacebookAccount(null);
+            TestSession.FacebookAccount(null);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -55,6 +56,19 @@ public static class TestSession
         EngineLoop.ResetWorld();
         foreach (Type type in new[] { typeof(Brain), typeof(ServerManager) })
             type.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
+
+    /// <summary>
+    /// The Facebook stand-in's account (read once, from the file FB_FRIENDS_FILE names, which the
+    /// returned path is for a GameServerPeer too); null: none.
+    /// </summary>
+    public static string FacebookAccount(string json)
+    {
+        string path = null;
+        if (json != null) File.WriteAllText(path = Path.GetTempFileName(), json);
+        Environment.SetEnvironmentVariable("FB_FRIENDS_FILE", path);
+        typeof(Facebook.Unity.FB).GetField("account", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        return path;
     }
 
     /// <summary>The game's logout: Facebook session closed, link closed, a new loading scene.</summary>
