@@ -9,14 +9,6 @@ public class ProtocolTests
 {
     static readonly CCProtocolSerializer Model = new CCProtocolSerializer();
 
-    // Framed as SocketCommunicator frames it: Base128 length prefix, field 0.
-    static byte[] Frame(Container c)
-    {
-        var ms = new MemoryStream();
-        Model.SerializeWithLengthPrefix(ms, c, null, PrefixStyle.Base128, 0);
-        return ms.ToArray();
-    }
-
     static Container Unframe(byte[] bytes)
     {
         Container message = new Container();
@@ -46,7 +38,7 @@ public class ProtocolTests
         table.player.Add(new PlayerMsg { userId = 7, playerName = "Ali Hassan", chipCount = 300, numCards = 8, seat = 3,
             fbID = 123456789012L, tableType = TableType.BALOOT, tableChips = 250, didFold = true, imageUrl = "http://img/7" });
         table.player.Add(new PlayerMsg { userId = 9, playerName = "Robot", seat = 1 });
-        var bytes = Frame(new Container { joinedtableMsg = new JoinedTable { table = table, autoSit = true } });
+        var bytes = SocketPeer.Frame(new Container { joinedtableMsg = new JoinedTable { table = table, autoSit = true } });
 
         Container back = Unframe(bytes);
 
@@ -61,7 +53,7 @@ public class ProtocolTests
         Assert.Equal((7, "Ali Hassan", 300L, 8, 3, 123456789012L, TableType.BALOOT, 250L, true, "http://img/7"),
             (p.userId, p.playerName, p.chipCount, p.numCards, p.seat, p.fbID, p.tableType, p.tableChips, p.didFold, p.imageUrl));
         Assert.Equal(("Robot", 1, TableType.COMPLEX), (t.player[1].playerName, t.player[1].seat, t.player[1].tableType));
-        Assert.Equal(bytes, Frame(back));
+        Assert.Equal(bytes, SocketPeer.Frame(back));
     }
 
     // Each enum goes on the wire as its own 002 value, both alone and inside its message.

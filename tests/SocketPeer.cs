@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using ProtoBuf;
@@ -32,6 +33,14 @@ public sealed class SocketPeer : IDisposable
         Stream.ReadTimeout = 5000;
         Assert.Equal(token, Receive(c => c.authMsg).authToken);
         return client;
+    }
+
+    /// <summary>Framed as SocketCommunicator frames it: Base128 length prefix, field 0.</summary>
+    public static byte[] Frame(Container container)
+    {
+        MemoryStream frame = new MemoryStream();
+        serializer.SerializeWithLengthPrefix(frame, container, typeof(Container), PrefixStyle.Base128, 0);
+        return frame.ToArray();
     }
 
     public void Send(Container container)

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
-using ProtoBuf;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using com.galbetor.trix.protocol;
@@ -13,8 +11,6 @@ using Xunit;
 // The socket link of 003 (Brain's SocketCommunicator) against the test's own loopback server.
 public class SocketTests
 {
-	static readonly CCProtocolSerializer serializer = new CCProtocolSerializer();
-
 	// A fresh world and a fresh Brain, whose SocketCommunicator is a world object; scenes 0 to 2 are empty.
 	static SocketCommunicator NewCommunicator()
 	{
@@ -22,13 +18,6 @@ public class SocketTests
 		for (int i = 0; i < 3; i++) EngineLoop.RegisterScene(i, () => { });
 		Assert.NotNull(Brain.Instance);
 		return Resources.FindObjectsOfTypeAll<SocketCommunicator>().Single();
-	}
-
-	static byte[] Frame(Container container)
-	{
-		MemoryStream frame = new MemoryStream();
-		serializer.SerializeWithLengthPrefix(frame, container, typeof(Container), PrefixStyle.Base128, 0);
-		return frame.ToArray();
 	}
 
 	static Container Joined(string tableId)
@@ -57,7 +46,7 @@ public class SocketTests
 		{
 			// The server closes in the middle of a frame.
 			TcpClient server = SignIn(communicator, peer);
-			byte[] frame = Frame(Joined("T1"));
+			byte[] frame = SocketPeer.Frame(Joined("T1"));
 			server.GetStream().Write(frame, 0, frame.Length / 2);
 			server.Close();
 			Assert.True(BackToLoadingScene());
@@ -82,7 +71,7 @@ public class SocketTests
 		{
 			peer.Accept(communicator, "token-1");
 			NetworkStream stream = peer.Stream;
-			byte[] a = Frame(Joined("A")), b = Frame(Joined("B")), c = Frame(Joined("C")), d = Frame(Joined("D"));
+			byte[] a = SocketPeer.Frame(Joined("A")), b = SocketPeer.Frame(Joined("B")), c = SocketPeer.Frame(Joined("C")), d = SocketPeer.Frame(Joined("D"));
 			Assert.InRange(a.Length, 128, 255);
 
 			// Two frames with 2-byte prefixes in one read; a zero-length frame (an empty Container) before
