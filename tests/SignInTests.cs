@@ -1,8 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Net.Http;
 using System.Text.Json.Nodes;
 using Facebook.Unity;
 using UnityEngine;
@@ -12,12 +9,6 @@ using Xunit;
 // Jobs 1 to 3: sign in through stubs/GameServer, the lobby's values, maintenance, the server gone and back.
 public class SignInTests
 {
-    static JsonNode Get(string serverUrl, string servletAndQuery)
-    {
-        using (var http = new HttpClient())
-            return JsonNode.Parse(http.GetStringAsync(serverUrl + "/" + servletAndQuery).Result);
-    }
-
     // Jobs 1 and 3: the login reaches scene 1 through the servlets and the socket; the lobby shows
     // what the server holds for the player.
     [Fact]
@@ -28,7 +19,7 @@ public class SignInTests
             TestSession.SignIn(server.ServerUrl);
             try
             {
-                JsonNode auth = Get(server.ServerUrl, "AuthenticationServlet?platform=mobile&fbsession=" + AccessToken.CurrentAccessToken.TokenString);
+                JsonNode auth = GameServerPeer.Get(server.ServerUrl, "AuthenticationServlet?platform=mobile&fbsession=" + AccessToken.CurrentAccessToken.TokenString);
                 JsonNode user = auth["objectToSend"]["user"];
                 string token = "&auth0tokens=" + (string)auth["reponseToken"];
                 JsonNode experience = auth["objectToSend"]["playerExperiences"].AsArray()
@@ -41,13 +32,13 @@ public class SignInTests
                 Assert.Equal(level.ToString(), lobby.LevelValue.text);
                 Assert.Equal(StepsUtils.GetStepName(level), lobby.RankValue.text);
                 Assert.Equal(NumberUtils.FormatNumberWithCommas((long)experience["experience"]), lobby.ExperienceValue.text);
-                Assert.Equal(Get(server.ServerUrl, "UserManagementServlet?Operation=requestOnlineUsersCount" + token)["objectToSend"].ToString(),
+                Assert.Equal(GameServerPeer.Get(server.ServerUrl, "UserManagementServlet?Operation=requestOnlineUsersCount" + token)["objectToSend"].ToString(),
                     lobby.OnlinePlayersValue.text);
-                int gifts = (int)Get(server.ServerUrl, "FriendsGiftsServlet?GiftOperation=Requestusergifts&inDetails=False" + token)["objectToSend"];
+                int gifts = (int)GameServerPeer.Get(server.ServerUrl, "FriendsGiftsServlet?GiftOperation=Requestusergifts&inDetails=False" + token)["objectToSend"];
                 Assert.Equal(gifts != 0, lobby.GiftsRing.gameObject.activeSelf);
                 Assert.Equal(NumberUtils.GetOneDigitCount(gifts), lobby.GiftsRing.ValueText.text);
                 // Not a VIP (no paid package): the normal panel.
-                Assert.Equal(0, (double)Get(server.ServerUrl, "VIPServiceServlet?Operation=checkSubscription" + token)["objectToSend"]["timeDifference"]);
+                Assert.Equal(0, (double)GameServerPeer.Get(server.ServerUrl, "VIPServiceServlet?Operation=checkSubscription" + token)["objectToSend"]["timeDifference"]);
                 Assert.True(lobby.NormalPanel.activeSelf);
                 Assert.False(lobby.VipPanel.activeSelf);
                 // A competition on, not joined: the join button.
@@ -88,21 +79,12 @@ public class SignInTests
         }
     }
 
-    // The Facebook stand-in's account (read once, from the file FB_FRIENDS_FILE names); null: none.
-    static void FacebookAccount(string json)
-    {
-        string path = null;
-        if (json != null) File.WriteAllText(path = Path.GetTempFileName(), json);
-        Environment.SetEnvironmentVariable("FB_FRIENDS_FILE", path);
-        typeof(FB).GetField("account", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-    }
-
     // Job 2: the server goes away under the lobby; the loading scene offers the login again, which
     // reaches the lobby once a server is back, with this session's friends only.
     [Fact]
     public void ServerGone_BackToLoadingScene_SignsInAgainWhenBack()
     {
-        FacebookAccount("{\"id\": \"1001\", \"name\": \"Sam Player\", \"friends\": [{\"id\": \"1002\", \"name\": \"Lee Friend\"}],"
+        TestSession.FacebookAccount("{\"id\": \"1001\", \"name\": \"Sam Player\", \"friends\": [{\"id\": \"1002\", \"name\": \"Lee Friend\"}],"
             + " \"invitable_friends\": [{\"id\": \"2001\", \"name\": \"Ann Else\"}]}");
         try
         {
@@ -131,7 +113,7 @@ public class SignInTests
         }
         finally
         {
-            FacebookAccount(null);
+            TestSession.FacebookAccount(null);
         }
     }
 }

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
-using ProtoBuf;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using com.galbetor.trix.protocol;
@@ -15,23 +11,13 @@ using Xunit;
 // The socket link of 003 (Brain's SocketCommunicator) against the test's own loopback server.
 public class SocketTests
 {
-	static readonly CCProtocolSerializer serializer = new CCProtocolSerializer();
-
 	// A fresh world and a fresh Brain, whose SocketCommunicator is a world object; scenes 0 to 2 are empty.
 	static SocketCommunicator NewCommunicator()
 	{
-		EngineLoop.ResetWorld();
+		TestSession.FreshWorld();
 		for (int i = 0; i < 3; i++) EngineLoop.RegisterScene(i, () => { });
-		typeof(Brain).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Assert.NotNull(Brain.Instance);
 		return Resources.FindObjectsOfTypeAll<SocketCommunicator>().Single();
-	}
-
-	static byte[] Frame(Container container)
-	{
-		MemoryStream frame = new MemoryStream();
-		serializer.SerializeWithLengthPrefix(frame, container, typeof(Container), PrefixStyle.Base128, 0);
-		return frame.ToArray();
 	}
 
 	static Container Joined(string tableId)
@@ -42,21 +28,10 @@ public class SocketTests
 		return new Container { joinedtableMsg = new JoinedTable { table = table } };
 	}
 
-	// Connects as the program does, takes the connection and checks the Auth that comes first on it.
-	static TcpClient Accept(SocketCommunicator communicator, TcpListener listener)
+	static TcpClient SignIn(SocketCommunicator communicator, SocketPeer peer)
 	{
-		communicator.ConnectToServer("token-1", "127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-		Assert.True(EngineLoop.RunUntil(listener.Pending, 20));
-		TcpClient server = listener.AcceptTcpClient();
-		Container auth = (Container)serializer.DeserializeWithLengthPrefix(server.GetStream(), null, typeof(Container), PrefixStyle.Base128, 0);
-		Assert.Equal("token-1", auth.authMsg.authToken);
-		return server;
-	}
-
-	static TcpClient SignIn(SocketCommunicator communicator, TcpListener listener)
-	{
-		TcpClient server = Accept(communicator, listener);
-		server.GetStream().Write(Frame(new Container { loginsuccessMsg = new LoginSuccess() }));
+		TcpClient server = peer.Accept(communicator, "token-1");
+		peer.Send(new Container { loginsuccessMsg = new LoginSuccess() });
 		Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE, 20));
 		return server;
 	}
@@ -67,13 +42,11 @@ public class SocketTests
 	public void LostConnection_GoesBackToLoadingScene_AndSignsInAgain()
 	{
 		SocketCommunicator communicator = NewCommunicator();
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		try
+		using (SocketPeer peer = new SocketPeer())
 		{
 			// The server closes in the middle of a frame.
-			TcpClient server = SignIn(communicator, listener);
-			byte[] frame = Frame(Joined("T1"));
+			TcpClient server = SignIn(communicator, peer);
+			byte[] frame = SocketPeer.Frame(Joined("T1"));
 			server.GetStream().Write(frame, 0, frame.Length / 2);
 			server.Close();
 			Assert.True(BackToLoadingScene());
@@ -81,14 +54,10 @@ public class SocketTests
 			Brain.Instance.Disconnect();
 
 			// Signed in again; this time the link breaks with a reset.
-			server = SignIn(communicator, listener);
+			server = SignIn(communicator, peer);
 			server.Client.LingerState = new LingerOption(true, 0);
 			server.Client.Close();
 			Assert.True(BackToLoadingScene());
-		}
-		finally
-		{
-			listener.Stop();
 		}
 	}
 
@@ -98,13 +67,11 @@ public class SocketTests
 		// The handlers' REST calls go to a closed port on this machine.
 		GameConstants.SERVER_URL = "http://127.0.0.1:9/CCRestServer";
 		SocketCommunicator communicator = NewCommunicator();
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		try
+		using (SocketPeer peer = new SocketPeer())
 		{
-			using TcpClient server = Accept(communicator, listener);
-			NetworkStream stream = server.GetStream();
-			byte[] a = Frame(Joined("A")), b = Frame(Joined("B")), c = Frame(Joined("C")), d = Frame(Joined("D"));
+			peer.Accept(communicator, "token-1");
+			NetworkStream stream = peer.Stream;
+			byte[] a = SocketPeer.Frame(Joined("A")), b = SocketPeer.Frame(Joined("B")), c = SocketPeer.Frame(Joined("C")), d = SocketPeer.Frame(Joined("D"));
 			Assert.InRange(a.Length, 128, 255);
 
 			// Two frames with 2-byte prefixes in one read; a zero-length frame (an empty Container) before
@@ -126,10 +93,6 @@ public class SocketTests
 			}, 5));
 			Assert.Equal(new[] { "A", "B", "C", "D" }, joined);
 			Assert.Equal(4, Brain.Instance.requestedTable.Players.Count);
-		}
-		finally
-		{
-			listener.Stop();
 		}
 	}
 }
