@@ -563,8 +563,6 @@ namespace UnityEngine
         internal static void CancelInvoke(MonoBehaviour owner, string method) =>
             invokes.RemoveAll(e => e.owner == owner && (method == null || e.method == method));
 
-        internal static bool IsInvoking(MonoBehaviour owner, string method) => invokes.Any(e => e.owner == owner && e.method == method);
-
         static void RunInvokes()
         {
             foreach (InvokeEntry e in invokes.ToArray())

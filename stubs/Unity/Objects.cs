@@ -87,19 +87,6 @@ namespace UnityEngine
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public Component GetComponent(Type type) => components.FirstOrDefault(c => type.IsInstanceOfType(c));
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
-
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            if (!includeInactive && !activeInHierarchy) return default(T);
-            T own = GetComponent<T>();
-            if (own != null) return own;
-            foreach (Transform child in ownTransform)
-            {
-                T found = child.gameObject.GetComponentInChildren<T>(includeInactive);
-                if (found != null) return found;
-            }
-            return default(T);
-        }
     }
 
     public class Component : Object
@@ -112,7 +99,6 @@ namespace UnityEngine
         public T GetComponent<T>() => owner.GetComponent<T>();
         public Component GetComponent(Type type) => owner.GetComponent(type);
         public T[] GetComponents<T>() => owner.GetComponents<T>();
-        public T GetComponentInChildren<T>(bool includeInactive = false) => owner.GetComponentInChildren<T>(includeInactive);
     }
 
     public class Behaviour : Component
@@ -136,15 +122,10 @@ namespace UnityEngine
             return EngineLoop.StartCoroutine(this, routine);
         }
 
-        public void StopCoroutine(Coroutine routine) => EngineLoop.StopCoroutines(c => c == routine);
-        public void StopCoroutine(IEnumerator routine) => EngineLoop.StopCoroutines(c => c.owner == this && c.routine == routine);
-        public void StopAllCoroutines() => EngineLoop.StopCoroutines(c => c.owner == this);
-
         public void Invoke(string methodName, float time) => EngineLoop.AddInvoke(this, methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => EngineLoop.AddInvoke(this, methodName, time, repeatRate);
         public void CancelInvoke() => EngineLoop.CancelInvoke(this, null);
         public void CancelInvoke(string methodName) => EngineLoop.CancelInvoke(this, methodName);
-        public bool IsInvoking(string methodName) => EngineLoop.IsInvoking(this, methodName);
     }
 
     public class Sprite : Object { }
