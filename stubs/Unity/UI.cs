@@ -90,10 +90,6 @@ namespace UnityEngine.UI
         protected enum SelectionState { Normal, Highlighted, Pressed, Disabled }
 
         [SerializeField] bool m_Interactable = true;
-        [SerializeField] Transition m_Transition = Transition.ColorTint;
-        [SerializeField] ColorBlock m_Colors = ColorBlock.defaultColorBlock;
-        [SerializeField] SpriteState m_SpriteState;
-        [SerializeField] Graphic m_TargetGraphic;
         bool pressed;
 
         public bool interactable
@@ -106,12 +102,6 @@ namespace UnityEngine.UI
                 DoStateTransition(currentSelectionState, false);
             }
         }
-
-        public Transition transition { get { return m_Transition; } set { m_Transition = value; } }
-        public ColorBlock colors { get { return m_Colors; } set { m_Colors = value; } }
-        public SpriteState spriteState { get { return m_SpriteState; } set { m_SpriteState = value; } }
-        public Graphic targetGraphic { get { return m_TargetGraphic; } set { m_TargetGraphic = value; } }
-        public Image image => m_TargetGraphic as Image;
 
         protected SelectionState currentSelectionState => !IsInteractable() ? SelectionState.Disabled : pressed ? SelectionState.Pressed : SelectionState.Normal;
 
@@ -126,19 +116,8 @@ namespace UnityEngine.UI
             return true;
         }
 
-        protected virtual void DoStateTransition(SelectionState state, bool instant)
-        {
-            if (!gameObject.activeInHierarchy) return;
-            if (m_Transition == Transition.ColorTint && m_TargetGraphic != null)
-            {
-                Color tint = state == SelectionState.Pressed ? m_Colors.pressedColor : state == SelectionState.Disabled ? m_Colors.disabledColor
-                    : state == SelectionState.Highlighted ? m_Colors.highlightedColor : m_Colors.normalColor;
-                m_TargetGraphic.CrossFadeColor(tint * m_Colors.colorMultiplier, instant ? 0 : m_Colors.fadeDuration, true, true);
-            }
-            else if (m_Transition == Transition.SpriteSwap && image != null)
-                image.overrideSprite = state == SelectionState.Pressed ? m_SpriteState.pressedSprite : state == SelectionState.Disabled ? m_SpriteState.disabledSprite
-                    : state == SelectionState.Highlighted ? m_SpriteState.highlightedSprite : null;
-        }
+        // The control's own look has no target graphic here (none is set); subclasses add theirs.
+        protected virtual void DoStateTransition(SelectionState state, bool instant) { }
 
         public virtual void OnPointerDown(PointerEventData eventData)
         {
