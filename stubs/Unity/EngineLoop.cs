@@ -16,14 +16,8 @@ namespace UnityEngine
         // How many elements a list or array field of objects gets when a component is created.
         public static Func<FieldInfo, int> ElementCount = field => 13;
 
-        // Asked first for each empty inspector field; a non-null answer is used instead of a fresh object.
-        public static Func<Component, FieldInfo, object> FieldValue;
-
         // Components created to fill fields nest at most this deep below the component being created.
         public const int FillDepth = 4;
-
-        // Exceptions thrown by scripts (logged and survived, as in Unity).
-        public static readonly List<Exception> Exceptions = new List<Exception>();
 
         internal const float ScreenWidth = 1280, ScreenHeight = 720;
 
@@ -130,7 +124,6 @@ namespace UnityEngine
             pointerActions.Clear();
             PlayerPrefs.DeleteAll();
             Resources.Clear();
-            Exceptions.Clear();
             pendingScene = -1;
             activeScene = 0;
             frame = 0;
@@ -387,7 +380,7 @@ namespace UnityEngine
             {
                 object current = f.GetValue(c);
                 if (current is ICollection collection ? collection.Count > 0 : current != null) continue;
-                object value = FieldValue?.Invoke(c, f) ?? Make(f, c);
+                object value = Make(f, c);
                 if (value != null) f.SetValue(c, value);
             }
         }

@@ -37,11 +37,7 @@ namespace UnityEngine
         public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
 
-        public static void LogException(Exception exception)
-        {
-            lock (EngineLoop.Exceptions) EngineLoop.Exceptions.Add(exception);
-            Console.WriteLine("Exception: " + exception);
-        }
+        public static void LogException(Exception exception) => Console.WriteLine("Exception: " + exception);
     }
 
     // Kept in memory for the run.
