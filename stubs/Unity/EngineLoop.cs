@@ -314,8 +314,6 @@ namespace UnityEngine
             {
                 tr.anchorMinValue = fr.anchorMinValue;
                 tr.anchorMaxValue = fr.anchorMaxValue;
-                tr.sizeDeltaValue = fr.sizeDeltaValue;
-                tr.pivotValue = fr.pivotValue;
             }
             if (parent != null)
             {
@@ -587,14 +585,12 @@ namespace UnityEngine
                 pointerTarget = action.target != null && action.target.activeInHierarchy ? action.target : null;
                 lastPointer = new PointerEventData(system) { position = mouse, pressPosition = mouse, eligibleForClick = true };
                 if (pointerTarget == null) return;
-                lastPointer.pointerEnter = pointerTarget;
                 for (Transform t = pointerTarget.transform; t != null; t = t.parent)
                     Execute<IPointerEnterHandler>(t.gameObject, h => h.OnPointerEnter(lastPointer));
                 GameObject selectable = Handler<UI.Selectable>(pointerTarget);
                 if (selectable != system.currentSelectedGameObject) system.SetSelectedGameObject(null);
                 lastPointer.pointerPress = ExecuteHierarchy<IPointerDownHandler>(pointerTarget, h => h.OnPointerDown(lastPointer))
                     ?? Handler<IPointerClickHandler>(pointerTarget);
-                lastPointer.rawPointerPress = pointerTarget;
                 lastPointer.pointerDrag = Handler<IDragHandler>(pointerTarget);
                 return;
             }
@@ -630,7 +626,6 @@ namespace UnityEngine
             for (Transform t = pointerTarget.transform; t != null; t = t.parent)
                 Execute<IPointerExitHandler>(t.gameObject, h => h.OnPointerExit(data));
             data.pointerPress = null;
-            data.pointerEnter = null;
             data.dragging = false;
             pointerTarget = null;
         }

@@ -49,9 +49,7 @@ namespace UnityEngine.EventSystems
         public Vector2 position { get; set; }
         public Vector2 pressPosition { get; set; }
         public Vector2 delta { get; set; }
-        public GameObject pointerEnter { get; set; }
         public GameObject pointerPress { get; set; }
-        public GameObject rawPointerPress { get; set; }
         public GameObject pointerDrag { get; set; }
         public bool dragging { get; set; }
         public bool eligibleForClick { get; set; }
@@ -61,8 +59,6 @@ namespace UnityEngine.EventSystems
 
     public abstract class PointerInputModule : BaseInputModule
     {
-        public const int kMouseLeftId = -1;
-
         // The pointer data of the last press the host performed.
         protected PointerEventData GetLastPointerEventData(int id) =>
             EngineLoop.lastPointer != null && EngineLoop.lastPointer.pointerId == id ? EngineLoop.lastPointer : null;

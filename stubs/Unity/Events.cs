@@ -7,17 +7,13 @@ namespace UnityEngine.Events
     public delegate void UnityAction<T0>(T0 arg0);
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
-    public abstract class UnityEventBase
-    {
-        public abstract void RemoveAllListeners();
-    }
+    public abstract class UnityEventBase { }
 
     public class UnityEvent : UnityEventBase
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) => listeners.Add(call);
         public void RemoveListener(UnityAction call) => listeners.Remove(call);
-        public override void RemoveAllListeners() => listeners.Clear();
         public void Invoke()
         {
             foreach (UnityAction call in listeners.ToArray()) call();
@@ -29,7 +25,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) => listeners.Add(call);
         public void RemoveListener(UnityAction<T0> call) => listeners.Remove(call);
-        public override void RemoveAllListeners() => listeners.Clear();
         public void Invoke(T0 arg0)
         {
             foreach (UnityAction<T0> call in listeners.ToArray()) call(arg0);

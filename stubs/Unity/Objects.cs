@@ -57,8 +57,6 @@ namespace UnityEngine
         internal bool keepOnLoad;
         readonly Transform ownTransform;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -97,7 +95,6 @@ namespace UnityEngine
         public Transform transform => owner.transform;
         public override string name { get { return owner.name; } set { owner.name = value; } }
         public T GetComponent<T>() => owner.GetComponent<T>();
-        public Component GetComponent(Type type) => owner.GetComponent(type);
         public T[] GetComponents<T>() => owner.GetComponents<T>();
     }
 
@@ -124,7 +121,6 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => EngineLoop.AddInvoke(this, methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => EngineLoop.AddInvoke(this, methodName, time, repeatRate);
-        public void CancelInvoke() => EngineLoop.CancelInvoke(this, null);
         public void CancelInvoke(string methodName) => EngineLoop.CancelInvoke(this, methodName);
     }
 
@@ -139,7 +135,6 @@ namespace UnityEngine
     public class Texture2D : Texture
     {
         internal Texture2D() { }
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
     }
 
     public class AudioClip : Object { }
@@ -162,7 +157,6 @@ namespace UnityEngine.Serialization
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public sealed class FormerlySerializedAsAttribute : Attribute
     {
-        public FormerlySerializedAsAttribute(string oldName) { this.oldName = oldName; }
-        public string oldName { get; }
+        public FormerlySerializedAsAttribute(string oldName) { }
     }
 }

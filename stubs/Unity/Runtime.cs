@@ -34,7 +34,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
 
         public static void LogException(Exception exception) => Console.WriteLine("Exception: " + exception);
@@ -128,11 +127,6 @@ namespace UnityEngine
             Console.WriteLine("[sound] " + clip.name + (loop ? " (loop)" : ""));
         }
 
-        public void PlayOneShot(AudioClip oneShot)
-        {
-            if (oneShot != null) Console.WriteLine("[sound] " + oneShot.name);
-        }
-
         public void Stop() => isPlaying = false;
     }
 
@@ -140,7 +134,6 @@ namespace UnityEngine
     {
         public float alpha { get; set; } = 1;
         public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
     }
 
     public class YieldInstruction { }

@@ -65,7 +65,6 @@ namespace UnityEngine
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 
         public Vector3 localPosition { get { return localPositionValue; } set { localPositionValue = value; } }
-        public Quaternion localRotation { get { return localRotationValue; } set { localRotationValue = value; } }
         public Vector3 localScale { get { return localScaleValue; } set { localScaleValue = value; } }
         public Vector3 localEulerAngles { get { return localRotationValue.eulerAngles; } set { localRotationValue = Quaternion.Euler(value); } }
 
@@ -105,8 +104,6 @@ namespace UnityEngine
 
         public Vector2 anchorMin { get { return anchorMinValue; } set { anchorMinValue = value; } }
         public Vector2 anchorMax { get { return anchorMaxValue; } set { anchorMaxValue = value; } }
-        public Vector2 sizeDelta { get { return sizeDeltaValue; } set { sizeDeltaValue = value; } }
-        public Vector2 pivot { get { return pivotValue; } set { pivotValue = value; } }
 
         // Size from the anchors' spread over the parent's rect plus sizeDelta; the top has the screen's size.
         public Rect rect

@@ -218,7 +218,6 @@ namespace UnityEngine.UI
         }
 
         public bool AnyTogglesOn() => Toggles.Any(t => t.isOn);
-        public IEnumerable<Toggle> ActiveToggles() => Toggles.Where(t => t.isOn);
 
         public void SetAllTogglesOff()
         {
@@ -235,17 +234,14 @@ namespace UnityEngine.UI
 
         public SliderEvent onValueChanged = new SliderEvent();
         [SerializeField] float m_MinValue, m_MaxValue = 1, m_Value;
-        [SerializeField] bool m_WholeNumbers;
 
         public float minValue { get { return m_MinValue; } set { m_MinValue = value; Set(m_Value); } }
         public float maxValue { get { return m_MaxValue; } set { m_MaxValue = value; Set(m_Value); } }
-        public bool wholeNumbers { get { return m_WholeNumbers; } set { m_WholeNumbers = value; Set(m_Value); } }
         public float value { get { return m_Value; } set { Set(value); } }
 
         void Set(float input)
         {
             float v = Mathf.Clamp(input, m_MinValue, m_MaxValue);
-            if (m_WholeNumbers) v = (float)Math.Round(v);
             if (v == m_Value) return;
             m_Value = v;
             onValueChanged.Invoke(v);

@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class WWW : IDisposable
+    public class WWW
     {
         static readonly HttpClient client = new HttpClient();
         readonly Task<(byte[] body, string error)> request;
@@ -28,15 +28,12 @@ namespace UnityEngine
         public bool isDone { get; private set; }
         // Set on a transport error or an HTTP error status.
         public string error { get; private set; }
-        public byte[] bytes => body;
         public string text => new UTF8Encoding(false).GetString(body).TrimStart('\uFEFF');
 
         // The image is not decoded: a blank texture named after the URL.
         public Texture2D texture => downloadedTexture ?? (downloadedTexture = new Texture2D { name = url });
 
         public static string EscapeURL(string s) => WebUtility.UrlEncode(s);
-
-        public void Dispose() { }
 
         static async Task<(byte[], string)> Send(string url, WWWForm form)
         {
