@@ -67,7 +67,6 @@ namespace UnityEngine
         }
 
         public Transform transform => ownTransform;
-        public GameObject gameObject => this;
         public bool activeSelf => activeSelfValue;
         public bool activeInHierarchy => activeSelfValue && (ownTransform.parent == null || ownTransform.parent.gameObject.activeInHierarchy);
 

@@ -14,11 +14,7 @@ namespace UnityEngine
 
         internal Transform() { }
 
-        public Transform parent
-        {
-            get { return parentTransform; }
-            set { SetParent(value, true); }
-        }
+        public Transform parent => parentTransform;
 
         public Transform root => parentTransform == null ? this : parentTransform.root;
         public int childCount => children.Count;
