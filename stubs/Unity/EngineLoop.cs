@@ -578,7 +578,7 @@ namespace UnityEngine
 
         static void Dispatch(PointerAction action)
         {
-            EventSystem system = EventSystem.current ?? (EventSystem.current = new GameObject("EventSystem").AddComponent<EventSystem>());
+            EventSystem system = EventSystem.current;
             Vector2 mouse = Input.mousePosition;
             if (action.kind == 1)
             {
