@@ -30,8 +30,8 @@ namespace UnityEngine
         public string error { get; private set; }
         public string text => new UTF8Encoding(false).GetString(body).TrimStart('\uFEFF');
 
-        // The image is not decoded: a blank texture named after the URL.
-        public Texture2D texture => downloadedTexture ?? (downloadedTexture = new Texture2D { name = url });
+        // The image is not decoded: a blank texture named after the URL, with the size its PNG or JPEG header gives.
+        public Texture2D texture => downloadedTexture ?? (downloadedTexture = Measure(new Texture2D { name = url }, body));
 
         public static string EscapeURL(string s) => WebUtility.UrlEncode(s);
 
@@ -49,6 +49,25 @@ namespace UnityEngine
             {
                 return (new byte[0], (e.InnerException ?? e).Message);
             }
+        }
+
+        static Texture2D Measure(Texture2D t, byte[] b)
+        {
+            if (b.Length >= 24 && b[0] == 0x89 && b[1] == 'P' && b[2] == 'N' && b[3] == 'G')
+            {
+                t.width = b[16] << 24 | b[17] << 16 | b[18] << 8 | b[19];
+                t.height = b[20] << 24 | b[21] << 16 | b[22] << 8 | b[23];
+            }
+            else if (b.Length > 2 && b[0] == 0xFF && b[1] == 0xD8)
+                // Segments from the start: FF, marker, length; a start-of-frame holds precision, height, width.
+                for (int i = 2; i + 8 < b.Length && b[i] == 0xFF; i += 2 + (b[i + 2] << 8 | b[i + 3]))
+                    if (b[i + 1] >= 0xC0 && b[i + 1] <= 0xCF && b[i + 1] != 0xC4 && b[i + 1] != 0xC8 && b[i + 1] != 0xCC)
+                    {
+                        t.height = b[i + 5] << 8 | b[i + 6];
+                        t.width = b[i + 7] << 8 | b[i + 8];
+                        break;
+                    }
+            return t;
         }
 
         internal bool Complete()
