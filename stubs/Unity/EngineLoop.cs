@@ -583,7 +583,7 @@ namespace UnityEngine
             if (action.kind == 1)
             {
                 pointerTarget = action.target != null && action.target.activeInHierarchy ? action.target : null;
-                lastPointer = new PointerEventData(system) { position = mouse, pressPosition = mouse, eligibleForClick = true };
+                lastPointer = new PointerEventData(system) { position = mouse, pressPosition = mouse };
                 if (pointerTarget == null) return;
                 for (Transform t = pointerTarget.transform; t != null; t = t.parent)
                     Execute<IPointerEnterHandler>(t.gameObject, h => h.OnPointerEnter(lastPointer));
@@ -591,42 +591,23 @@ namespace UnityEngine
                 if (selectable != system.currentSelectedGameObject) system.SetSelectedGameObject(null);
                 lastPointer.pointerPress = ExecuteHierarchy<IPointerDownHandler>(pointerTarget, h => h.OnPointerDown(lastPointer))
                     ?? Handler<IPointerClickHandler>(pointerTarget);
-                lastPointer.pointerDrag = Handler<IDragHandler>(pointerTarget);
                 return;
             }
             PointerEventData data = lastPointer;
             if (data == null || pointerTarget == null) return;
-            data.delta = action.kind == 2 ? action.delta : Vector2.zero;
             data.position = mouse;
-            bool moved = (mouse - data.pressPosition).magnitude >= system.pixelDragThreshold;
-            if (action.kind == 2)
-            {
-                if (data.pointerDrag == null) return;
-                if (!data.dragging && moved)
-                {
-                    Execute<IBeginDragHandler>(data.pointerDrag, h => h.OnBeginDrag(data));
-                    data.dragging = true;
-                    if (data.pointerPress != data.pointerDrag)
-                    {
-                        Execute<IPointerUpHandler>(data.pointerPress, h => h.OnPointerUp(data));
-                        data.eligibleForClick = false;
-                        data.pointerPress = null;
-                    }
-                }
-                if (data.dragging) Execute<IDragHandler>(data.pointerDrag, h => h.OnDrag(data));
-                return;
-            }
+            // A move only carries the pointer: no script handles drag events.
+            if (action.kind == 2) return;
             Execute<IPointerUpHandler>(data.pointerPress, h => h.OnPointerUp(data));
             // Nothing is hit-tested: the pointer counts as still over its target while it moved less than the drag threshold.
+            bool moved = (mouse - data.pressPosition).magnitude >= system.pixelDragThreshold;
             GameObject clickHandler = moved ? null : Handler<IPointerClickHandler>(pointerTarget);
-            if (data.pointerPress != null && data.pointerPress == clickHandler && data.eligibleForClick)
+            if (data.pointerPress != null && data.pointerPress == clickHandler)
                 Execute<IPointerClickHandler>(data.pointerPress, h => h.OnPointerClick(data));
-            if (data.dragging) Execute<IEndDragHandler>(data.pointerDrag, h => h.OnEndDrag(data));
             // A touch leaves its object when it is lifted.
             for (Transform t = pointerTarget.transform; t != null; t = t.parent)
                 Execute<IPointerExitHandler>(t.gameObject, h => h.OnPointerExit(data));
             data.pointerPress = null;
-            data.dragging = false;
             pointerTarget = null;
         }
 
