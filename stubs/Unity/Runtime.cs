@@ -21,7 +21,7 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { OSXPlayer, WindowsPlayer, IPhonePlayer, Android, LinuxPlayer }
+    public enum RuntimePlatform { Android, LinuxPlayer }
 
     public static class Application
     {

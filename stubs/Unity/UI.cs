@@ -135,7 +135,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Button : Selectable, IPointerClickHandler, ISubmitHandler
+    public class Button : Selectable, IPointerClickHandler
     {
         public class ButtonClickedEvent : UnityEvent { }
 
@@ -146,8 +146,6 @@ namespace UnityEngine.UI
         {
             if (eventData.button == PointerEventData.InputButton.Left) Press();
         }
-
-        public virtual void OnSubmit(BaseEventData eventData) => Press();
 
         void Press()
         {
