@@ -16,14 +16,8 @@ namespace UnityEngine
         // How many elements a list or array field of objects gets when a component is created.
         public static Func<FieldInfo, int> ElementCount = field => 13;
 
-        // Asked first for each empty inspector field; a non-null answer is used instead of a fresh object.
-        public static Func<Component, FieldInfo, object> FieldValue;
-
         // Components created to fill fields nest at most this deep below the component being created.
         public const int FillDepth = 4;
-
-        // Exceptions thrown by scripts (logged and survived, as in Unity).
-        public static readonly List<Exception> Exceptions = new List<Exception>();
 
         internal const float ScreenWidth = 1280, ScreenHeight = 720;
 
@@ -130,7 +124,6 @@ namespace UnityEngine
             pointerActions.Clear();
             PlayerPrefs.DeleteAll();
             Resources.Clear();
-            Exceptions.Clear();
             pendingScene = -1;
             activeScene = 0;
             frame = 0;
@@ -321,8 +314,6 @@ namespace UnityEngine
             {
                 tr.anchorMinValue = fr.anchorMinValue;
                 tr.anchorMaxValue = fr.anchorMaxValue;
-                tr.sizeDeltaValue = fr.sizeDeltaValue;
-                tr.pivotValue = fr.pivotValue;
             }
             if (parent != null)
             {
@@ -387,7 +378,7 @@ namespace UnityEngine
             {
                 object current = f.GetValue(c);
                 if (current is ICollection collection ? collection.Count > 0 : current != null) continue;
-                object value = FieldValue?.Invoke(c, f) ?? Make(f, c);
+                object value = Make(f, c);
                 if (value != null) f.SetValue(c, value);
             }
         }
@@ -563,8 +554,6 @@ namespace UnityEngine
         internal static void CancelInvoke(MonoBehaviour owner, string method) =>
             invokes.RemoveAll(e => e.owner == owner && (method == null || e.method == method));
 
-        internal static bool IsInvoking(MonoBehaviour owner, string method) => invokes.Any(e => e.owner == owner && e.method == method);
-
         static void RunInvokes()
         {
             foreach (InvokeEntry e in invokes.ToArray())
@@ -589,58 +578,36 @@ namespace UnityEngine
 
         static void Dispatch(PointerAction action)
         {
-            EventSystem system = EventSystem.current ?? (EventSystem.current = new GameObject("EventSystem").AddComponent<EventSystem>());
+            EventSystem system = EventSystem.current;
             Vector2 mouse = Input.mousePosition;
             if (action.kind == 1)
             {
                 pointerTarget = action.target != null && action.target.activeInHierarchy ? action.target : null;
-                lastPointer = new PointerEventData(system) { position = mouse, pressPosition = mouse, eligibleForClick = true };
+                lastPointer = new PointerEventData(system) { position = mouse, pressPosition = mouse };
                 if (pointerTarget == null) return;
-                lastPointer.pointerEnter = pointerTarget;
                 for (Transform t = pointerTarget.transform; t != null; t = t.parent)
                     Execute<IPointerEnterHandler>(t.gameObject, h => h.OnPointerEnter(lastPointer));
                 GameObject selectable = Handler<UI.Selectable>(pointerTarget);
                 if (selectable != system.currentSelectedGameObject) system.SetSelectedGameObject(null);
                 lastPointer.pointerPress = ExecuteHierarchy<IPointerDownHandler>(pointerTarget, h => h.OnPointerDown(lastPointer))
                     ?? Handler<IPointerClickHandler>(pointerTarget);
-                lastPointer.rawPointerPress = pointerTarget;
-                lastPointer.pointerDrag = Handler<IDragHandler>(pointerTarget);
                 return;
             }
             PointerEventData data = lastPointer;
             if (data == null || pointerTarget == null) return;
-            data.delta = action.kind == 2 ? action.delta : Vector2.zero;
             data.position = mouse;
-            bool moved = (mouse - data.pressPosition).magnitude >= system.pixelDragThreshold;
-            if (action.kind == 2)
-            {
-                if (data.pointerDrag == null) return;
-                if (!data.dragging && moved)
-                {
-                    Execute<IBeginDragHandler>(data.pointerDrag, h => h.OnBeginDrag(data));
-                    data.dragging = true;
-                    if (data.pointerPress != data.pointerDrag)
-                    {
-                        Execute<IPointerUpHandler>(data.pointerPress, h => h.OnPointerUp(data));
-                        data.eligibleForClick = false;
-                        data.pointerPress = null;
-                    }
-                }
-                if (data.dragging) Execute<IDragHandler>(data.pointerDrag, h => h.OnDrag(data));
-                return;
-            }
+            // A move only carries the pointer: no script handles drag events.
+            if (action.kind == 2) return;
             Execute<IPointerUpHandler>(data.pointerPress, h => h.OnPointerUp(data));
             // Nothing is hit-tested: the pointer counts as still over its target while it moved less than the drag threshold.
+            bool moved = (mouse - data.pressPosition).magnitude >= system.pixelDragThreshold;
             GameObject clickHandler = moved ? null : Handler<IPointerClickHandler>(pointerTarget);
-            if (data.pointerPress != null && data.pointerPress == clickHandler && data.eligibleForClick)
+            if (data.pointerPress != null && data.pointerPress == clickHandler)
                 Execute<IPointerClickHandler>(data.pointerPress, h => h.OnPointerClick(data));
-            if (data.dragging) Execute<IEndDragHandler>(data.pointerDrag, h => h.OnEndDrag(data));
             // A touch leaves its object when it is lifted.
             for (Transform t = pointerTarget.transform; t != null; t = t.parent)
                 Execute<IPointerExitHandler>(t.gameObject, h => h.OnPointerExit(data));
             data.pointerPress = null;
-            data.pointerEnter = null;
-            data.dragging = false;
             pointerTarget = null;
         }
 

@@ -57,8 +57,6 @@ namespace UnityEngine
         internal bool keepOnLoad;
         readonly Transform ownTransform;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -69,7 +67,6 @@ namespace UnityEngine
         }
 
         public Transform transform => ownTransform;
-        public GameObject gameObject => this;
         public bool activeSelf => activeSelfValue;
         public bool activeInHierarchy => activeSelfValue && (ownTransform.parent == null || ownTransform.parent.gameObject.activeInHierarchy);
 
@@ -87,19 +84,6 @@ namespace UnityEngine
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public Component GetComponent(Type type) => components.FirstOrDefault(c => type.IsInstanceOfType(c));
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
-
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            if (!includeInactive && !activeInHierarchy) return default(T);
-            T own = GetComponent<T>();
-            if (own != null) return own;
-            foreach (Transform child in ownTransform)
-            {
-                T found = child.gameObject.GetComponentInChildren<T>(includeInactive);
-                if (found != null) return found;
-            }
-            return default(T);
-        }
     }
 
     public class Component : Object
@@ -110,9 +94,7 @@ namespace UnityEngine
         public Transform transform => owner.transform;
         public override string name { get { return owner.name; } set { owner.name = value; } }
         public T GetComponent<T>() => owner.GetComponent<T>();
-        public Component GetComponent(Type type) => owner.GetComponent(type);
         public T[] GetComponents<T>() => owner.GetComponents<T>();
-        public T GetComponentInChildren<T>(bool includeInactive = false) => owner.GetComponentInChildren<T>(includeInactive);
     }
 
     public class Behaviour : Component
@@ -136,15 +118,9 @@ namespace UnityEngine
             return EngineLoop.StartCoroutine(this, routine);
         }
 
-        public void StopCoroutine(Coroutine routine) => EngineLoop.StopCoroutines(c => c == routine);
-        public void StopCoroutine(IEnumerator routine) => EngineLoop.StopCoroutines(c => c.owner == this && c.routine == routine);
-        public void StopAllCoroutines() => EngineLoop.StopCoroutines(c => c.owner == this);
-
         public void Invoke(string methodName, float time) => EngineLoop.AddInvoke(this, methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => EngineLoop.AddInvoke(this, methodName, time, repeatRate);
-        public void CancelInvoke() => EngineLoop.CancelInvoke(this, null);
         public void CancelInvoke(string methodName) => EngineLoop.CancelInvoke(this, methodName);
-        public bool IsInvoking(string methodName) => EngineLoop.IsInvoking(this, methodName);
     }
 
     public class Sprite : Object { }
@@ -158,7 +134,6 @@ namespace UnityEngine
     public class Texture2D : Texture
     {
         internal Texture2D() { }
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
     }
 
     public class AudioClip : Object { }
@@ -181,7 +156,6 @@ namespace UnityEngine.Serialization
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public sealed class FormerlySerializedAsAttribute : Attribute
     {
-        public FormerlySerializedAsAttribute(string oldName) { this.oldName = oldName; }
-        public string oldName { get; }
+        public FormerlySerializedAsAttribute(string oldName) { }
     }
 }

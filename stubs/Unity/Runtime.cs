@@ -21,7 +21,7 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { OSXPlayer, WindowsPlayer, IPhonePlayer, Android, LinuxPlayer }
+    public enum RuntimePlatform { Android, LinuxPlayer }
 
     public static class Application
     {
@@ -34,14 +34,9 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
 
-        public static void LogException(Exception exception)
-        {
-            lock (EngineLoop.Exceptions) EngineLoop.Exceptions.Add(exception);
-            Console.WriteLine("Exception: " + exception);
-        }
+        public static void LogException(Exception exception) => Console.WriteLine("Exception: " + exception);
     }
 
     // Kept in memory for the run.
@@ -132,11 +127,6 @@ namespace UnityEngine
             Console.WriteLine("[sound] " + clip.name + (loop ? " (loop)" : ""));
         }
 
-        public void PlayOneShot(AudioClip oneShot)
-        {
-            if (oneShot != null) Console.WriteLine("[sound] " + oneShot.name);
-        }
-
         public void Stop() => isPlaying = false;
     }
 
@@ -144,7 +134,6 @@ namespace UnityEngine
     {
         public float alpha { get; set; } = 1;
         public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
     }
 
     public class YieldInstruction { }
