@@ -71,11 +71,12 @@ public class SocketTests
 		{
 			peer.Accept(communicator, "token-1");
 			NetworkStream stream = peer.Stream;
-			byte[] a = SocketPeer.Frame(Joined("A")), b = SocketPeer.Frame(Joined("B")), c = SocketPeer.Frame(Joined("C")), d = SocketPeer.Frame(Joined("D"));
+			byte[] a = SocketPeer.Frame(Joined("A")), b = SocketPeer.Frame(Joined("B")), c = SocketPeer.Frame(Joined("C")), d = SocketPeer.Frame(Joined("D")), e = SocketPeer.Frame(Joined("E"));
 			Assert.InRange(a.Length, 128, 255);
 
 			// Two frames with 2-byte prefixes in one read; a zero-length frame (an empty Container) before
-			// another in one read; a frame whose last byte comes in a read of its own.
+			// another in one read; a frame whose last byte comes in a read of its own; a frame whose
+			// 2-byte length prefix is cut after its first byte.
 			stream.Write(a.Concat(b).ToArray());
 			Thread.Sleep(100);
 			stream.Write(new byte[] { 0 }.Concat(c).ToArray());
@@ -83,15 +84,19 @@ public class SocketTests
 			stream.Write(d, 0, d.Length - 1);
 			Thread.Sleep(100);
 			stream.Write(d, d.Length - 1, 1);
+			Thread.Sleep(100);
+			stream.Write(e, 0, 1);
+			Thread.Sleep(100);
+			stream.Write(e, 1, e.Length - 1);
 
 			List<string> joined = new List<string>();
 			Assert.True(EngineLoop.RunUntil(() =>
 			{
 				string id = Brain.Instance.requestedTable?.Id;
 				if (id != null && (joined.Count == 0 || joined[joined.Count - 1] != id)) joined.Add(id);
-				return id == "D";
+				return id == "E";
 			}, 5));
-			Assert.Equal(new[] { "A", "B", "C", "D" }, joined);
+			Assert.Equal(new[] { "A", "B", "C", "D", "E" }, joined);
 			Assert.Equal(4, Brain.Instance.requestedTable.Players.Count);
 		}
 	}

@@ -229,6 +229,12 @@ public class SocketCommunicator : MonoBehaviour
 				if(activeMessageLength == 0)
 				{
 					startReadPosition = memStream.Position;
+					// A prefix cut by the read has no last byte (high bit clear) yet: wait for the
+					// next read, which appends the rest.
+					if(Array.FindIndex(memStream.GetBuffer(), (int)startReadPosition, (int)(memStream.Length - startReadPosition), b => b < 0x80) < 0)
+					{
+						break;
+					}
 					activeMessageLength = ProtoReader.DirectReadVarintInt32(memStream);
 					prefixLength = memStream.Position - startReadPosition;
 				}
@@ -254,11 +260,14 @@ public class SocketCommunicator : MonoBehaviour
 				}
 			}
 
-			// Once every byte is consumed, start an empty buffer so memStream does not keep
-			// growing.
-			if(activeMessageLength == 0 && memStream.Position == memStream.Length)
+			// Between messages, start a buffer that holds only the bytes not consumed (none, or a
+			// cut prefix) so memStream does not keep growing.
+			if(activeMessageLength == 0)
 			{
+				byte[] rest = new byte[memStream.Length - memStream.Position];
+				memStream.Read(rest, 0, rest.Length);
 				memStream = new MemoryStream();
+				memStream.Write(rest, 0, rest.Length);
 			}
 
 			//Wait for the next incoming data

@@ -52,8 +52,6 @@ namespace GameServer
 	{
 		public static readonly CCProtocolSerializer Serializer = new CCProtocolSerializer();
 		static readonly List<Session> sessions = new List<Session>();
-		/// <summary>Gap between two frames to one client: it handles one message a frame anyway, and frames then arrive in reads of their own.</summary>
-		const int FRAME_GAP_MS = 30;
 
 		public static void Start(int port)
 		{
@@ -91,7 +89,6 @@ namespace GameServer
 				{
 					// Each frame goes out whole in one write.
 					await stream.WriteAsync(frame, 0, frame.Length);
-					await Task.Delay(FRAME_GAP_MS);
 				}
 			}
 			catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException)
