@@ -189,6 +189,7 @@ public class PlayTests
 	// Jobs 22 and 23 (Trix layout): with no jack and nothing laid out no card is legal: the pass
 	// button shows and passes by itself after 3 s; the button passes too; a turn the server ends
 	// first sends no pass. Laid-out cards go to their suit's column; the cards next to a run are legal.
+	// The game's end clears the runs.
 	[Fact]
 	public void Trix_PassWhenNoCardIsLegal_AndPlayNextToTheRuns()
 	{
@@ -232,6 +233,14 @@ public class PlayTests
 			Play(Played(0, C(Figure.TEN, Suit.HEARTS)), Ended(0));
 			Assert.Same(trix.SuitesCardsContainers[0], ten.transform.parent);
 			Assert.Equal(85f, ten.transform.localPosition.y);
+
+			// The game ends: the panel empties, and the next trix game judges its first card afresh.
+			Play(new Container { gameendedMsg = new GameEnded() });
+			EngineLoop.Run(1);
+			Assert.All(trix.SuitesCardsContainers, suit => Assert.Equal(0, suit.childCount));
+			Dealt(GameType.TRIX, trixHand);
+			Play(new Container { roundstartedMsg = new RoundStarted() }, Started(0));
+			Assert.Equal("", Enabled());
 		}
 		finally
 		{

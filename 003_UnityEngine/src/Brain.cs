@@ -488,8 +488,9 @@ public class Brain
 		currentGameId = "-1";
 		experienceGained = 0;
  
-		SetGameType(-1);
+		// Listeners still see the type of the game that ended.
 		GlobalEventManager.Broadcast(GlobalEvent.GAME_ENDED);
+		SetGameType(-1);
  
 		// Runs last so that a pending maintenance disconnect happens only after the game state has
 		// been reset and GAME_ENDED sent.
