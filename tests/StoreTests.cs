@@ -46,7 +46,8 @@ public class StoreTests
     }
 
     // Job 13: the three tabs list the login's catalogue by type; a ring bought with chips costs its
-    // price, then is used and shown; a dearer one is refused with the code's message; a preview.
+    // price and is in use and shown; a dearer one is refused with the code's message; a preview;
+    // one item of a type in use, the one bought or used last.
     [Fact]
     public void StoreListsTheCatalogueByTypeBuysWithChipsUsesAndPreviews()
     {
@@ -82,12 +83,9 @@ public class StoreTests
                 Assert.False(store.LoadingIndicator.activeSelf);
 
                 rings[0].PurchaseItem();
-                Assert.True(EngineLoop.RunUntil(() => rings[0].StoreItemPrice.text == "استخـدم", 20));
+                Assert.True(EngineLoop.RunUntil(() => rings[0].StoreItemPrice.text == "مستخـدم", 20));
                 Assert.Equal(35000, player.ChipCount);
                 Assert.Equal("35 K", Find<BuyChipsButton>().ChipsValue.text);
-
-                rings[0].PurchaseItem();
-                Assert.True(EngineLoop.RunUntil(() => rings[0].StoreItemPrice.text == "مستخـدم", 20));
                 Assert.False(rings[0].PurchaseButton.interactable);
                 Assert.Equal(21, player.GetStoreItemInUse("RING"));
                 Assert.Equal("Rings/21", store.PreviewRingImage.overrideSprite.name);
@@ -95,6 +93,18 @@ public class StoreTests
                 rings[1].Preview();
                 Assert.Equal("Rings/22", store.PreviewRingImage.overrideSprite.name);
                 Assert.Equal("", message.text);
+
+                // The table item bought last is the one in use; using the other brings it back.
+                store.OnTabChanged(1);
+                List<StoreItemView> tables = Shown(store);
+                tables[0].PurchaseItem();
+                Assert.True(EngineLoop.RunUntil(() => tables[0].StoreItemPrice.text == "مستخـدم", 20));
+                tables[1].PurchaseItem();
+                Assert.True(EngineLoop.RunUntil(() => tables[1].StoreItemPrice.text == "مستخـدم", 20));
+                Assert.Equal("استخـدم", tables[0].StoreItemPrice.text);
+                tables[0].PurchaseItem();
+                Assert.True(EngineLoop.RunUntil(() => tables[0].StoreItemPrice.text == "مستخـدم", 20));
+                Assert.Equal("استخـدم", tables[1].StoreItemPrice.text);
             }
             finally
             {

@@ -229,10 +229,10 @@ public class TableEntryTests
 
 			server.Send(new Container { playerjoinedtableMsg = new PlayerJoinedTable { player = new PlayerMsg
 				{ userId = me, playerName = "Me", seat = 2, fbID = -1000, chipCount = 123456789, tableChips = 123456789 } } });
-			server.Send(new Container { gamestartedMsg = new GameStarted { dealer = 1, gameId = "T8-1" } });
 			foreach (int seat in new[] { 2, 3, 0, 1 })
 				server.Send(new Container { collectedblindMsg = new CollectedBlind { userId = seat == 2 ? me : -1 - seat, seat = seat, amount = 1000,
 					userChips = seat == 2 ? 123455789 : 499999000 } });
+			server.Send(new Container { gamestartedMsg = new GameStarted { dealer = 1, gameId = "T8-1" } });
 			server.Send(new Container { gamblingroundstartedMsg = new GamblingRoundStarted() });
 			server.Send(new Container { gamblingturnstartedMsg = new GamblingTurnStarted { userId = me, seat = 2 } });
 

@@ -386,7 +386,9 @@ namespace GameServer
 
 		public static PurchasedItem Purchase(User user, StoreItem item)
 		{
-			PurchasedItem bought = new PurchasedItem { Id = nextPurchaseId++, ItemId = item.Id, Type = item.Type };
+			// A bought item is in use, as an installed one is; the others of its type are not.
+			foreach (PurchasedItem owned in user.Items.Where(i => i.Type == item.Type)) owned.InUse = false;
+			PurchasedItem bought = new PurchasedItem { Id = nextPurchaseId++, ItemId = item.Id, Type = item.Type, InUse = true };
 			user.Items.Add(bought);
 			user.Chips -= item.Price;
 			return bought;

@@ -431,8 +431,7 @@ namespace GameServer
 				lock (State.Sync)
 				{
 					table.Dealer = (table.Dealer + 1) % 4;
-					Broadcast(table, new GameStarted { dealer = table.Dealer, gameId = table.Id + "-" + table.Games });
-					// The blinds follow at once: the client shows the pot half a second after GameStarted.
+					// The blinds come first: they stand at the seats, and GameStarted collects them into the pot.
 					foreach (int seat in Order(table, table.Dealer + 1))
 					{
 						Seat s = table.Seats[seat];
@@ -442,6 +441,7 @@ namespace GameServer
 						table.Pot += blind;
 						Broadcast(table, new CollectedBlind { userId = s.UserId, seat = seat, userChips = s.TableChips, amount = blind });
 					}
+					Broadcast(table, new GameStarted { dealer = table.Dealer, gameId = table.Id + "-" + table.Games });
 				}
 				await Step(table);
 				dealt = Deal(table, 0);
@@ -829,7 +829,6 @@ namespace GameServer
 						}
 						Broadcast(table, new PlayerPlayedCard { userId = s.UserId, seat = seat, card = card });
 						Broadcast(table, new TurnEnded { userId = s.UserId, seat = seat });
-						if (card != null) Remove(s.Doubled, card);
 					}
 					await Step(table);
 				}
@@ -845,6 +844,8 @@ namespace GameServer
 						leader = collector;
 						table.Cards.Clear();
 					}
+					// The trick is counted with its doubled cards; then they are doubled no more.
+					foreach (var (seat, card) in trick) if (table.Seats[seat] != null) Remove(table.Seats[seat].Doubled, card);
 					RoundEnded ended = new RoundEnded { collectorSeat = collector };
 					ended.tableCards.AddRange(trick.Select(t => t.Item2));
 					ended.scores.AddRange(scores);
