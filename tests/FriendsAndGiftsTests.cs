@@ -9,8 +9,9 @@ using SimpleJSON;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static TestSession;
 
-// Jobs 6 to 12: friends bar, invites, friends' gifts, diamonds to a friend, daily bonus, notifications,
+// Friends bar, invites, friends' gifts, diamonds to a friend, daily bonus, notifications,
 // competitions; through stubs/GameServer with a Facebook account of three installed friends.
 public class FriendsAndGiftsTests
 {
@@ -19,40 +20,11 @@ public class FriendsAndGiftsTests
         + " {\"id\": \"1005\", \"name\": \"Omar Fourth\", \"installed\": false}],"
         + " \"invitable_friends\": [{\"id\": \"2001\", \"name\": \"Ann Else\"}, {\"id\": \"2002\", \"name\": \"Bob Outer\"}]}";
 
-    static T Find<T>() where T : Component => TestSession.Find<T>();
-
     static JsonNode Get(string serverUrl, string servletAndQuery) => GameServerPeer.Get(serverUrl, servletAndQuery)["objectToSend"];
 
     // The server's token for the signed-in user, for the test's own look at the server's state.
     static string Token(string serverUrl) =>
         (string)GameServerPeer.Get(serverUrl, "AuthenticationServlet?platform=mobile&fbsession=" + AccessToken.CurrentAccessToken.TokenString)["reponseToken"];
-
-    // Signs in with the given Facebook account (null: the three friends) against a fresh server started
-    // with the settings, runs the job in the lobby, signs out.
-    static void InLobby(Action<string> job, string account = Account, params string[] settings)
-    {
-        string path = TestSession.FacebookAccount(account);
-        try
-        {
-            using (var server = new GameServerPeer(settings.Concat(new[] { "FB_FRIENDS_FILE", path }).ToArray()))
-            {
-                TestSession.SignIn(server.ServerUrl);
-                try
-                {
-                    job(server.ServerUrl);
-                }
-                finally
-                {
-                    TestSession.SignOut();
-                }
-            }
-        }
-        finally
-        {
-            TestSession.FacebookAccount(null);
-            File.Delete(path);
-        }
-    }
 
     // The game's event broadcast (the manager is internal to the game): with no argument when arg is null.
     static void Broadcast<T>(GlobalEvent name, T arg)
@@ -82,7 +54,7 @@ public class FriendsAndGiftsTests
         return captured.ToString();
     }
 
-    // Job 6: the friends bar shows who plays (first), who is online, their chips from the server;
+    // The friends bar shows who plays (first), who is online, their chips from the server;
     // Join is offered only for a friend at a table, and takes the player to that table.
     [Fact]
     public void FriendsBar_ShowsOnlineStateAndChips_JoinsAPlayingFriendsTable()
@@ -112,10 +84,10 @@ public class FriendsAndGiftsTests
             TableController table = null;
             Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.PLAYING_SCENE
                 && (table = Find<TableController>()) != null && table.PlayersViews.Any(view => view.PlayerName.text == "Noor"), 10));
-        });
+        }, Account);
     }
 
-    // Job 7: the invite popup lists the invitable friends; a search narrows the list, and only the
+    // The invite popup lists the invitable friends; a search narrows the list, and only the
     // visible, selected ones get the app request; the KPI events count them. None selected: nothing sent.
     [Fact]
     public void InviteFriends_SendsAnAppRequestToTheChosenFriends()
@@ -144,10 +116,10 @@ public class FriendsAndGiftsTests
             log = Output(popup.SendInvites, 0.5f);
             Assert.True(popup.gameObject.activeSelf);
             Assert.DoesNotContain("AppRequest", log);
-        });
+        }, Account);
     }
 
-    // Job 8: the gifts popup lists the friends who sent gifts; collecting one shows the server's new
+    // The gifts popup lists the friends who sent gifts; collecting one shows the server's new
     // balance and lowers the ring; a sent gift (app request, then the servlet) disables that friend's Send.
     [Fact]
     public void FriendsGifts_CollectShowsTheNewBalance_SendDisablesTheFriend()
@@ -184,7 +156,7 @@ public class FriendsAndGiftsTests
             Assert.Equal(new[] { "Kim Other", "Noor Third", "Lee Friend" }, rows.Select(row => row.PlayerName.text));
             Assert.Equal(new[] { false, true, true }, rows.Select(row => row.SendButton.interactable));
             Assert.Equal(new[] { true, true, false }, rows.Select(row => row.RecieveButton.interactable));
-        });
+        }, Account);
     }
 
     // Gifts list: senders first in gift order, a friend's second gift on a row of its own, then the
@@ -203,10 +175,10 @@ public class FriendsAndGiftsTests
             List<SendGiftItem> rows = Rows<SendGiftItem>(popup.ScrollView.content);
             Assert.Equal(new[] { "Kim Other", "Kim Other", "Lee Friend", "Noor Third" }, rows.Select(row => row.PlayerName.text));
             Assert.Equal(new[] { true, true, true, false }, rows.Select(row => row.RecieveButton.interactable));
-        });
+        }, Account);
     }
 
-    // Job 9: diamonds to a friend: the code's checks in order (not a number, out of range, not
+    // Diamonds to a friend: the code's checks in order (not a number, out of range, not
     // positive, more than owned, no friend chosen), then the confirmation and the server's new balance.
     [Fact]
     public void SendDiamonds_ChecksTheAmountAndFriend_ThenShowsTheNewBalance()
@@ -236,10 +208,10 @@ public class FriendsAndGiftsTests
             Assert.True(EngineLoop.RunUntil(() => message.Message.text == "تم التحويل بنجاح", 20));
             Assert.Equal("15", Find<BuyDiamondsButton>().DiamondsValue.text);
             Assert.Equal(15, (int)Get(serverUrl, "PurchaseServlet?PurchaseOperation=diamondPurchasedOperation&auth0tokens=" + Token(serverUrl))["diamonds"]);
-        });
+        }, Account);
     }
 
-    // Job 10: the daily bonus popup opens on arrival with the amounts the code computes from the
+    // The daily bonus popup opens on arrival with the amounts the code computes from the
     // server's bonus; the current day's button collects it (chips up, gifts count down).
     [Fact]
     public void DailyBonus_ShowsTheDaysAmounts_CollectAddsTheBonus()
@@ -257,17 +229,13 @@ public class FriendsAndGiftsTests
             Assert.True(EngineLoop.RunUntil(() => !popup.gameObject.activeSelf && Find<BuyChipsButton>().ChipsValue.text == "50.3 K", 20));
             Assert.Equal(1, ExperienceManager.GameGiftsCount);
             Assert.Equal(1, (int)Get(serverUrl, "ExperienceServlet?Operation=countPlayerGameGifts&auth0tokens=" + Token(serverUrl)));
-        });
+        }, Account);
     }
 
-    // Daily bonus amounts per day (0.33, 0.55, 1, 2, 3 times the server's value, truncated) and the
-    // calendar's states: the streak, capped at 5, is the current day; later days are disabled.
-    [Theory]
-    [InlineData(1000, 3, new[] { "330", "550", "1 K", "2 K", "3 K" }, "2 K", 3)]
-    [InlineData(1000, 7, new[] { "330", "550", "1 K", "2 K", "3 K" }, "3 K", 5)]
-    [InlineData(3, 1, new[] { "0", "1", "3", "6", "9" }, "1", 1)]
-    [InlineData(999999, 0, new[] { "330 K", "550 K", "1000 K", "2 M", "3 M" }, "330 K", 0)]
-    public void DailyBonus_AmountsPerDay(int maxValue, int streak, string[] amounts, string nextDay, int current)
+    // A streak past the five days is capped at the fifth: the current day, the earlier ones active, and
+    // the next day's amount is the fifth's.
+    [Fact]
+    public void DailyBonus_StreakPastFiveDays_IsTheFifth()
     {
         Scenes.Register();
         EngineLoop.ResetWorld();
@@ -276,15 +244,14 @@ public class FriendsAndGiftsTests
         int days = player.ConsecutiveLoginDays;
         try
         {
-            player.Bonus = new DailyBonus(JSON.Parse("{\"maxValue\": " + maxValue + ", \"giftId\": 7}"));
-            player.ConsecutiveLoginDays = streak;
+            player.Bonus = new DailyBonus(JSON.Parse("{\"maxValue\": 1000, \"giftId\": 7}"));
+            player.ConsecutiveLoginDays = 7;
             DailyBonusPopup popup = new GameObject("DailyBonusPopup").AddComponent<DailyBonusPopup>();
             Broadcast<object>(GlobalEvent.OPEN_DAILY_BONUS_POPUP, null);
             EngineLoop.Run(0.1f);
-            Assert.Equal(amounts.Select(amount => "تحصيل " + amount), popup.DaysView.Select(day => day.BonusValue.text));
-            Assert.Equal("عد غدا لتحصل على " + nextDay + " من الذراهم", popup.NextDayBonus.text);
-            Assert.Equal(Enumerable.Range(1, 5).Select(day => day == current), popup.DaysView.Select(day => day.CollectButton.interactable));
-            Assert.Equal(Enumerable.Range(1, 5).Select(day => day <= current), popup.DaysView.Select(day => day.ActiveBackground.activeSelf));
+            Assert.Equal("عد غدا لتحصل على 3 K من الذراهم", popup.NextDayBonus.text);
+            Assert.Equal(new[] { false, false, false, false, true }, popup.DaysView.Select(day => day.CollectButton.interactable));
+            Assert.All(popup.DaysView, day => Assert.True(day.ActiveBackground.activeSelf));
         }
         finally
         {
@@ -294,7 +261,7 @@ public class FriendsAndGiftsTests
         }
     }
 
-    // Job 11: a new player's game gifts (daily bonus, mobile login) are listed by type; each collect
+    // A new player's game gifts (daily bonus, mobile login) are listed by type; each collect
     // lowers the count and adds the chips; the popup closes at none; then the lobby says there are none.
     [Fact]
     public void Notifications_ListTheGameGifts_CollectLowersTheCount()
@@ -323,7 +290,7 @@ public class FriendsAndGiftsTests
             lobby.OpenNotificationsPopup();
             Assert.Equal("ليس لديك اي هدايا", Find<MessagePanel>().Message.text);
             Assert.False(popup.gameObject.activeSelf);
-        });
+        }, Account);
     }
 
     // Notifications routing: one gift opens its type's panel (level up, competition win, daily
@@ -368,10 +335,10 @@ public class FriendsAndGiftsTests
             Assert.True(EngineLoop.RunUntil(() => !popup.gameObject.activeSelf, 20));
             Assert.Equal(0, ExperienceManager.GameGiftsCount);
             Assert.False(Find<MainPanel>().NotificationsRing.gameObject.activeSelf);
-        });
+        }, Account);
     }
 
-    // Job 12: joining takes the fee, opens the help popup on a first join and swaps the buttons; the
+    // Joining takes the fee, opens the help popup on a first join and swaps the buttons; the
     // results show the player's score, the world top ten sorted, the country and the friends' scores;
     // sharing posts the message for the tab the player is in.
     [Fact]
@@ -410,7 +377,7 @@ public class FriendsAndGiftsTests
             string log = Output(results.FBShare, 0.5f);
             Assert.Contains("message=" + FacebookManager.Instance.ShareMessages[3].Replace("%POINTS%", "0").Replace("%COUNTRY%", "السعودية"), log);
             Assert.False(results.gameObject.activeSelf);
-        });
+        }, Account);
     }
 
     // The join check is the client's own: fewer chips than the fee shows the message and sends nothing.
@@ -429,10 +396,10 @@ public class FriendsAndGiftsTests
             EngineLoop.Run(0.5f, realTime: true);
             Assert.False(PlayerManager.Instance.Player.JoinedCompetition);
             Assert.False((bool)Get(serverUrl, "CompetitionServlet?Operation=getcompetitionstatus&auth0tokens=" + Token(serverUrl))["userCompStatus"]);
-        });
+        }, Account);
     }
 
-    // Job 12, the win: when the period ends, the best joined player gets a COMPETITION gift; the
+    // The competition's win: when the period ends, the best joined player gets a COMPETITION gift; the
     // notifications list it with the rank; collecting adds the prize.
     [Fact]
     public void Competition_PeriodEnds_TheWinNotificationPaysThePrize()

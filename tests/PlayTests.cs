@@ -7,8 +7,9 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using com.galbetor.trix.protocol;
 using Xunit;
+using static TestSession;
 
-// The table after the deal (jobs 21-27): doubling, playing, passing, results, chat, leaving and
+// The table after the deal: doubling, playing, passing, results, chat, leaving and
 // sounds, with the test's own loopback listener playing the game's server.
 public class PlayTests
 {
@@ -95,8 +96,6 @@ public class PlayTests
 		EngineLoop.Run(7);
 	}
 
-	static T Find<T>() where T : UnityEngine.Object => Resources.FindObjectsOfTypeAll<T>().Single();
-
 	static CardsManager Cards => Find<CardsManager>();
 
 	static List<GameCard> Hand() =>
@@ -113,7 +112,7 @@ public class PlayTests
 		C(Figure.SEVEN, Suit.DIAMONDS),
 	};
 
-	// Jobs 21 and 22 (complex type): only queens and K♥ can be doubled, a doubled card goes in front
+	// The complex type: only queens and K♥ can be doubled, a doubled card goes in front
 	// of its player; then only the led suit may be played, the played card lands in the trick, the
 	// trick goes to its winner and the scores show.
 	[Fact]
@@ -186,7 +185,7 @@ public class PlayTests
 		C(Figure.ACE, Suit.CLUBS),
 	};
 
-	// Jobs 22 and 23 (Trix layout): with no jack and nothing laid out no card is legal: the pass
+	// The Trix layout: with no jack and nothing laid out no card is legal: the pass
 	// button shows and passes by itself after 3 s; the button passes too; a turn the server ends
 	// first sends no pass. Laid-out cards go to their suit's column; the cards next to a run are legal.
 	// The game's end clears the runs.
@@ -248,7 +247,7 @@ public class PlayTests
 		}
 	}
 
-	// Job 24: the other winner is paid, then the player: the chip label shows the win alone (not
+	// The other winner is paid, then the player: the chip label shows the win alone (not
 	// the bids before it), the win popup shows experience and chips; a level-up counts a gift;
 	// the game's end shows the share panel for 3 s.
 	[Fact]
@@ -292,7 +291,7 @@ public class PlayTests
 		}
 	}
 
-	// Job 25: a line is cut at 128 characters, an empty one sends nothing; a seat's message shows in
+	// A line is cut at 128 characters, an empty one sends nothing; a seat's message shows in
 	// its bubble, a watcher's as a line with its name that goes after 3 s; with chat off nothing shows.
 	[Fact]
 	public void Chat_SendCut_BubblesBySeat_LinesByName_Off()
@@ -339,7 +338,7 @@ public class PlayTests
 		}
 	}
 
-	// Job 26: another player leaves (the seat empties); kicked out of the table → lobby; leaving from
+	// Another player leaves (the seat empties); kicked out of the table → lobby; leaving from
 	// the settings menu tells the server and goes to the lobby.
 	[Fact]
 	public void Leave_OtherPlayerLeaves_KickedOut_LeaveFromMenu()
@@ -368,7 +367,7 @@ public class PlayTests
 		}
 	}
 
-	// Job 27: a played card plays its clip; with sound off (the setting the menu toggles) nothing plays.
+	// A played card plays its clip; with sound off (the setting the menu toggles) nothing plays.
 	[Fact]
 	public void Sounds_PlayForTableEvents_NoneWhenOff()
 	{

@@ -6,55 +6,47 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Jobs 1 to 3: sign in through stubs/GameServer, the lobby's values, maintenance, the server gone and back.
+// Sign in through stubs/GameServer, the lobby's values, maintenance, the server gone and back.
 public class SignInTests
 {
-    // Jobs 1 and 3: the login reaches scene 1 through the servlets and the socket; the lobby shows
+    // The login reaches scene 1 through the servlets and the socket; the lobby shows
     // what the server holds for the player.
     [Fact]
     public void SignIn_ReachesTheLobby_ShowingTheServersValues()
     {
-        using (var server = new GameServerPeer())
+        TestSession.InLobby(serverUrl =>
         {
-            TestSession.SignIn(server.ServerUrl);
-            try
-            {
-                JsonNode auth = GameServerPeer.Get(server.ServerUrl, "AuthenticationServlet?platform=mobile&fbsession=" + AccessToken.CurrentAccessToken.TokenString);
-                JsonNode user = auth["objectToSend"]["user"];
-                string token = "&auth0tokens=" + (string)auth["reponseToken"];
-                JsonNode experience = auth["objectToSend"]["playerExperiences"].AsArray()
-                    .Single(e => (int)e["gameId"] == (int)user["latestGamePlayed"]);
-                int level = (int)experience["playLevelId"];
-                MainPanel lobby = TestSession.Find<MainPanel>();
+            JsonNode auth = GameServerPeer.Get(serverUrl, "AuthenticationServlet?platform=mobile&fbsession=" + AccessToken.CurrentAccessToken.TokenString);
+            JsonNode user = auth["objectToSend"]["user"];
+            string token = "&auth0tokens=" + (string)auth["reponseToken"];
+            JsonNode experience = auth["objectToSend"]["playerExperiences"].AsArray()
+                .Single(e => (int)e["gameId"] == (int)user["latestGamePlayed"]);
+            int level = (int)experience["playLevelId"];
+            MainPanel lobby = TestSession.Find<MainPanel>();
 
-                Assert.Equal(NumberUtils.FormatNumber((long)user["chips"]), TestSession.Find<BuyChipsButton>().ChipsValue.text);
-                Assert.Equal(NumberUtils.FormatNumber((long)user["diamonds"]), TestSession.Find<BuyDiamondsButton>().DiamondsValue.text);
-                Assert.Equal(level.ToString(), lobby.LevelValue.text);
-                Assert.Equal(StepsUtils.GetStepName(level), lobby.RankValue.text);
-                Assert.Equal(NumberUtils.FormatNumberWithCommas((long)experience["experience"]), lobby.ExperienceValue.text);
-                Assert.Equal(GameServerPeer.Get(server.ServerUrl, "UserManagementServlet?Operation=requestOnlineUsersCount" + token)["objectToSend"].ToString(),
-                    lobby.OnlinePlayersValue.text);
-                int gifts = (int)GameServerPeer.Get(server.ServerUrl, "FriendsGiftsServlet?GiftOperation=Requestusergifts&inDetails=False" + token)["objectToSend"];
-                Assert.Equal(gifts != 0, lobby.GiftsRing.gameObject.activeSelf);
-                Assert.Equal(NumberUtils.GetOneDigitCount(gifts), lobby.GiftsRing.ValueText.text);
-                // Not a VIP (no paid package): the normal panel.
-                Assert.Equal(0, (double)GameServerPeer.Get(server.ServerUrl, "VIPServiceServlet?Operation=checkSubscription" + token)["objectToSend"]["timeDifference"]);
-                Assert.True(lobby.NormalPanel.activeSelf);
-                Assert.False(lobby.VipPanel.activeSelf);
-                // A competition on, not joined: the join button.
-                Assert.True((bool)auth["objectToSend"]["competitionStatus"]["status"]);
-                Assert.False((bool)user["joinedCompetition"]);
-                Assert.True(lobby.JoinCompetitionButton.activeSelf);
-                Assert.False(lobby.CompetitionResultsButton.activeSelf);
-            }
-            finally
-            {
-                TestSession.SignOut();
-            }
-        }
+            Assert.Equal(NumberUtils.FormatNumber((long)user["chips"]), TestSession.Find<BuyChipsButton>().ChipsValue.text);
+            Assert.Equal(NumberUtils.FormatNumber((long)user["diamonds"]), TestSession.Find<BuyDiamondsButton>().DiamondsValue.text);
+            Assert.Equal(level.ToString(), lobby.LevelValue.text);
+            Assert.Equal(StepsUtils.GetStepName(level), lobby.RankValue.text);
+            Assert.Equal(NumberUtils.FormatNumberWithCommas((long)experience["experience"]), lobby.ExperienceValue.text);
+            Assert.Equal(GameServerPeer.Get(serverUrl, "UserManagementServlet?Operation=requestOnlineUsersCount" + token)["objectToSend"].ToString(),
+                lobby.OnlinePlayersValue.text);
+            int gifts = (int)GameServerPeer.Get(serverUrl, "FriendsGiftsServlet?GiftOperation=Requestusergifts&inDetails=False" + token)["objectToSend"];
+            Assert.Equal(gifts != 0, lobby.GiftsRing.gameObject.activeSelf);
+            Assert.Equal(NumberUtils.GetOneDigitCount(gifts), lobby.GiftsRing.ValueText.text);
+            // Not a VIP (no paid package): the normal panel.
+            Assert.Equal(0, (double)GameServerPeer.Get(serverUrl, "VIPServiceServlet?Operation=checkSubscription" + token)["objectToSend"]["timeDifference"]);
+            Assert.True(lobby.NormalPanel.activeSelf);
+            Assert.False(lobby.VipPanel.activeSelf);
+            // A competition on, not joined: the join button.
+            Assert.True((bool)auth["objectToSend"]["competitionStatus"]["status"]);
+            Assert.False((bool)user["joinedCompetition"]);
+            Assert.True(lobby.JoinCompetitionButton.activeSelf);
+            Assert.False(lobby.CompetitionResultsButton.activeSelf);
+        });
     }
 
-    // Job 1: a server in maintenance stops the login with its message, also in the reloaded loading scene.
+    // A server in maintenance stops the login with its message, also in the reloaded loading scene.
     [Fact]
     public void SignIn_InMaintenance_ShowsTheMaintenanceText()
     {
@@ -79,7 +71,7 @@ public class SignInTests
         }
     }
 
-    // Job 2: the server goes away under the lobby; the loading scene offers the login again, which
+    // The server goes away under the lobby; the loading scene offers the login again, which
     // reaches the lobby once a server is back, with this session's friends only.
     [Fact]
     public void ServerGone_BackToLoadingScene_SignsInAgainWhenBack()

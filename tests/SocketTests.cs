@@ -28,48 +28,17 @@ public class SocketTests
 		return new Container { joinedtableMsg = new JoinedTable { table = table } };
 	}
 
-	static TcpClient SignIn(SocketCommunicator communicator, SocketPeer peer)
-	{
-		TcpClient server = peer.Accept(communicator, "token-1");
-		peer.Send(new Container { loginsuccessMsg = new LoginSuccess() });
-		Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE, 20));
-		return server;
-	}
-
-	static bool BackToLoadingScene() => EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.LOADING_SCENE, 20);
-
+	// Frames: each is one message, however the reads cut or join them. A frame cut by the link's end goes
+	// with that link: back to the loading scene, and the next link starts afresh.
 	[Fact]
-	public void LostConnection_GoesBackToLoadingScene_AndSignsInAgain()
-	{
-		SocketCommunicator communicator = NewCommunicator();
-		using (SocketPeer peer = new SocketPeer())
-		{
-			// The server closes in the middle of a frame.
-			TcpClient server = SignIn(communicator, peer);
-			byte[] frame = SocketPeer.Frame(Joined("T1"));
-			server.GetStream().Write(frame, 0, frame.Length / 2);
-			server.Close();
-			Assert.True(BackToLoadingScene());
-			// A logout or maintenance notice then disconnects the closed link once more.
-			Brain.Instance.Disconnect();
-
-			// Signed in again; this time the link breaks with a reset.
-			server = SignIn(communicator, peer);
-			server.Client.LingerState = new LingerOption(true, 0);
-			server.Client.Close();
-			Assert.True(BackToLoadingScene());
-		}
-	}
-
-	[Fact]
-	public void Frames_LongOrSharingAReadOrSplit_AreEachOneMessage()
+	public void Frames_LongOrSharingAReadOrSplit_AreEachOneMessage_AHalfFrameGoesWithItsLink()
 	{
 		// The handlers' REST calls go to a closed port on this machine.
 		GameConstants.SERVER_URL = "http://127.0.0.1:9/CCRestServer";
 		SocketCommunicator communicator = NewCommunicator();
 		using (SocketPeer peer = new SocketPeer())
 		{
-			peer.Accept(communicator, "token-1");
+			TcpClient server = peer.Accept(communicator, "token-1");
 			NetworkStream stream = peer.Stream;
 			byte[] a = SocketPeer.Frame(Joined("A")), b = SocketPeer.Frame(Joined("B")), c = SocketPeer.Frame(Joined("C")), d = SocketPeer.Frame(Joined("D")), e = SocketPeer.Frame(Joined("E"));
 			Assert.InRange(a.Length, 128, 255);
@@ -98,6 +67,19 @@ public class SocketTests
 			}, 5));
 			Assert.Equal(new[] { "A", "B", "C", "D", "E" }, joined);
 			Assert.Equal(4, Brain.Instance.requestedTable.Players.Count);
+
+			// The link breaks with a reset in the middle of a frame; a logout or maintenance notice then
+			// disconnects the closed link once more.
+			byte[] f = SocketPeer.Frame(Joined("F"));
+			stream.Write(f, 0, f.Length / 2);
+			Thread.Sleep(100);
+			server.Client.LingerState = new LingerOption(true, 0);
+			server.Client.Close();
+			Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.LOADING_SCENE, 20));
+			Brain.Instance.Disconnect();
+			peer.Accept(communicator, "token-1");
+			peer.Send(Joined("G"));
+			Assert.True(EngineLoop.RunUntil(() => Brain.Instance.requestedTable.Id == "G", 20));
 		}
 	}
 }

@@ -6,7 +6,7 @@ using Xunit;
 
 public class StartTests
 {
-    // Job 1, first half: the loading scene offers the Facebook login; with no server behind
+    // The loading scene offers the Facebook login; with no server behind
     // SERVER_URL the login ends in the connection-error text, and the login button is back.
     [Fact]
     public void LoadingSceneOffersLoginAndShowsTheConnectionErrorWithoutServer()

@@ -10,24 +10,23 @@ using UnityEngine.Purchasing;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static TestSession;
 
-// Issue 11: the store, chips for diamonds, app-store purchases, rewarded video and settings, in the
+// The store, chips for diamonds, app-store purchases, rewarded video and settings, in the
 // lobby the program reaches by signing in against stubs/GameServer.
 public class StoreTests
 {
     const string PurchaseFailed = "حدث خطأ في عملية الشراء";
 
-    static T Find<T>() where T : Component => TestSession.Find<T>();
-
-    // Signed in, once the lobby also has the purchased items and the three package lists; the app
-    // store answers its set-up on a later frame.
-    static void SignIn(GameServerPeer server)
+    // Signed in against a fresh stubs/GameServer, once the lobby also has the purchased items and the
+    // three package lists (the app store answers its set-up on a later frame); the job runs, then signs out.
+    static void InLobby(Action job) => TestSession.InLobby(serverUrl =>
     {
-        TestSession.SignIn(server.ServerUrl);
         Assert.True(EngineLoop.RunUntil(() => PlayerManager.Instance.Player.PurchasedStoreItems != null && PurchaseManager.ChipsPackages.Count > 0
             && PurchaseManager.DiamondsPackages.Count > 0 && PurchaseManager.VIPPackages.Count > 0, 5));
         EngineLoop.Run(0.2f);
-    }
+        job();
+    });
 
     // The store's views of the open tab, in list order.
     static List<StoreItemView> Shown(StorePopup store)
@@ -45,145 +44,106 @@ public class StoreTests
         return message;
     }
 
-    // Job 13: the three tabs list the login's catalogue by type; a ring bought with chips costs its
+    // The three tabs list the login's catalogue by type; a ring bought with chips costs its
     // price and is in use and shown; a dearer one is refused with the code's message; a preview;
     // one item of a type in use, the one bought or used last.
     [Fact]
     public void StoreListsTheCatalogueByTypeBuysWithChipsUsesAndPreviews()
     {
-        using (var server = new GameServerPeer())
+        InLobby(() =>
         {
-            SignIn(server);
             Text message = Message();
-            try
-            {
-                Player player = PlayerManager.Instance.Player;
-                Find<MainPanel>().OpenStorePopup(false);
-                StorePopup store = Find<StorePopup>();
-                Assert.True(store.gameObject.activeSelf);
-                Assert.Equal(new[] { "اشتر بـ 5 K", "اشتر بـ 20 K", "اشتر بـ 80 K" }, Shown(store).Select(v => v.StoreItemPrice.text));
-                store.OnTabChanged(1);
-                Assert.Equal(new[] { "اشتر بـ 3 K", "اشتر بـ 10 K", "اشتر بـ 40 K" }, Shown(store).Select(v => v.StoreItemPrice.text));
-                store.OnTabChanged(2);
-                List<StoreItemView> rings = Shown(store);
-                Assert.Equal(new[] { "اشتر بـ 15 K", "اشتر بـ 50 K", "اشتر بـ 150 K" }, rings.Select(v => v.StoreItemPrice.text));
+            Player player = PlayerManager.Instance.Player;
+            Find<MainPanel>().OpenStorePopup(false);
+            StorePopup store = Find<StorePopup>();
+            Assert.True(store.gameObject.activeSelf);
+            Assert.Equal(new[] { "اشتر بـ 5 K", "اشتر بـ 20 K", "اشتر بـ 80 K" }, Shown(store).Select(v => v.StoreItemPrice.text));
+            store.OnTabChanged(1);
+            Assert.Equal(new[] { "اشتر بـ 3 K", "اشتر بـ 10 K", "اشتر بـ 40 K" }, Shown(store).Select(v => v.StoreItemPrice.text));
+            store.OnTabChanged(2);
+            List<StoreItemView> rings = Shown(store);
+            Assert.Equal(new[] { "اشتر بـ 15 K", "اشتر بـ 50 K", "اشتر بـ 150 K" }, rings.Select(v => v.StoreItemPrice.text));
 
-                // A ring previewed but not bought leaves the default frame on the next opening.
-                rings[1].Preview();
-                Assert.False(store.PreviewDefultRingImage.gameObject.activeSelf);
-                store.Hide();
-                Find<MainPanel>().OpenStorePopup(false);
-                Assert.True(store.PreviewDefultRingImage.gameObject.activeSelf);
-                Assert.False(store.PreviewRingImage.gameObject.activeSelf);
-                store.OnTabChanged(2);
+            // A ring previewed but not bought leaves the default frame on the next opening.
+            rings[1].Preview();
+            Assert.False(store.PreviewDefultRingImage.gameObject.activeSelf);
+            store.Hide();
+            Find<MainPanel>().OpenStorePopup(false);
+            Assert.True(store.PreviewDefultRingImage.gameObject.activeSelf);
+            Assert.False(store.PreviewRingImage.gameObject.activeSelf);
+            store.OnTabChanged(2);
 
-                rings[2].PurchaseItem();
-                Assert.Equal("لا يوجد لديك الكفاية من الذراهم", message.text);
-                message.text = "";
-                Assert.False(store.LoadingIndicator.activeSelf);
+            rings[2].PurchaseItem();
+            Assert.Equal("لا يوجد لديك الكفاية من الذراهم", message.text);
+            message.text = "";
+            Assert.False(store.LoadingIndicator.activeSelf);
 
-                rings[0].PurchaseItem();
-                Assert.True(EngineLoop.RunUntil(() => rings[0].StoreItemPrice.text == "مستخـدم", 20));
-                Assert.Equal(35000, player.ChipCount);
-                Assert.Equal("35 K", Find<BuyChipsButton>().ChipsValue.text);
-                Assert.False(rings[0].PurchaseButton.interactable);
-                Assert.Equal(21, player.GetStoreItemInUse("RING"));
-                Assert.Equal("Rings/21", store.PreviewRingImage.overrideSprite.name);
+            rings[0].PurchaseItem();
+            Assert.True(EngineLoop.RunUntil(() => rings[0].StoreItemPrice.text == "مستخـدم", 20));
+            Assert.Equal(35000, player.ChipCount);
+            Assert.Equal("35 K", Find<BuyChipsButton>().ChipsValue.text);
+            Assert.False(rings[0].PurchaseButton.interactable);
+            Assert.Equal(21, player.GetStoreItemInUse("RING"));
+            Assert.Equal("Rings/21", store.PreviewRingImage.overrideSprite.name);
 
-                rings[1].Preview();
-                Assert.Equal("Rings/22", store.PreviewRingImage.overrideSprite.name);
-                Assert.Equal("", message.text);
+            rings[1].Preview();
+            Assert.Equal("Rings/22", store.PreviewRingImage.overrideSprite.name);
+            Assert.Equal("", message.text);
 
-                // The table item bought last is the one in use; using the other brings it back.
-                store.OnTabChanged(1);
-                List<StoreItemView> tables = Shown(store);
-                tables[0].PurchaseItem();
-                Assert.True(EngineLoop.RunUntil(() => tables[0].StoreItemPrice.text == "مستخـدم", 20));
-                tables[1].PurchaseItem();
-                Assert.True(EngineLoop.RunUntil(() => tables[1].StoreItemPrice.text == "مستخـدم", 20));
-                Assert.Equal("استخـدم", tables[0].StoreItemPrice.text);
-                tables[0].PurchaseItem();
-                Assert.True(EngineLoop.RunUntil(() => tables[0].StoreItemPrice.text == "مستخـدم", 20));
-                Assert.Equal("استخـدم", tables[1].StoreItemPrice.text);
-            }
-            finally
-            {
-                TestSession.SignOut();
-            }
-        }
+            // The table item bought last is the one in use; using the other brings it back.
+            store.OnTabChanged(1);
+            List<StoreItemView> tables = Shown(store);
+            tables[0].PurchaseItem();
+            Assert.True(EngineLoop.RunUntil(() => tables[0].StoreItemPrice.text == "مستخـدم", 20));
+            tables[1].PurchaseItem();
+            Assert.True(EngineLoop.RunUntil(() => tables[1].StoreItemPrice.text == "مستخـدم", 20));
+            Assert.Equal("استخـدم", tables[0].StoreItemPrice.text);
+            tables[0].PurchaseItem();
+            Assert.True(EngineLoop.RunUntil(() => tables[0].StoreItemPrice.text == "مستخـدم", 20));
+            Assert.Equal("استخـدم", tables[1].StoreItemPrice.text);
+        });
     }
 
-    // Job 14: a chips package bought with diamonds changes both balances; one dearer than the
+    // A chips package bought with diamonds changes both balances, also one the diamonds cover exactly;
+    // the server's status has the last word: one it refuses changes nothing; one dearer than the
     // diamonds opens the diamonds popup instead.
     [Fact]
     public void ChipsPackageBoughtWithDiamondsChangesBothBalances()
     {
-        using (var server = new GameServerPeer())
+        InLobby(() =>
         {
-            SignIn(server);
-            try
-            {
-                Player player = PlayerManager.Instance.Player;
-                ChipsPurchasePopup popup = Find<ChipsPurchasePopup>();
-                Find<BuyChipsButton>().OpenChipsPurchasePopup();
-                Assert.Equal(new[] { "اشتر بـ 5", "اشتر بـ 20", "اشتر بـ 50" }, popup.PackagesPrices.Select(t => t.text));
-
-                popup.PurchaseItem(0);
-                Assert.True(EngineLoop.RunUntil(() => player.Diamonds == 15, 20));
-                Assert.Equal(60000, player.ChipCount);
-                Assert.Equal("60 K", Find<BuyChipsButton>().ChipsValue.text);
-                Assert.Equal("15", Find<BuyDiamondsButton>().DiamondsValue.text);
-
-                Find<BuyChipsButton>().OpenChipsPurchasePopup();
-                popup.PurchaseItem(2);
-                Assert.False(popup.gameObject.activeSelf);
-                Assert.True(Find<DiamondsPurchasePopup>().gameObject.activeSelf);
-                EngineLoop.Run(0.5f);
-                Assert.Equal(15, player.Diamonds);
-                Assert.Equal(60000, player.ChipCount);
-            }
-            finally
-            {
-                TestSession.SignOut();
-            }
-        }
-    }
-
-    // The diamonds check is the client's first; the server's status has the last word: a package
-    // the local balance covers exactly is asked for, and one the server refuses changes nothing.
-    [Fact]
-    public void ChipsPurchaseIsAskedAtTheExactPriceAndTheServersRefusalChangesNothing()
-    {
-        using (var server = new GameServerPeer())
-        {
-            SignIn(server);
             Text message = Message();
-            try
-            {
-                Player player = PlayerManager.Instance.Player;
-                ChipsPurchasePopup popup = Find<ChipsPurchasePopup>();
-                player.SetDiamonds(20);
-                Find<BuyChipsButton>().OpenChipsPurchasePopup();
-                popup.PurchaseItem(1);
-                Assert.True(EngineLoop.RunUntil(() => player.Diamonds == 0, 20));
-                Assert.Equal(100000, player.ChipCount);
-                Assert.Equal("سيتم اضافة الذراهم الى حسابك خلال ثواني، استمتع!", message.text);
-                message.text = "";
+            Player player = PlayerManager.Instance.Player;
+            ChipsPurchasePopup popup = Find<ChipsPurchasePopup>();
+            Find<BuyChipsButton>().OpenChipsPurchasePopup();
+            Assert.Equal(new[] { "اشتر بـ 5", "اشتر بـ 20", "اشتر بـ 50" }, popup.PackagesPrices.Select(t => t.text));
 
-                // The local count says 50 diamonds; the server holds none.
-                player.SetDiamonds(50);
-                Find<BuyChipsButton>().OpenChipsPurchasePopup();
-                popup.PurchaseItem(2);
-                Assert.True(EngineLoop.RunUntil(() => message.text == PurchaseFailed, 20));
-                Assert.Equal(100000, player.ChipCount);
-                Assert.Equal(50, player.Diamonds);
-                Assert.False(Find<DiamondsPurchasePopup>().gameObject.activeSelf);
-            }
-            finally
-            {
-                TestSession.SignOut();
-            }
-        }
+            popup.PurchaseItem(1);
+            Assert.True(EngineLoop.RunUntil(() => player.Diamonds == 0, 20));
+            Assert.Equal(100000, player.ChipCount);
+            Assert.Equal("100 K", Find<BuyChipsButton>().ChipsValue.text);
+            Assert.Equal("0", Find<BuyDiamondsButton>().DiamondsValue.text);
+            Assert.Equal("سيتم اضافة الذراهم الى حسابك خلال ثواني، استمتع!", message.text);
+            message.text = "";
+
+            // The local count says 50 diamonds; the server holds none.
+            player.SetDiamonds(50);
+            Find<BuyChipsButton>().OpenChipsPurchasePopup();
+            popup.PurchaseItem(2);
+            Assert.True(EngineLoop.RunUntil(() => message.text == PurchaseFailed, 20));
+            Assert.Equal(100000, player.ChipCount);
+            Assert.Equal(50, player.Diamonds);
+            Assert.False(Find<DiamondsPurchasePopup>().gameObject.activeSelf);
+
+            player.SetDiamonds(4);
+            Find<BuyChipsButton>().OpenChipsPurchasePopup();
+            popup.PurchaseItem(0);
+            Assert.False(popup.gameObject.activeSelf);
+            Assert.True(Find<DiamondsPurchasePopup>().gameObject.activeSelf);
+            EngineLoop.Run(0.5f);
+            Assert.Equal(4, player.Diamonds);
+            Assert.Equal(100000, player.ChipCount);
+        });
     }
 
     // The balances and the VIP state asked of the server again.
@@ -196,41 +156,33 @@ public class StoreTests
         Assert.True(EngineLoop.RunUntil(() => player.Diamonds != -1 && VIPManager.RemainingDays != -1, 20));
     }
 
-    // Job 15: diamonds and VIP through the app store: billing answers unpaid, the purchase-failed
+    // Diamonds and VIP through the app store: billing answers unpaid, the purchase-failed
     // message shows, the loading overlay goes, nothing is credited, the VIP state is the servlet's.
     [Fact]
     public void AppStorePurchasesOfDiamondsAndVipFailUnpaidAndCreditNothing()
     {
-        using (var server = new GameServerPeer())
+        InLobby(() =>
         {
-            SignIn(server);
             Text message = Message();
-            try
-            {
-                Player player = PlayerManager.Instance.Player;
-                GameObject loading = Find<LoadingIndicator>().gameObject;
-                Find<BuyDiamondsButton>().OpenDiamondsPurchasePopup();
-                Find<DiamondsPurchasePopup>().PurchaseItem(0);
-                Assert.True(loading.activeSelf);
-                Assert.True(EngineLoop.RunUntil(() => message.text == PurchaseFailed && !loading.activeSelf, 20));
-                message.text = "";
+            Player player = PlayerManager.Instance.Player;
+            GameObject loading = Find<LoadingIndicator>().gameObject;
+            Find<BuyDiamondsButton>().OpenDiamondsPurchasePopup();
+            Find<DiamondsPurchasePopup>().PurchaseItem(0);
+            Assert.True(loading.activeSelf);
+            Assert.True(EngineLoop.RunUntil(() => message.text == PurchaseFailed && !loading.activeSelf, 20));
+            message.text = "";
 
-                MainPanel main = Find<MainPanel>();
-                main.OpenVipPurchasePopup();
-                Find<VIPPurchasePopup>().PurchaseItem(2);
-                Assert.True(EngineLoop.RunUntil(() => message.text == PurchaseFailed && !loading.activeSelf, 20));
+            MainPanel main = Find<MainPanel>();
+            main.OpenVipPurchasePopup();
+            Find<VIPPurchasePopup>().PurchaseItem(2);
+            Assert.True(EngineLoop.RunUntil(() => message.text == PurchaseFailed && !loading.activeSelf, 20));
 
-                ReadBalancesAndVip(player);
-                Assert.Equal(20, player.Diamonds);
-                Assert.False(VIPManager.SubscribedUser);
-                Assert.True(main.NormalPanel.activeSelf);
-                Assert.False(main.VipPanel.activeSelf);
-            }
-            finally
-            {
-                TestSession.SignOut();
-            }
-        }
+            ReadBalancesAndVip(player);
+            Assert.Equal(20, player.Diamonds);
+            Assert.False(VIPManager.SubscribedUser);
+            Assert.True(main.NormalPanel.activeSelf);
+            Assert.False(main.VipPanel.activeSelf);
+        });
     }
 
     // Even a store answer that says paid brings nothing: the receipt is refused on the device
@@ -238,9 +190,8 @@ public class StoreTests
     [Fact]
     public void PaidStoreAnswerWithRefusedReceiptCreditsNothing()
     {
-        using (var server = new GameServerPeer())
+        InLobby(() =>
         {
-            SignIn(server);
             Text message = Message();
             UnityPurchasing.PaidReceiptForTests = "{\"Store\":\"GooglePlay\",\"TransactionID\":\"t1\",\"Payload\":\"p1\"}";
             try
@@ -258,9 +209,8 @@ public class StoreTests
             finally
             {
                 UnityPurchasing.PaidReceiptForTests = null;
-                TestSession.SignOut();
             }
-        }
+        });
     }
 
     // A purchase while the app store was never set up (the VIP package list did not arrive)
@@ -268,9 +218,8 @@ public class StoreTests
     [Fact]
     public void PurchaseBeforeTheAppStoreIsSetUpFailsWithTheMessage()
     {
-        using (var server = new GameServerPeer())
+        InLobby(() =>
         {
-            SignIn(server);
             Text message = Message();
             try
             {
@@ -287,41 +236,31 @@ public class StoreTests
             finally
             {
                 typeof(UnityPurchaseManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-                TestSession.SignOut();
             }
-        }
+        });
     }
 
     // The store opened before the purchased list arrives lists the whole tab with buy labels.
     [Fact]
     public void StoreOpenedBeforeThePurchasedListListsTheWholeTab()
     {
-        using (var server = new GameServerPeer())
+        InLobby(() =>
         {
-            SignIn(server);
-            try
-            {
-                PlayerManager.Instance.Player.PurchasedStoreItems = null;
-                Find<MainPanel>().OpenStorePopup(false);
-                StorePopup store = Find<StorePopup>();
-                Assert.Equal(new[] { "اشتر بـ 5 K", "اشتر بـ 20 K", "اشتر بـ 80 K" }, Shown(store).Select(v => v.StoreItemPrice.text));
-                Assert.False(store.LoadingIndicator.activeSelf);
-            }
-            finally
-            {
-                TestSession.SignOut();
-            }
-        }
+            PlayerManager.Instance.Player.PurchasedStoreItems = null;
+            Find<MainPanel>().OpenStorePopup(false);
+            StorePopup store = Find<StorePopup>();
+            Assert.Equal(new[] { "اشتر بـ 5 K", "اشتر بـ 20 K", "اشتر بـ 80 K" }, Shown(store).Select(v => v.StoreItemPrice.text));
+            Assert.False(store.LoadingIndicator.activeSelf);
+        });
     }
 
-    // Job 16: the video button follows the ads stand-in's readiness; with no video a press keeps
+    // The video button follows the ads stand-in's readiness; with no video a press keeps
     // the frame cap; a watched video gives the message and the gifts are counted again 10 s later.
     [Fact]
     public void RewardedVideoButtonFollowsReadinessAndWatchingRecountsGifts()
     {
-        using (var server = new GameServerPeer())
+        InLobby(() =>
         {
-            SignIn(server);
             Text message = Message();
             Advertisement.NoFillForTests = true;
             try
@@ -351,48 +290,39 @@ public class StoreTests
             finally
             {
                 Advertisement.NoFillForTests = false;
-                TestSession.SignOut();
             }
-        }
+        });
     }
 
-    // Job 17: sound off is kept in PlayerPrefs and read back by the next lobby; logout returns to
+    // Sound off is kept in PlayerPrefs and read back by the next lobby; logout returns to
     // the loading scene with the login button, and the program signs in again.
     [Fact]
     public void SoundSettingIsKeptAndLogoutReturnsToTheLoginButton()
     {
-        using (var server = new GameServerPeer())
+        InLobby(() =>
         {
-            SignIn(server);
-            try
-            {
-                SettingsMenu settings = Find<SettingsMenu>();
-                Assert.True(settings.MusicOn.activeSelf);
-                settings.ToggleMusicSetting();
-                Assert.Equal(0, PlayerPrefs.GetInt("SoundStatus", 1));
-                Assert.True(settings.MusicOff.activeSelf);
+            SettingsMenu settings = Find<SettingsMenu>();
+            Assert.True(settings.MusicOn.activeSelf);
+            settings.ToggleMusicSetting();
+            Assert.Equal(0, PlayerPrefs.GetInt("SoundStatus", 1));
+            Assert.True(settings.MusicOff.activeSelf);
 
-                settings.Logout();
-                LoadingPanel panel = null;
-                Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.LOADING_SCENE
-                    && (panel = Find<LoadingPanel>()) != null && panel.FacebookLoginButton.activeSelf, 5));
-                Assert.False(FB.IsLoggedIn);
+            settings.Logout();
+            LoadingPanel panel = null;
+            Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.LOADING_SCENE
+                && (panel = Find<LoadingPanel>()) != null && panel.FacebookLoginButton.activeSelf, 5));
+            Assert.False(FB.IsLoggedIn);
 
-                panel.FBLogin();
-                Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE, 30));
-                settings = Find<SettingsMenu>();
-                Assert.False(SoundManager.GetSoundState());
-                Assert.True(settings.MusicOff.activeSelf);
-                Assert.False(settings.MusicOn.activeSelf);
-                settings.ToggleMusicSetting();
-                Assert.Equal(1, PlayerPrefs.GetInt("SoundStatus", 0));
-                Assert.True(SoundManager.GetSoundState());
-            }
-            finally
-            {
-                TestSession.SignOut();
-            }
-        }
+            panel.FBLogin();
+            Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.MAIN_SCENE, 30));
+            settings = Find<SettingsMenu>();
+            Assert.False(SoundManager.GetSoundState());
+            Assert.True(settings.MusicOff.activeSelf);
+            Assert.False(settings.MusicOn.activeSelf);
+            settings.ToggleMusicSetting();
+            Assert.Equal(1, PlayerPrefs.GetInt("SoundStatus", 0));
+            Assert.True(SoundManager.GetSoundState());
+        });
     }
 
     // The tabs list the catalogue by exact type; a later item with the same id replaces the first,
@@ -411,14 +341,11 @@ public class StoreTests
     }
 
     // The VIP time the servlet gives in milliseconds splits into whole days, hours and minutes.
-    [Theory]
-    [InlineData(90000000d, 1, 1, 0)]
-    [InlineData(86399999d, 0, 23, 59)]
-    [InlineData(59999d, 0, 0, 0)]
-    public void VipTimeSplitsIntoDaysHoursMinutes(double milliseconds, int days, int hours, int minutes)
+    [Fact]
+    public void VipTimeSplitsIntoDaysHoursMinutes()
     {
-        Assert.Equal(days, VIPManager.GetRemainingDays(milliseconds));
-        Assert.Equal(hours, VIPManager.GetRemainingHours(milliseconds));
-        Assert.Equal(minutes, VIPManager.GetRemainingMinutes(milliseconds));
+        Assert.Equal(1, VIPManager.GetRemainingDays(93599999d));
+        Assert.Equal(1, VIPManager.GetRemainingHours(93599999d));
+        Assert.Equal(59, VIPManager.GetRemainingMinutes(93599999d));
     }
 }

@@ -27,6 +27,35 @@ public static class TestSession
             && VIPManager.RemainingDays >= 0 && Find<MainPanel>()?.OnlinePlayersValue.text.Length > 0, 20));
     }
 
+    /// <summary>
+    /// Signs in with the Facebook account (null: none) against a fresh stubs/GameServer started with the
+    /// settings, runs the job in the lobby with the server's URL, signs out.
+    /// </summary>
+    public static void InLobby(Action<string> job, string account = null, params string[] settings)
+    {
+        string path = FacebookAccount(account);
+        try
+        {
+            using (var server = new GameServerPeer(path == null ? settings : settings.Concat(new[] { "FB_FRIENDS_FILE", path }).ToArray()))
+            {
+                SignIn(server.ServerUrl);
+                try
+                {
+                    job(server.ServerUrl);
+                }
+                finally
+                {
+                    SignOut();
+                }
+            }
+        }
+        finally
+        {
+            FacebookAccount(null);
+            if (path != null) File.Delete(path);
+        }
+    }
+
     /// <summary>Scene 0 of a fresh world at the given server, once the login button shows.</summary>
     public static LoadingPanel LoadingScene(string serverUrl)
     {

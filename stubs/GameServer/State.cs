@@ -27,7 +27,6 @@ namespace GameServer
 	{
 		public int Id;
 		public string Token;
-		public string FbSession;
 		public long FbId;
 		public string Name;
 		public long Chips;
@@ -259,7 +258,6 @@ namespace GameServer
 			{
 				user.NewUser = false;
 			}
-			user.FbSession = session;
 			if (user.Token == null)
 			{
 				user.Token = Guid.NewGuid().ToString("N");
