@@ -391,10 +391,7 @@ namespace GameServer
 				case "installPurchasedStoreItem":
 					StoreItem installed = StoreItem(p);
 					if (!user.Items.Any(i => i.ItemId == installed.Id)) throw new Refused(403, "not bought");
-					foreach (PurchasedItem owned in user.Items.Where(i => i.Type == installed.Type))
-					{
-						owned.InUse = owned.ItemId == installed.Id;
-					}
+					State.Use(user, installed);
 					return Reply(ItemsJson(user));
 			}
 			throw UnknownOperation("StoreItemPurchasesServlet", p["Operation"]);

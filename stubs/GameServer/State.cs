@@ -384,12 +384,21 @@ namespace GameServer
 
 		public static PurchasedItem Purchase(User user, StoreItem item)
 		{
-			// A bought item is in use, as an installed one is; the others of its type are not.
-			foreach (PurchasedItem owned in user.Items.Where(i => i.Type == item.Type)) owned.InUse = false;
-			PurchasedItem bought = new PurchasedItem { Id = nextPurchaseId++, ItemId = item.Id, Type = item.Type, InUse = true };
+			PurchasedItem bought = new PurchasedItem { Id = nextPurchaseId++, ItemId = item.Id, Type = item.Type };
 			user.Items.Add(bought);
 			user.Chips -= item.Price;
+			// A bought item is in use, as an installed one is.
+			Use(user, item);
 			return bought;
+		}
+
+		/// <summary>The item is the one of its type in use; the others of its type are not.</summary>
+		public static void Use(User user, StoreItem item)
+		{
+			foreach (PurchasedItem owned in user.Items.Where(i => i.Type == item.Type))
+			{
+				owned.InUse = owned.ItemId == item.Id;
+			}
 		}
 
 		/// <summary>
