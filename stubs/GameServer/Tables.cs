@@ -1,4 +1,4 @@
-// Stand-in for the game's table server: tables, seats, robot players and one short game driven from what the seated clients send.
+// Stand-in for the game's table server: tables, seats, robot players and games, one after another, driven from what the seated clients send.
 using System;
 using System.Collections.Generic;
 using System.Linq;
