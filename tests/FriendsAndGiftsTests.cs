@@ -160,9 +160,9 @@ public class FriendsAndGiftsTests
     }
 
     // Gifts list: senders first in gift order, a friend's second gift on a row of its own, then the
-    // friends without a gift.
+    // friends without a gift; a gift from someone who is not a friend is left out.
     [Fact]
-    public void FriendsGifts_TwoGiftsFromOneFriend_EachGetsARow()
+    public void FriendsGifts_TwoGiftsFromOneFriend_EachGetsARow_AStrangersIsLeftOut()
     {
         InLobby(serverUrl =>
         {
@@ -171,7 +171,7 @@ public class FriendsAndGiftsTests
             Assert.True(EngineLoop.RunUntil(() => !popup.LoadingIndicator.activeSelf, 20));
             Func<string, string, GiftMsg> gift = (from, request) => new GiftMsg(JSON.Parse("{\"fromFBIdStr\": \"" + from
                 + "\", \"toFBIdStr\": \"1001\", \"requestId\": \"" + request + "\", \"sendTime\": 1}"));
-            Broadcast(GlobalEvent.FRIENDS_GIFTS_RECIEVED, new List<GiftMsg> { gift("1003", "a"), gift("1003", "b"), gift("1002", "c") });
+            Broadcast(GlobalEvent.FRIENDS_GIFTS_RECIEVED, new List<GiftMsg> { gift("1003", "a"), gift("1009", "x"), gift("1003", "b"), gift("1002", "c") });
             List<SendGiftItem> rows = Rows<SendGiftItem>(popup.ScrollView.content);
             Assert.Equal(new[] { "Kim Other", "Kim Other", "Lee Friend", "Noor Third" }, rows.Select(row => row.PlayerName.text));
             Assert.Equal(new[] { true, true, true, false }, rows.Select(row => row.RecieveButton.interactable));
@@ -314,6 +314,11 @@ public class FriendsAndGiftsTests
             Assert.Equal("لقد بلغت الى رتبة جديدة في البلوت", popup.LevelUpNotificationPanel.LevelUpMessage.text);
             Assert.Equal(StepsUtils.GetStepName(3), popup.LevelUpNotificationPanel.LevelText.text);
             Assert.Equal("3000", popup.LevelUpNotificationPanel.GiftChips.text);
+            Assert.False(popup.LevelUpNotificationPanel.DiamondIcon.gameObject.activeSelf);
+            // The same panel next shows a gift with diamonds.
+            open("{\"id\": 9, \"gameId\": 2, \"objectInfoId\": 4, \"bonusChips\": 3000, \"bonusDiamonds\": 5, \"giftType\": \"LEVEL_UP\"}");
+            Assert.True(popup.LevelUpNotificationPanel.DiamondIcon.gameObject.activeSelf && popup.LevelUpNotificationPanel.GiftDiamondAmount.gameObject.activeSelf);
+            Assert.Equal("5", popup.LevelUpNotificationPanel.GiftDiamondAmount.text);
 
             open("{\"id\": 9, \"objectInfoId\": 2, \"bonusChips\": 1500, \"giftType\": \"COMPETITION\"}");
             Assert.False(popup.LevelUpNotificationPanel.gameObject.activeSelf);

@@ -18,7 +18,7 @@ public class PlayTests
 	SocketPeer server;
 
 	// Signed in (scenes 0 and 1 empty), at a Trix table with robots in seats 1-3, seated in seat 0.
-	void AtTable()
+	void AtTable(Action<TableMsg> running = null)
 	{
 		GameConstants.SERVER_URL = "http://127.0.0.1:9/CCRestServer";
 		TestSession.FreshWorld();
@@ -33,6 +33,7 @@ public class PlayTests
 		TableMsg table = new TableMsg { Id = "T1", blind = 1000, tableType = TableType.COMPLEX, isClosed = true };
 		for (int seat = 1; seat < 4; seat++)
 			table.player.Add(new PlayerMsg { userId = -seat, playerName = "Robot", seat = seat, fbID = -1000, chipCount = 40000, tableChips = 40000 });
+		running?.Invoke(table);
 		Send(new Container { joinedtableMsg = new JoinedTable { table = table } });
 		Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().buildIndex == GameConstants.PLAYING_SCENE, 20));
 		Send(new Container { playerjoinedtableMsg = new PlayerJoinedTable { player = new PlayerMsg { userId = Me, playerName = "Me", seat = 0, chipCount = 50000, tableChips = 50000 } } });
@@ -152,10 +153,19 @@ public class PlayTests
 			Assert.Equal(55f, backs[0].RTarget, 3);
 			Assert.Equal(-55f, backs[11].RTarget, 3);
 			Assert.Equal("12_2 14_2 13_2 4_2", Enabled());
+			// A card pressed and let go stands out until a press off the cards puts it back.
+			GameCard ace = Hand().Single(c => c.ToString() == "14_2");
+			EngineLoop.PointerDown(ace.gameObject);
+			EngineLoop.PointerUp();
+			EngineLoop.Run(0.5f);
+			Assert.Equal(ace.TargetLocalPosition.y + 40, ace.transform.localPosition.y);
+			EngineLoop.PointerDown(null);
+			EngineLoop.PointerUp();
+			EngineLoop.Run(0.5f);
+			Assert.Equal(ace.TargetLocalPosition, ace.transform.localPosition);
 			Sent();
 			EngineLoop.Drag(Hand().Single(c => c.ToString() == "13_0").gameObject, 0, 200);
 			Assert.DoesNotContain(Sent(), c => c.playerwantsplaycardMsg != null);
-			GameCard ace = Hand().Single(c => c.ToString() == "14_2");
 			EngineLoop.Drag(ace.gameObject, 0, 200);
 			CardMsg card = Receive(c => c.playerwantsplaycardMsg).card;
 			Assert.Equal((Figure.ACE, Suit.SPADES), (card.figure, card.suite));
@@ -170,6 +180,33 @@ public class PlayTests
 			EngineLoop.Run(1);
 			Assert.Same(Cards.GameCardsContainerTranform, ace.transform.parent);
 			Assert.Same(Cards.GameCardsContainerTranform, robotQueen.transform.parent);
+		}
+		finally
+		{
+			Leave();
+		}
+	}
+
+	// Entering a running complex game: a seat's doubled card lies in front of it and its backs are the
+	// cards it holds less that one; the trick's cards are on the table.
+	[Fact]
+	public void RunningTable_DoubledAndTrickCardsShown_BacksLessTheDoubled()
+	{
+		try
+		{
+			AtTable(table =>
+			{
+				table.isClosed = false;
+				table.gameType = GameType.COM;
+				table.player.ForEach(p => p.numCards = 13);
+				table.cards.Add(new TableCardMsg { seat = 1, card = C(Figure.FIVE, Suit.SPADES) });
+				table.doubledCards.Add(new TableCardMsg { seat = 2, card = C(Figure.QUEEN, Suit.CLUBS) });
+			});
+			Transform seat2 = Cards.PlayersCardsContainers[2];
+			Assert.Equal(12, seat2.Cast<Transform>().Count(c => c.GetComponent<BackCard>() != null));
+			Assert.Equal("12_3", seat2.Cast<Transform>().Select(c => c.GetComponent<GameCard>()).Single(c => c != null).ToString());
+			Assert.Equal(13, Cards.PlayersCardsContainers[1].childCount);
+			Assert.Equal("5_2", Cards.TableCardsContainer.transform.Cast<Transform>().Single().GetComponent<GameCard>().ToString());
 		}
 		finally
 		{
@@ -300,6 +337,8 @@ public class PlayTests
 		{
 			AtTable();
 			ChatInput chat = Find<ChatInput>();
+			// The 3 s the line panel starts with run out first.
+			EngineLoop.Run(3);
 			chat.chatInput.text = "";
 			chat.SubmitMessage();
 			chat.chatInput.text = new string('a', 200);
@@ -316,11 +355,16 @@ public class PlayTests
 			Play(new Container { chatmsgMsg = new ChatMsg { playerSeat = -1, playerName = "Sam", message = "watching" } });
 			Assert.True(chat.externalChatPanel.gameObject.activeSelf);
 			Assert.Equal("Sam : watching", chat.externalChatText.text);
-			EngineLoop.Run(5.5f);
-			Assert.False(bubble.gameObject.activeSelf);
-			// Each line adds 3 s to the time left (counted in fixed steps, one a frame).
-			EngineLoop.Run(5);
+			// Each line adds 3 s to the time left.
+			EngineLoop.Run(3.2f);
 			Assert.False(chat.externalChatPanel.gameObject.activeSelf);
+			EngineLoop.Run(2.3f);
+			Assert.False(bubble.gameObject.activeSelf);
+
+			// A seat that is empty here: the line shows without a name.
+			Play(new Container { playerlefttableMsg = new PlayerLeftTable { seat = 3, reason = LeaveTableReasons.USER_REQUEST } },
+				new Container { chatmsgMsg = new ChatMsg { playerSeat = 3, message = "bye" } });
+			Assert.Equal("bye", chat.externalChatText.text);
 
 			chat.DisableChat();
 			Play(new Container { chatmsgMsg = new ChatMsg { playerSeat = 2, message = "off" } },

@@ -669,7 +669,8 @@ public class Brain
 			}
 			else
 			{
-				GlobalEventManager.Broadcast<string>(GlobalEvent.A_CHAT_MESSAGE_RECIEVED, players[fromSeat].PlayerName + ": " + aMsg);	
+				// The seat is empty here, so there is no name to put before the line.
+				GlobalEventManager.Broadcast<string>(GlobalEvent.A_CHAT_MESSAGE_RECIEVED, aMsg);	
 			}
 		}
 	}

@@ -100,14 +100,18 @@ public class CardsManager : MonoBehaviour {
 	private void Start () {
 		Table table = Brain.Instance.requestedTable;
 		if (!table.Closed) {
+			//-- add doubled cards to the doubledCards list. this list will be used when calculating card positions --//
+			foreach (TableCard doubled_card in table.DoubledCards) {
+				GameCard gameCard = GetGameCard ((int)doubled_card.Card.Figure, (int)doubled_card.Card.Suite);
+				doubledCards [doubled_card.Seat].Add (gameCard);
+			}
 			for (int seat = 0; seat < 4; seat++) {
 				Player player = Brain.Instance.GetPlayers () [seat];
 				if (player != null) {
 					//-- create placeholder back cards for other players. we don't care if these other players have doubled cards. they will be maybe doubled when we (this player) will start the doubling period. --//
 					int currentCardPackId = player.GetStoreItemInUse ("CARD");
 					var currentPlayerCards = playersCards [seat];
-					// Back cards exclude this seat's doubled cards. At this point doubledCards is
-					// still empty, because it is filled further down in Start.
+					// Back cards exclude this seat's doubled cards, which are already in doubledCards.
 					int numCardsToAdd = player.NumCards - doubledCards [player.Seat].Count;
 					for (int i = 0; i < numCardsToAdd; i++) {
 						BackCard backCard = GetBackCard ();
@@ -123,11 +127,6 @@ public class CardsManager : MonoBehaviour {
 			foreach (TableCard table_card in table.TableCards) {
 				GameCard card = GetGameCard ((int)table_card.Card.Figure, (int)table_card.Card.Suite);
 				PlaceCardOnTable (table_card.Seat, card, false);
-			}
-			//-- add doubled cards to the doubledCards list. this list will be used when calculating card positions --//
-			foreach (TableCard doubled_card in table.DoubledCards) {
-				GameCard gameCard = GetGameCard ((int)doubled_card.Card.Figure, (int)doubled_card.Card.Suite);
-				doubledCards [doubled_card.Seat].Add (gameCard);
 			}
 			//-- place doubled cards to the table --//
 			for(int seat=0;seat<4;seat++){
@@ -761,6 +760,7 @@ public class CardsManager : MonoBehaviour {
 			var card = tableCards [i];
 			if (card != null) {
 				RecycleGameCard (card);
+				tableCards [i] = null;
 			}
 		}
 	}

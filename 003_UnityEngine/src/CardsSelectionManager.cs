@@ -23,8 +23,8 @@ public class CardsSelectionManager : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// Runs before the pointer handlers of the same frame can set isClickOnCard, so a flag left
-		// from an earlier press decides whether this press resets the selection.
+		// Runs before the pointer handlers of the same frame can set isClickOnCard; the flag of an
+		// earlier press is cleared when it is released, so a press off the cards resets the selection.
 		if (Input.GetMouseButtonDown(0))
 		{
 			if (!isClickOnCard)
@@ -38,6 +38,7 @@ public class CardsSelectionManager : MonoBehaviour
 		}
 		if (Input.GetMouseButtonUp(0))
 		{
+			isClickOnCard = false;
 			if (isDragging)
 			{
 				// This means user has released the card during drag.

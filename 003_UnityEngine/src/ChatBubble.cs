@@ -29,8 +29,8 @@ public class ChatBubble :MonoBehaviour
 		{
 			textToShow.text = msg;
 			gameObject.SetActive(true);
-			// Hiding the object stops all its coroutines, so with messages at 0 s and 3 s the
-			// bubble closes at 5 s.
+			// The hide of an earlier message is stopped, so each message shows for the full time.
+			StopAllCoroutines();
 			StartCoroutine(WaitAndClose());
 		}
 	}

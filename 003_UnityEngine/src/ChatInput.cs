@@ -12,8 +12,8 @@ public class ChatInput : MonoBehaviour
 	public Transform ChatInputPanel;
 
 	/// <summary>
-	/// Counted down by Time.fixedDeltaTime once per LateUpdate; the external panel hides only once
-	/// it reaches zero.
+	/// Counted down by the frame's time in LateUpdate; the external panel hides only once it
+	/// reaches zero.
 	/// </summary>
 	float timer = 3.0f;
 
@@ -44,7 +44,7 @@ public class ChatInput : MonoBehaviour
 	{
 		if (timer > 0.0f) 
 		{
-			timer -= Time.fixedDeltaTime;
+			timer -= Time.deltaTime;
 		} 
 		else 
 		{

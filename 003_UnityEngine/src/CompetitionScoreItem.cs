@@ -9,14 +9,17 @@ public class CompetitionScoreItem : MonoBehaviour {
 	public Text PlayerScore;
 	public RawImage PlayerImage;
 
+	private string fbId;
+
 	public void UpdateUI(PlayerItem item) {
+		fbId = item.FbId;
 		PlayerName.text = item.Name;
 		PlayerScore.text = item.Score.ToString();
 
-		// The picture stays hidden until its texture arrives, so a recycled row does not show the
-		// previous player's face.
+		// The picture stays hidden until its texture arrives, and a late texture for an earlier
+		// player is dropped, so a recycled row does not show the previous player's face.
 		PlayerImage.gameObject.SetActive(false);
-		FacebookManager.Instance.LoadPicture(item.FbId, SetTexture);
+		FacebookManager.Instance.LoadPicture(item.FbId, (texture) => { if (fbId == item.FbId) SetTexture(texture); });
 	}
 
 	private void SetTexture(Texture2D texture) {

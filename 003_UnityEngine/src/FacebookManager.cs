@@ -167,7 +167,8 @@ public class FacebookManager
             FbFriends = new List<FBFriend>();
         }
         
-		JSONNode node = JSON.Parse( result.RawResult );
+		// A failed request reads as an empty page, so the sign-in still goes on to the server.
+		JSONNode node = JSON.Parse( String.IsNullOrEmpty(result.Error) ? result.RawResult : "{}" );
         JSONArray jsonFriends = node["data"].AsArray;
 		JSONNode jsonPaging = node["paging"];
 		if( jsonPaging != null )
@@ -214,7 +215,7 @@ public class FacebookManager
             InvitableFriends = new List<FBFriend>();
         }
 
-        JSONNode node = JSON.Parse(result.RawResult);
+        JSONNode node = JSON.Parse(String.IsNullOrEmpty(result.Error) ? result.RawResult : "{}");
         JSONArray jsonFriends = node["data"].AsArray;
 		
 		foreach (JSONNode jsonFriend in jsonFriends)
@@ -260,14 +261,14 @@ public class FacebookManager
     
     private string GetGameLink()
     {
-       // new DateTime() is the zero date, so Ticks is always 0 and the query value never changes.
-       return GAME_LINK + "?d=" + new DateTime().Ticks;
+       // The current time makes each link differ from the last one.
+       return GAME_LINK + "?d=" + DateTime.Now.Ticks;
     }
     
     public void ShareWithMessage( string message, string name, string caption, string description )
     {
-        // Without publish_actions it asks for that permission and calls itself again whatever the
-        // outcome; if the grant is refused each call opens the prompt again.
+        // Without publish_actions it asks for that permission and calls itself again only once it
+        // is granted; a refusal ends the share.
         if (AccessToken.CurrentAccessToken.Permissions.Contains("publish_actions"))
         {
             Dictionary<string, string> parameters = new Dictionary<string, string>();
@@ -287,7 +288,12 @@ public class FacebookManager
         {
             List<string> permissions = new List<string>();
             permissions.Add("publish_actions");
-            FB.LogInWithPublishPermissions(permissions, (result) => { ShareWithMessage(message, name, caption, description); });
+            FB.LogInWithPublishPermissions(permissions, (result) => {
+                if (AccessToken.CurrentAccessToken.Permissions.Contains("publish_actions"))
+                {
+                    ShareWithMessage(message, name, caption, description);
+                }
+            });
         }
     }
 

@@ -52,22 +52,11 @@ public class HorizontalScrollView : MonoBehaviour
         // new size.
         yield return new WaitForEndOfFrame();
 
-        // Determine if the left/right buttons should be shown
-        if (scrollRect.viewport.rect.size.x < scrollRect.content.rect.size.x)
-        {
-            // Only the arrow that can still move is enabled: at the left end only Right, at the
-            // right end only Left. The 0.001 margin absorbs float drift.
-            if (scrollRect.normalizedPosition.x <= 0.001f)
-            {
-                // Right button
-                RightButton.Enable(true);
-            }
-            else if (scrollRect.normalizedPosition.x >= 0.999f)
-            {
-                // Left button
-                LeftButton.Enable(true);
-            }
-        }
+        // Determine if the left/right buttons should be shown: only an arrow that can still move
+        // the content is enabled. The 0.001 margin absorbs float drift.
+        bool scrollable = scrollRect.viewport.rect.size.x < scrollRect.content.rect.size.x;
+        LeftButton.Enable(scrollable && scrollRect.normalizedPosition.x > 0.001f);
+        RightButton.Enable(scrollable && scrollRect.normalizedPosition.x < 0.999f);
     }
 
     public void HandleButtonLeft()

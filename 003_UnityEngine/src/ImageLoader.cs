@@ -38,12 +38,14 @@ public class ImageLoader
         if (www.error == null)
         {
 		
-            callback(www.texture);
+            // Each read of www.texture makes a new texture, so it is read once.
+            Texture2D texture = www.texture;
+            callback(texture);
             // Two requests for the same URL can both finish before either is cached, so this check
             // keeps Add from throwing on the duplicate key.
             if(!cachedImages.ContainsKey(imgUrl))
             {
-                cachedImages.Add(imgUrl,www.texture);
+                cachedImages.Add(imgUrl,texture);
             }
         }
     }

@@ -60,6 +60,8 @@ public class InviteFriendsPopup : BasePopup {
 	}
 
 	protected override void Show() {
+		// The search is cleared first, so the rows it hid are selected too.
+		SearchField.text = string.Empty;
 		SelectAll.isOn = true;
 		// On first show Start has not run yet, so the dictionary is null and the rows are already
 		// selected.
@@ -67,7 +69,6 @@ public class InviteFriendsPopup : BasePopup {
 			ToggleSelectAll();
 		}
 
-		SearchField.text = string.Empty;
 		ScrollView.verticalNormalizedPosition = 1;
 
 		base.Show();

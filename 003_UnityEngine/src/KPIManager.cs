@@ -99,9 +99,8 @@ public class KPIManager
         Dictionary<string, string> eventValues = new Dictionary<string, string>();
         // Price is always reported to AppsFlyer as USD whatever the store currency.
         eventValues.Add("af_currency", "USD");
-        // price.ToString() uses the current culture, so some locales write a comma decimal
-        // separator.
-        eventValues.Add("af_revenue", price.ToString());
+        // Written with a dot decimal separator whatever the device's locale.
+        eventValues.Add("af_revenue", price.ToString(System.Globalization.CultureInfo.InvariantCulture));
         eventValues.Add("af_quantity", quantity.ToString());
         eventValues.Add("af_content_type", category);
         eventValues.Add("af_content_id", product);

@@ -36,6 +36,8 @@ public class LevelUpNotification : BaseNotificationPopup {
 		} else {
 			GiftChipsAmount.text = itemsRecieved.BonusChips.ToString();
 			GiftDiamondAmount.text = itemsRecieved.BonusDiamonds.ToString();
+			DiamondIcon.gameObject.SetActive(true);
+			GiftDiamondAmount.gameObject.SetActive(true);
 			RewardWithDiamonds.SetActive(true);
 			RewardWithoutDiamonds.SetActive(false);
 		}

@@ -43,7 +43,7 @@ public class Player
     /// <summary>
     /// PlayerName must not be null, or Split throws; FirstName is the text before the first space.
     /// </summary>
-    public Player(PlayerMsg msg)
+    public Player(PlayerMsg msg) : this()
     {
         UserId = msg.userId;
         PlayerName = msg.playerName;

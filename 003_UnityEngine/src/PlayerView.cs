@@ -49,6 +49,10 @@ public class PlayerView : MonoBehaviour
     {
 		GlobalEventManager.RemoveListener<int, bool>(GlobalEvent.TURN_STARTED, PlayerTurnStarted);
         GlobalEventManager.RemoveListener<int>(GlobalEvent.TURN_ENDED, PlayerTurnEnded);
+        if (player != null && player.PurchasedStoreItems == null)
+        {
+            GlobalEventManager.RemoveListener<Player>(GlobalEvent.PLAYER_STORE_ITEMS_RETRIEVED, PlayerItemsLoaded);
+        }
     }
 
     /// <summary>
@@ -127,8 +131,8 @@ public class PlayerView : MonoBehaviour
 
         if (player.PurchasedStoreItems == null)
         {
-            // The listener stays until the items for this seat's player arrive; events for other
-            // players are ignored.
+            // The listener stays until the items for this seat's player arrive, the seat is cleaned
+            // up or the view destroyed; events for other players are ignored.
             GlobalEventManager.AddListener<Player>(GlobalEvent.PLAYER_STORE_ITEMS_RETRIEVED, PlayerItemsLoaded);
         }
         else
@@ -201,6 +205,10 @@ public class PlayerView : MonoBehaviour
     {
         // Reset below sets score back to 0, so the next score set on this seat animates as a
         // change.
+        if (player != null && player.PurchasedStoreItems == null)
+        {
+            GlobalEventManager.RemoveListener<Player>(GlobalEvent.PLAYER_STORE_ITEMS_RETRIEVED, PlayerItemsLoaded);
+        }
         player = null;
         PlayerNameContainer.gameObject.SetActive(false);
         ChipsContainer.gameObject.SetActive(false);

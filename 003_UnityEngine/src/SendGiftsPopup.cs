@@ -65,9 +65,13 @@ public class SendGiftsPopup : BasePopup
 				SendGiftItem listItem = (SendGiftItem)GameObject.Instantiate(ListItemPrefab);
 				listItem.transform.SetParent(ScrollView.content.transform, false);
 			}
-			// First throws if a gift comes from someone outside FbFriends. A friend's second gift
-			// gets a row of its own.
-			FBFriend friend = FacebookManager.Instance.FbFriends.First((FBFriend item) => item.Id == giftMessage.FromFBId);
+			// A gift from someone outside FbFriends has no one to show, so its row stays hidden. A
+			// friend's second gift gets a row of its own.
+			FBFriend friend = FacebookManager.Instance.FbFriends.FirstOrDefault((FBFriend item) => item.Id == giftMessage.FromFBId);
+			if (friend == null)
+			{
+				continue;
+			}
 
 			ScrollView.content.transform.GetChild(count).GetComponent<SendGiftItem>().UpdateUI(friend, giftMessage);
 			ScrollView.content.transform.GetChild(count).gameObject.SetActive(true);

@@ -248,7 +248,11 @@ public class SocketCommunicator : MonoBehaviour
 					Container message = new Container();
 					message = serializer.DeserializeWithLengthPrefix(memStream, message, message.GetType(), PrefixStyle.Base128, 0) as Container;
 
-					msgQueue.Enqueue(message);
+					// Update dequeues on the main thread, so both sides lock the queue.
+					lock(msgQueue)
+					{
+						msgQueue.Enqueue(message);
+					}
 					activeMessageLength = 0;
 				}
 				else
@@ -344,7 +348,12 @@ public class SocketCommunicator : MonoBehaviour
 		}
 		else if(msgQueue.Count > 0)
 		{
-			HandleMessage(msgQueue.Dequeue());
+			Container message;
+			lock(msgQueue)
+			{
+				message = msgQueue.Dequeue();
+			}
+			HandleMessage(message);
 		}
 	}
 

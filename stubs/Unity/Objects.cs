@@ -121,6 +121,7 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) => EngineLoop.AddInvoke(this, methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => EngineLoop.AddInvoke(this, methodName, time, repeatRate);
         public void CancelInvoke(string methodName) => EngineLoop.CancelInvoke(this, methodName);
+        public void StopAllCoroutines() => EngineLoop.StopCoroutines(c => c.owner == this);
     }
 
     public class Sprite : Object { }
