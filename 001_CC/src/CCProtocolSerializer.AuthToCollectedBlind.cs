@@ -609,7 +609,7 @@ using ProtoBuf.Meta;
                         tmp43 = obj.dealingRound;
                                     // A dealingRound of 0 is not written. When field 2 is absent,
                                     // the reader keeps the object's existing value.
-                                    if(tmp43 != (int)0)
+                                    if(tmp43 != 0)
                 {
                                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt32(tmp43, writer);
@@ -695,7 +695,7 @@ using ProtoBuf.Meta;
                         tmp51 = obj.playerSeat;
                                     // Seat 0 is omitted like any other zero value. On read, an
                                     // absent field 1 leaves playerSeat unchanged.
-                                    if(tmp51 != (int)0)
+                                    if(tmp51 != 0)
                 {
                                     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt32(tmp51, writer);
@@ -798,14 +798,14 @@ using ProtoBuf.Meta;
                                     // A zero in any of the four fields is omitted, so a
                                     // CollectedBlind with all members zero encodes to nothing
                                     // beyond its extension data.
-                                    if(tmp63 != (int)0)
+                                    if(tmp63 != 0)
                 {
                                     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt32(tmp63, writer);
                                     }
                         int tmp64;
                         tmp64 = obj.seat;
-                                    if(tmp64 != (int)0)
+                                    if(tmp64 != 0)
                 {
                                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt32(tmp64, writer);
@@ -824,7 +824,7 @@ using ProtoBuf.Meta;
                         tmp66 = obj.amount;
                                     // WriteInt32 sign-extends to 64 bits, so a negative amount,
                                     // seat or userId is written as a ten-byte varint.
-                                    if(tmp66 != (int)0)
+                                    if(tmp66 != 0)
                 {
                                     ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt32(tmp66, writer);

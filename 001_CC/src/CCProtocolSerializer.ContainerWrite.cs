@@ -444,7 +444,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
         // passed on unchanged after the known ones. The cast requires Container to implement
         // IExtensible; if it did not, this line would throw an invalid-cast exception at run time
         // rather than fail to compile.
-        ProtoWriter.AppendExtensionData((IExtensible)obj, dest);
+        ProtoWriter.AppendExtensionData(obj, dest);
     }
 
     #endregion

@@ -4,13 +4,13 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
     {
         // Only the exact type is accepted. A subclass would carry members this method never
         // writes, so it is rejected rather than silently truncated.
-        if ((object) value.GetType() != typeof (com.galbetor.trix.protocol.Empty))
+        if (value.GetType() != typeof (com.galbetor.trix.protocol.Empty))
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (com.galbetor.trix.protocol.Empty), value.GetType());
         }
         // Empty has no known fields. All it carries is extension data that was collected when it
         // was read, written back unchanged.
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) value, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
 
     private static com.galbetor.trix.protocol.Empty Read(com.galbetor.trix.protocol.Empty value, ProtoBuf.ProtoReader reader)
@@ -24,19 +24,19 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             if (value == null)
             {
                 com.galbetor.trix.protocol.Empty temp = new com.galbetor.trix.protocol.Empty();
-                ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                ProtoBuf.ProtoReader.NoteObject(temp, reader);
                 value = temp;
             }
             // Every field is unknown to this type. Each one is kept as extension data so that
             // Write can emit it again.
-            reader.AppendExtensionData((ProtoBuf.IExtensible) value);
+            reader.AppendExtensionData(value);
         }
         // A message with no fields still produces a fresh instance. This method never returns
         // null.
         if (value == null)
         {
             com.galbetor.trix.protocol.Empty temp = new com.galbetor.trix.protocol.Empty();
-            ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+            ProtoBuf.ProtoReader.NoteObject(temp, reader);
             value = temp;
         }
         return value;
@@ -48,11 +48,11 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.galbetor.trix.protocol.EndDoubling value, ProtoBuf.ProtoWriter writer)
     {
-        if ((object) value.GetType() != typeof (com.galbetor.trix.protocol.EndDoubling))
+        if (value.GetType() != typeof (com.galbetor.trix.protocol.EndDoubling))
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (com.galbetor.trix.protocol.EndDoubling), value.GetType());
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) value, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
 
     /// <summary>
@@ -66,15 +66,15 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             if (value == null)
             {
                 com.galbetor.trix.protocol.EndDoubling temp = new com.galbetor.trix.protocol.EndDoubling();
-                ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                ProtoBuf.ProtoReader.NoteObject(temp, reader);
                 value = temp;
             }
-            reader.AppendExtensionData((ProtoBuf.IExtensible) value);
+            reader.AppendExtensionData(value);
         }
         if (value == null)
         {
             com.galbetor.trix.protocol.EndDoubling temp = new com.galbetor.trix.protocol.EndDoubling();
-            ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+            ProtoBuf.ProtoReader.NoteObject(temp, reader);
             value = temp;
         }
         return value;
@@ -247,7 +247,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.galbetor.trix.protocol.FinalTotalWinnersMsg value, ProtoBuf.ProtoWriter writer)
     {
-        if ((object) value.GetType() != typeof (com.galbetor.trix.protocol.FinalTotalWinnersMsg))
+        if (value.GetType() != typeof (com.galbetor.trix.protocol.FinalTotalWinnersMsg))
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (com.galbetor.trix.protocol.FinalTotalWinnersMsg), value.GetType());
         }
@@ -263,14 +263,14 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                 com.galbetor.trix.protocol.FinalWins obj = temp[count];
                 // StartSubItem holds the place of the length prefix. EndSubItem fills it in once
                 // the nested bytes are known.
-                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem((object) obj, writer);
+                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(obj, writer);
                 CCProtocolSerializer.Write(obj, writer);
                 ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
         }
         // Extension data is appended after the known fields. Fields this model does not know
         // therefore survive a read-then-write round trip.
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) value, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
 
     /// <summary>
@@ -287,7 +287,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                 if (value == null)
                 {
                     com.galbetor.trix.protocol.FinalTotalWinnersMsg temp = new com.galbetor.trix.protocol.FinalTotalWinnersMsg();
-                    ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                    ProtoBuf.ProtoReader.NoteObject(temp, reader);
                     value = temp;
                 }
                 System.Collections.Generic.List<com.galbetor.trix.protocol.FinalWins> winners = value.winners;
@@ -319,16 +319,16 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                 if (value == null)
                 {
                     com.galbetor.trix.protocol.FinalTotalWinnersMsg temp = new com.galbetor.trix.protocol.FinalTotalWinnersMsg();
-                    ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                    ProtoBuf.ProtoReader.NoteObject(temp, reader);
                     value = temp;
                 }
-                reader.AppendExtensionData((ProtoBuf.IExtensible) value);
+                reader.AppendExtensionData(value);
             }
         }
         if (value == null)
         {
             com.galbetor.trix.protocol.FinalTotalWinnersMsg temp = new com.galbetor.trix.protocol.FinalTotalWinnersMsg();
-            ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+            ProtoBuf.ProtoReader.NoteObject(temp, reader);
             value = temp;
         }
         return value;
@@ -340,7 +340,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.galbetor.trix.protocol.FinalWins value, ProtoBuf.ProtoWriter writer)
     {
-        if ((object) value.GetType() != typeof (com.galbetor.trix.protocol.FinalWins))
+        if (value.GetType() != typeof (com.galbetor.trix.protocol.FinalWins))
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (com.galbetor.trix.protocol.FinalWins), value.GetType());
         }
@@ -360,7 +360,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
         if (winner != null)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
-            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem((object) winner, writer);
+            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(winner, writer);
             CCProtocolSerializer.Write(winner, writer);
             ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
@@ -371,7 +371,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(experiencePoints, writer);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) value, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
 
     /// <summary>
@@ -388,7 +388,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                 if (value == null)
                 {
                     com.galbetor.trix.protocol.FinalWins temp = new com.galbetor.trix.protocol.FinalWins();
-                    ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                    ProtoBuf.ProtoReader.NoteObject(temp, reader);
                     value = temp;
                 }
                 // Amount is read as a 64-bit value, matching WriteInt64 on the other side. Reading
@@ -403,7 +403,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                     if (value == null)
                     {
                         com.galbetor.trix.protocol.FinalWins temp = new com.galbetor.trix.protocol.FinalWins();
-                        ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                        ProtoBuf.ProtoReader.NoteObject(temp, reader);
                         value = temp;
                     }
                     com.galbetor.trix.protocol.WinnerMsg current = value.winner;
@@ -426,7 +426,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                         if (value == null)
                         {
                             com.galbetor.trix.protocol.FinalWins temp = new com.galbetor.trix.protocol.FinalWins();
-                            ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                            ProtoBuf.ProtoReader.NoteObject(temp, reader);
                             value = temp;
                         }
                         int experiencePoints = reader.ReadInt32();
@@ -437,10 +437,10 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                         if (value == null)
                         {
                             com.galbetor.trix.protocol.FinalWins temp = new com.galbetor.trix.protocol.FinalWins();
-                            ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                            ProtoBuf.ProtoReader.NoteObject(temp, reader);
                             value = temp;
                         }
-                        reader.AppendExtensionData((ProtoBuf.IExtensible) value);
+                        reader.AppendExtensionData(value);
                     }
                 }
             }
@@ -448,7 +448,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
         if (value == null)
         {
             com.galbetor.trix.protocol.FinalWins temp = new com.galbetor.trix.protocol.FinalWins();
-            ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+            ProtoBuf.ProtoReader.NoteObject(temp, reader);
             value = temp;
         }
         return value;
@@ -459,11 +459,11 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.galbetor.trix.protocol.GamblingRoundEnded value, ProtoBuf.ProtoWriter writer)
     {
-        if ((object) value.GetType() != typeof (com.galbetor.trix.protocol.GamblingRoundEnded))
+        if (value.GetType() != typeof (com.galbetor.trix.protocol.GamblingRoundEnded))
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (com.galbetor.trix.protocol.GamblingRoundEnded), value.GetType());
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) value, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
 
     /// <summary>
@@ -477,15 +477,15 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             if (value == null)
             {
                 com.galbetor.trix.protocol.GamblingRoundEnded temp = new com.galbetor.trix.protocol.GamblingRoundEnded();
-                ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                ProtoBuf.ProtoReader.NoteObject(temp, reader);
                 value = temp;
             }
-            reader.AppendExtensionData((ProtoBuf.IExtensible) value);
+            reader.AppendExtensionData(value);
         }
         if (value == null)
         {
             com.galbetor.trix.protocol.GamblingRoundEnded temp = new com.galbetor.trix.protocol.GamblingRoundEnded();
-            ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+            ProtoBuf.ProtoReader.NoteObject(temp, reader);
             value = temp;
         }
         return value;
@@ -496,7 +496,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.galbetor.trix.protocol.GamblingRoundStarted value, ProtoBuf.ProtoWriter writer)
     {
-        if ((object) value.GetType() != typeof (com.galbetor.trix.protocol.GamblingRoundStarted))
+        if (value.GetType() != typeof (com.galbetor.trix.protocol.GamblingRoundStarted))
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (com.galbetor.trix.protocol.GamblingRoundStarted), value.GetType());
         }
@@ -508,7 +508,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(round, writer);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) value, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
 
     private static com.galbetor.trix.protocol.GamblingRoundStarted Read(com.galbetor.trix.protocol.GamblingRoundStarted value, ProtoBuf.ProtoReader reader)
@@ -521,7 +521,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                 if (value == null)
                 {
                     com.galbetor.trix.protocol.GamblingRoundStarted temp = new com.galbetor.trix.protocol.GamblingRoundStarted();
-                    ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                    ProtoBuf.ProtoReader.NoteObject(temp, reader);
                     value = temp;
                 }
                 int round = reader.ReadInt32();
@@ -533,16 +533,16 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                 if (value == null)
                 {
                     com.galbetor.trix.protocol.GamblingRoundStarted temp = new com.galbetor.trix.protocol.GamblingRoundStarted();
-                    ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                    ProtoBuf.ProtoReader.NoteObject(temp, reader);
                     value = temp;
                 }
-                reader.AppendExtensionData((ProtoBuf.IExtensible) value);
+                reader.AppendExtensionData(value);
             }
         }
         if (value == null)
         {
             com.galbetor.trix.protocol.GamblingRoundStarted temp = new com.galbetor.trix.protocol.GamblingRoundStarted();
-            ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+            ProtoBuf.ProtoReader.NoteObject(temp, reader);
             value = temp;
         }
         return value;
@@ -554,7 +554,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.galbetor.trix.protocol.GamblingTurnEnded value, ProtoBuf.ProtoWriter writer)
     {
-        if ((object) value.GetType() != typeof (com.galbetor.trix.protocol.GamblingTurnEnded))
+        if (value.GetType() != typeof (com.galbetor.trix.protocol.GamblingTurnEnded))
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (com.galbetor.trix.protocol.GamblingTurnEnded), value.GetType());
         }
@@ -573,7 +573,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(seat, writer);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) value, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
 
     /// <summary>
@@ -590,7 +590,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                 if (value == null)
                 {
                     com.galbetor.trix.protocol.GamblingTurnEnded temp = new com.galbetor.trix.protocol.GamblingTurnEnded();
-                    ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                    ProtoBuf.ProtoReader.NoteObject(temp, reader);
                     value = temp;
                 }
                 int userId = reader.ReadInt32();
@@ -603,7 +603,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                     if (value == null)
                     {
                         com.galbetor.trix.protocol.GamblingTurnEnded temp = new com.galbetor.trix.protocol.GamblingTurnEnded();
-                        ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                        ProtoBuf.ProtoReader.NoteObject(temp, reader);
                         value = temp;
                     }
                     int seat = reader.ReadInt32();
@@ -614,17 +614,17 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                     if (value == null)
                     {
                         com.galbetor.trix.protocol.GamblingTurnEnded temp = new com.galbetor.trix.protocol.GamblingTurnEnded();
-                        ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                        ProtoBuf.ProtoReader.NoteObject(temp, reader);
                         value = temp;
                     }
-                    reader.AppendExtensionData((ProtoBuf.IExtensible) value);
+                    reader.AppendExtensionData(value);
                 }
             }
         }
         if (value == null)
         {
             com.galbetor.trix.protocol.GamblingTurnEnded temp = new com.galbetor.trix.protocol.GamblingTurnEnded();
-            ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+            ProtoBuf.ProtoReader.NoteObject(temp, reader);
             value = temp;
         }
         return value;
@@ -636,7 +636,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.galbetor.trix.protocol.GamblingTurnStarted value, ProtoBuf.ProtoWriter writer)
     {
-        if ((object) value.GetType() != typeof (com.galbetor.trix.protocol.GamblingTurnStarted))
+        if (value.GetType() != typeof (com.galbetor.trix.protocol.GamblingTurnStarted))
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (com.galbetor.trix.protocol.GamblingTurnStarted), value.GetType());
         }
@@ -657,11 +657,11 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
         if (bid != null)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
-            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem((object) bid, writer);
+            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(bid, writer);
             CCProtocolSerializer.Write(bid, writer);
             ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) value, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
 
     /// <summary>
@@ -677,7 +677,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                 if (value == null)
                 {
                     com.galbetor.trix.protocol.GamblingTurnStarted temp = new com.galbetor.trix.protocol.GamblingTurnStarted();
-                    ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                    ProtoBuf.ProtoReader.NoteObject(temp, reader);
                     value = temp;
                 }
                 int userId = reader.ReadInt32();
@@ -690,7 +690,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                     if (value == null)
                     {
                         com.galbetor.trix.protocol.GamblingTurnStarted temp = new com.galbetor.trix.protocol.GamblingTurnStarted();
-                        ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                        ProtoBuf.ProtoReader.NoteObject(temp, reader);
                         value = temp;
                     }
                     int seat = reader.ReadInt32();
@@ -703,7 +703,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                         if (value == null)
                         {
                             com.galbetor.trix.protocol.GamblingTurnStarted temp = new com.galbetor.trix.protocol.GamblingTurnStarted();
-                            ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                            ProtoBuf.ProtoReader.NoteObject(temp, reader);
                             value = temp;
                         }
                         com.galbetor.trix.protocol.TableBidMsg current = value.bid;
@@ -723,10 +723,10 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                         if (value == null)
                         {
                             com.galbetor.trix.protocol.GamblingTurnStarted temp = new com.galbetor.trix.protocol.GamblingTurnStarted();
-                            ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                            ProtoBuf.ProtoReader.NoteObject(temp, reader);
                             value = temp;
                         }
-                        reader.AppendExtensionData((ProtoBuf.IExtensible) value);
+                        reader.AppendExtensionData(value);
                     }
                 }
             }
@@ -734,7 +734,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
         if (value == null)
         {
             com.galbetor.trix.protocol.GamblingTurnStarted temp = new com.galbetor.trix.protocol.GamblingTurnStarted();
-            ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+            ProtoBuf.ProtoReader.NoteObject(temp, reader);
             value = temp;
         }
         return value;
@@ -745,11 +745,11 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.galbetor.trix.protocol.GameEnded value, ProtoBuf.ProtoWriter writer)
     {
-        if ((object) value.GetType() != typeof (com.galbetor.trix.protocol.GameEnded))
+        if (value.GetType() != typeof (com.galbetor.trix.protocol.GameEnded))
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (com.galbetor.trix.protocol.GameEnded), value.GetType());
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) value, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
 
     /// <summary>
@@ -764,15 +764,15 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             if (value == null)
             {
                 com.galbetor.trix.protocol.GameEnded temp = new com.galbetor.trix.protocol.GameEnded();
-                ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                ProtoBuf.ProtoReader.NoteObject(temp, reader);
                 value = temp;
             }
-            reader.AppendExtensionData((ProtoBuf.IExtensible) value);
+            reader.AppendExtensionData(value);
         }
         if (value == null)
         {
             com.galbetor.trix.protocol.GameEnded temp = new com.galbetor.trix.protocol.GameEnded();
-            ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+            ProtoBuf.ProtoReader.NoteObject(temp, reader);
             value = temp;
         }
         return value;
@@ -783,7 +783,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.galbetor.trix.protocol.GameStarted value, ProtoBuf.ProtoWriter writer)
     {
-        if ((object) value.GetType() != typeof (com.galbetor.trix.protocol.GameStarted))
+        if (value.GetType() != typeof (com.galbetor.trix.protocol.GameStarted))
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (com.galbetor.trix.protocol.GameStarted), value.GetType());
         }
@@ -801,7 +801,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
             ProtoBuf.ProtoWriter.WriteString(gameId, writer);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) value, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
 
     /// <summary>
@@ -817,7 +817,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                 if (value == null)
                 {
                     com.galbetor.trix.protocol.GameStarted temp = new com.galbetor.trix.protocol.GameStarted();
-                    ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                    ProtoBuf.ProtoReader.NoteObject(temp, reader);
                     value = temp;
                 }
                 int dealer = reader.ReadInt32();
@@ -830,7 +830,7 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                     if (value == null)
                     {
                         com.galbetor.trix.protocol.GameStarted temp = new com.galbetor.trix.protocol.GameStarted();
-                        ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                        ProtoBuf.ProtoReader.NoteObject(temp, reader);
                         value = temp;
                     }
                     string gameId = reader.ReadString();
@@ -845,17 +845,17 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                     if (value == null)
                     {
                         com.galbetor.trix.protocol.GameStarted temp = new com.galbetor.trix.protocol.GameStarted();
-                        ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+                        ProtoBuf.ProtoReader.NoteObject(temp, reader);
                         value = temp;
                     }
-                    reader.AppendExtensionData((ProtoBuf.IExtensible) value);
+                    reader.AppendExtensionData(value);
                 }
             }
         }
         if (value == null)
         {
             com.galbetor.trix.protocol.GameStarted temp = new com.galbetor.trix.protocol.GameStarted();
-            ProtoBuf.ProtoReader.NoteObject((object) temp, reader);
+            ProtoBuf.ProtoReader.NoteObject(temp, reader);
             value = temp;
         }
         return value;

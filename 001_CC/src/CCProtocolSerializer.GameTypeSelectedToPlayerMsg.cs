@@ -10,8 +10,8 @@ public sealed partial class CCProtocolSerializer : TypeModel
     {
         // The writer handles only the exact type. A derived object would lose its own fields here,
         // so it throws instead of writing a partial message.
-        if (((object) obj).GetType() != typeof(GameTypeSelected))
-            TypeModel.ThrowUnexpectedSubtype(typeof(GameTypeSelected), ((object) obj).GetType());
+        if (obj.GetType() != typeof(GameTypeSelected))
+            TypeModel.ThrowUnexpectedSubtype(typeof(GameTypeSelected), obj.GetType());
         GameType gameType;
         // TRIX is left off the wire. Read starts from TRIX, so a missing field 1 reads back as
         // TRIX. For example, SUN is written as header 0x08 then value 0x02.
@@ -47,14 +47,14 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 default:
                     // Any enum value with no case here stops the write with an exception rather
                     // than sending a number the other side cannot map.
-                    ProtoWriter.ThrowEnumException(writer, (object) gameType);
+                    ProtoWriter.ThrowEnumException(writer, gameType);
                     break;
             }
         }
         // This re-emits unknown fields kept by Read, so a message passed through this model keeps
         // the fields it has no member for. It runs after the known fields, so they come first in
         // the output.
-        ProtoWriter.AppendExtensionData((IExtensible) obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static GameTypeSelected Read(
@@ -77,7 +77,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 if (obj == null)
                 {
                     obj = new GameTypeSelected();
-                    ProtoReader.NoteObject((object) obj, reader);
+                    ProtoReader.NoteObject(obj, reader);
                 }
                 int value = reader.ReadInt32();
                 switch (value)
@@ -116,26 +116,26 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 if (obj == null)
                 {
                     obj = new GameTypeSelected();
-                    ProtoReader.NoteObject((object) obj, reader);
+                    ProtoReader.NoteObject(obj, reader);
                 }
                 // Fields this type does not define are stored as extension data, not dropped, so
                 // Write can send them on.
-                reader.AppendExtensionData((IExtensible) obj);
+                reader.AppendExtensionData(obj);
             }
         }
         // A message with no fields still returns a new instance, never null.
         if (obj == null)
         {
             obj = new GameTypeSelected();
-            ProtoReader.NoteObject((object) obj, reader);
+            ProtoReader.NoteObject(obj, reader);
         }
         return obj;
     }
 
     private static void Write(GeneralError obj, ProtoWriter writer)
     {
-        if (((object) obj).GetType() != typeof(GeneralError))
-            TypeModel.ThrowUnexpectedSubtype(typeof(GeneralError), ((object) obj).GetType());
+        if (obj.GetType() != typeof(GeneralError))
+            TypeModel.ThrowUnexpectedSubtype(typeof(GeneralError), obj.GetType());
         string message = obj.message;
         // Null and "" are both left off the wire. Reading a message without field 1 leaves message
         // as it was, which is null on a new object, so an empty string does not survive a round
@@ -145,7 +145,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
             ProtoWriter.WriteString(message, writer);
         }
-        ProtoWriter.AppendExtensionData((IExtensible) obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static GeneralError Read(GeneralError obj, ProtoReader reader)
@@ -158,7 +158,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 if (obj == null)
                 {
                     obj = new GeneralError();
-                    ProtoReader.NoteObject((object) obj, reader);
+                    ProtoReader.NoteObject(obj, reader);
                 }
                 string str = reader.ReadString();
                 // The assignment happens only for a non-null string, so an existing message is
@@ -171,23 +171,23 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 if (obj == null)
                 {
                     obj = new GeneralError();
-                    ProtoReader.NoteObject((object) obj, reader);
+                    ProtoReader.NoteObject(obj, reader);
                 }
-                reader.AppendExtensionData((IExtensible) obj);
+                reader.AppendExtensionData(obj);
             }
         }
         if (obj == null)
         {
             obj = new GeneralError();
-            ProtoReader.NoteObject((object) obj, reader);
+            ProtoReader.NoteObject(obj, reader);
         }
         return obj;
     }
 
     private static void Write(JoinedTable obj, ProtoWriter writer)
     {
-        if (((object) obj).GetType() != typeof(JoinedTable))
-            TypeModel.ThrowUnexpectedSubtype(typeof(JoinedTable), ((object) obj).GetType());
+        if (obj.GetType() != typeof(JoinedTable))
+            TypeModel.ThrowUnexpectedSubtype(typeof(JoinedTable), obj.GetType());
         TableMsg table = obj.table;
         if (table != null)
         {
@@ -195,7 +195,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
             // StartSubItem and EndSubItem must pair up, because EndSubItem fills in the length
             // once the body is written.
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-            SubItemToken token = ProtoWriter.StartSubItem((object) table, writer);
+            SubItemToken token = ProtoWriter.StartSubItem(table, writer);
             CCProtocolSerializer.Write(table, writer);
             ProtoWriter.EndSubItem(token, writer);
         }
@@ -206,7 +206,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(autoSit, writer);
         }
-        ProtoWriter.AppendExtensionData((IExtensible) obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static JoinedTable Read(JoinedTable obj, ProtoReader reader)
@@ -219,7 +219,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 if (obj == null)
                 {
                     obj = new JoinedTable();
-                    ProtoReader.NoteObject((object) obj, reader);
+                    ProtoReader.NoteObject(obj, reader);
                 }
                 // The current table is passed in, so a repeated field 1 merges into the same
                 // TableMsg instead of replacing it.
@@ -239,7 +239,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 if (obj == null)
                 {
                     obj = new JoinedTable();
-                    ProtoReader.NoteObject((object) obj, reader);
+                    ProtoReader.NoteObject(obj, reader);
                 }
                 bool flag = reader.ReadBoolean();
                 obj.autoSit = flag;
@@ -249,26 +249,26 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 if (obj == null)
                 {
                     obj = new JoinedTable();
-                    ProtoReader.NoteObject((object) obj, reader);
+                    ProtoReader.NoteObject(obj, reader);
                 }
-                reader.AppendExtensionData((IExtensible) obj);
+                reader.AppendExtensionData(obj);
             }
         }
         if (obj == null)
         {
             obj = new JoinedTable();
-            ProtoReader.NoteObject((object) obj, reader);
+            ProtoReader.NoteObject(obj, reader);
         }
         return obj;
     }
 
     private static void Write(KickoutSpectators obj, ProtoWriter writer)
     {
-        if (((object) obj).GetType() != typeof(KickoutSpectators))
-            TypeModel.ThrowUnexpectedSubtype(typeof(KickoutSpectators), ((object) obj).GetType());
+        if (obj.GetType() != typeof(KickoutSpectators))
+            TypeModel.ThrowUnexpectedSubtype(typeof(KickoutSpectators), obj.GetType());
         // This type has no fields of its own. Only extension data is written, so an empty message
         // is zero bytes.
-        ProtoWriter.AppendExtensionData((IExtensible) obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static KickoutSpectators Read(KickoutSpectators obj, ProtoReader reader)
@@ -280,24 +280,24 @@ public sealed partial class CCProtocolSerializer : TypeModel
             if (obj == null)
             {
                 obj = new KickoutSpectators();
-                ProtoReader.NoteObject((object) obj, reader);
+                ProtoReader.NoteObject(obj, reader);
             }
-            reader.AppendExtensionData((IExtensible) obj);
+            reader.AppendExtensionData(obj);
         }
         if (obj == null)
         {
             obj = new KickoutSpectators();
-            ProtoReader.NoteObject((object) obj, reader);
+            ProtoReader.NoteObject(obj, reader);
         }
         return obj;
     }
 
     private static void Write(LeaveTable obj, ProtoWriter writer)
     {
-        if (((object) obj).GetType() != typeof(LeaveTable))
-            TypeModel.ThrowUnexpectedSubtype(typeof(LeaveTable), ((object) obj).GetType());
+        if (obj.GetType() != typeof(LeaveTable))
+            TypeModel.ThrowUnexpectedSubtype(typeof(LeaveTable), obj.GetType());
         // This type has no fields of its own. Only extension data is written.
-        ProtoWriter.AppendExtensionData((IExtensible) obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static LeaveTable Read(LeaveTable obj, ProtoReader reader)
@@ -309,14 +309,14 @@ public sealed partial class CCProtocolSerializer : TypeModel
             if (obj == null)
             {
                 obj = new LeaveTable();
-                ProtoReader.NoteObject((object) obj, reader);
+                ProtoReader.NoteObject(obj, reader);
             }
-            reader.AppendExtensionData((IExtensible) obj);
+            reader.AppendExtensionData(obj);
         }
         if (obj == null)
         {
             obj = new LeaveTable();
-            ProtoReader.NoteObject((object) obj, reader);
+            ProtoReader.NoteObject(obj, reader);
         }
         return obj;
     }
@@ -350,7 +350,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 ProtoWriter.WriteInt32(6, writer);
                 break;
             default:
-                ProtoWriter.ThrowEnumException(writer, (object) value);
+                ProtoWriter.ThrowEnumException(writer, value);
                 break;
         }
     }
@@ -385,15 +385,15 @@ public sealed partial class CCProtocolSerializer : TypeModel
 
     private static void Write(LoginFail obj, ProtoWriter writer)
     {
-        if (((object) obj).GetType() != typeof(LoginFail))
-            TypeModel.ThrowUnexpectedSubtype(typeof(LoginFail), ((object) obj).GetType());
+        if (obj.GetType() != typeof(LoginFail))
+            TypeModel.ThrowUnexpectedSubtype(typeof(LoginFail), obj.GetType());
         string message = obj.message;
         if (message != null && !(message == ""))
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
             ProtoWriter.WriteString(message, writer);
         }
-        ProtoWriter.AppendExtensionData((IExtensible) obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static LoginFail Read(LoginFail obj, ProtoReader reader)
@@ -406,7 +406,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 if (obj == null)
                 {
                     obj = new LoginFail();
-                    ProtoReader.NoteObject((object) obj, reader);
+                    ProtoReader.NoteObject(obj, reader);
                 }
                 string str = reader.ReadString();
                 if (str != null)
@@ -417,32 +417,32 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 if (obj == null)
                 {
                     obj = new LoginFail();
-                    ProtoReader.NoteObject((object) obj, reader);
+                    ProtoReader.NoteObject(obj, reader);
                 }
-                reader.AppendExtensionData((IExtensible) obj);
+                reader.AppendExtensionData(obj);
             }
         }
         if (obj == null)
         {
             obj = new LoginFail();
-            ProtoReader.NoteObject((object) obj, reader);
+            ProtoReader.NoteObject(obj, reader);
         }
         return obj;
     }
 
     private static void Write(LoginSuccess obj, ProtoWriter writer)
     {
-        if (((object) obj).GetType() != typeof(LoginSuccess))
-            TypeModel.ThrowUnexpectedSubtype(typeof(LoginSuccess), ((object) obj).GetType());
+        if (obj.GetType() != typeof(LoginSuccess))
+            TypeModel.ThrowUnexpectedSubtype(typeof(LoginSuccess), obj.GetType());
         PlayerMsg player = obj.player;
         if (player != null)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-            SubItemToken token = ProtoWriter.StartSubItem((object) player, writer);
+            SubItemToken token = ProtoWriter.StartSubItem(player, writer);
             CCProtocolSerializer.Write(player, writer);
             ProtoWriter.EndSubItem(token, writer);
         }
-        ProtoWriter.AppendExtensionData((IExtensible) obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static LoginSuccess Read(LoginSuccess obj, ProtoReader reader)
@@ -455,7 +455,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 if (obj == null)
                 {
                     obj = new LoginSuccess();
-                    ProtoReader.NoteObject((object) obj, reader);
+                    ProtoReader.NoteObject(obj, reader);
                 }
                 PlayerMsg playerMsg1 = obj.player;
                 SubItemToken token = ProtoReader.StartSubItem(reader);
@@ -470,32 +470,32 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 if (obj == null)
                 {
                     obj = new LoginSuccess();
-                    ProtoReader.NoteObject((object) obj, reader);
+                    ProtoReader.NoteObject(obj, reader);
                 }
-                reader.AppendExtensionData((IExtensible) obj);
+                reader.AppendExtensionData(obj);
             }
         }
         if (obj == null)
         {
             obj = new LoginSuccess();
-            ProtoReader.NoteObject((object) obj, reader);
+            ProtoReader.NoteObject(obj, reader);
         }
         return obj;
     }
 
     private static void Write(PlayerJoinedTable obj, ProtoWriter writer)
     {
-        if (((object) obj).GetType() != typeof(PlayerJoinedTable))
-            TypeModel.ThrowUnexpectedSubtype(typeof(PlayerJoinedTable), ((object) obj).GetType());
+        if (obj.GetType() != typeof(PlayerJoinedTable))
+            TypeModel.ThrowUnexpectedSubtype(typeof(PlayerJoinedTable), obj.GetType());
         PlayerMsg player = obj.player;
         if (player != null)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-            SubItemToken token = ProtoWriter.StartSubItem((object) player, writer);
+            SubItemToken token = ProtoWriter.StartSubItem(player, writer);
             CCProtocolSerializer.Write(player, writer);
             ProtoWriter.EndSubItem(token, writer);
         }
-        ProtoWriter.AppendExtensionData((IExtensible) obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static PlayerJoinedTable Read(PlayerJoinedTable obj, ProtoReader reader)
@@ -508,7 +508,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 if (obj == null)
                 {
                     obj = new PlayerJoinedTable();
-                    ProtoReader.NoteObject((object) obj, reader);
+                    ProtoReader.NoteObject(obj, reader);
                 }
                 PlayerMsg playerMsg1 = obj.player;
                 SubItemToken token = ProtoReader.StartSubItem(reader);
@@ -523,23 +523,23 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 if (obj == null)
                 {
                     obj = new PlayerJoinedTable();
-                    ProtoReader.NoteObject((object) obj, reader);
+                    ProtoReader.NoteObject(obj, reader);
                 }
-                reader.AppendExtensionData((IExtensible) obj);
+                reader.AppendExtensionData(obj);
             }
         }
         if (obj == null)
         {
             obj = new PlayerJoinedTable();
-            ProtoReader.NoteObject((object) obj, reader);
+            ProtoReader.NoteObject(obj, reader);
         }
         return obj;
     }
 
     private static void Write(PlayerLeftTable obj, ProtoWriter writer)
     {
-        if (((object) obj).GetType() != typeof(PlayerLeftTable))
-            TypeModel.ThrowUnexpectedSubtype(typeof(PlayerLeftTable), ((object) obj).GetType());
+        if (obj.GetType() != typeof(PlayerLeftTable))
+            TypeModel.ThrowUnexpectedSubtype(typeof(PlayerLeftTable), obj.GetType());
         int seat = obj.seat;
         // A seat of 0 is not written. An absent field 1 leaves seat unchanged.
         if (seat != 0)
@@ -575,11 +575,11 @@ public sealed partial class CCProtocolSerializer : TypeModel
                     ProtoWriter.WriteInt32(6, writer);
                     break;
                 default:
-                    ProtoWriter.ThrowEnumException(writer, (object) reason);
+                    ProtoWriter.ThrowEnumException(writer, reason);
                     break;
             }
         }
-        ProtoWriter.AppendExtensionData((IExtensible) obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static PlayerLeftTable Read(PlayerLeftTable obj, ProtoReader reader)
@@ -594,7 +594,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 if (obj == null)
                 {
                     obj = new PlayerLeftTable();
-                    ProtoReader.NoteObject((object) obj, reader);
+                    ProtoReader.NoteObject(obj, reader);
                 }
                 // seat is taken as read, with no range check.
                 num = reader.ReadInt32();
@@ -605,7 +605,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 if (obj == null)
                 {
                     obj = new PlayerLeftTable();
-                    ProtoReader.NoteObject((object) obj, reader);
+                    ProtoReader.NoteObject(obj, reader);
                 }
                 num = reader.ReadInt32();
                 switch (num)
@@ -643,15 +643,15 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 if (obj == null)
                 {
                     obj = new PlayerLeftTable();
-                    ProtoReader.NoteObject((object) obj, reader);
+                    ProtoReader.NoteObject(obj, reader);
                 }
-                reader.AppendExtensionData((IExtensible) obj);
+                reader.AppendExtensionData(obj);
             }
         }
         if (obj == null)
         {
             obj = new PlayerLeftTable();
-            ProtoReader.NoteObject((object) obj, reader);
+            ProtoReader.NoteObject(obj, reader);
         }
         return obj;
     }
@@ -662,8 +662,8 @@ public sealed partial class CCProtocolSerializer : TypeModel
     /// </summary>
     private static void Write(PlayerMsg obj, ProtoWriter writer)
     {
-        if (((object) obj).GetType() != typeof(PlayerMsg))
-            TypeModel.ThrowUnexpectedSubtype(typeof(PlayerMsg), ((object) obj).GetType());
+        if (obj.GetType() != typeof(PlayerMsg))
+            TypeModel.ThrowUnexpectedSubtype(typeof(PlayerMsg), obj.GetType());
         int userId = obj.userId;
         // Zero, null, "" and false are all omitted in this method. The reader leaves those members
         // unchanged, so they read back as the object's defaults.
@@ -747,7 +747,7 @@ public sealed partial class CCProtocolSerializer : TypeModel
                     ProtoWriter.WriteInt32(2, writer);
                     break;
                 default:
-                    ProtoWriter.ThrowEnumException(writer, (object) tableType);
+                    ProtoWriter.ThrowEnumException(writer, tableType);
                     break;
             }
         }
@@ -771,6 +771,6 @@ public sealed partial class CCProtocolSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(25, WireType.String, writer);
             ProtoWriter.WriteString(imageUrl, writer);
         }
-        ProtoWriter.AppendExtensionData((IExtensible) obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 }
