@@ -19,24 +19,24 @@ using ProtoBuf.Meta;
             {
                 ThrowUnexpectedSubtype(typeof(com.galbetor.trix.protocol.Auth), obj.GetType());
                             }
-                                                string tmp3;
-                        tmp3 = obj.fbsession;
+                                                string fbsession;
+                        fbsession = obj.fbsession;
                                     // Null and empty strings are both left off the wire, so a
                                     // reader cannot tell them apart. An absent field 1 leaves
                                     // fbsession at the value the object already holds.
-                                    if(tmp3 == null)
+                                    if(fbsession == null)
                 {
-                                    } else if (tmp3 != "") {
+                                    } else if (fbsession != "") {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-                    ProtoBuf.ProtoWriter.WriteString(tmp3, writer);
+                    ProtoBuf.ProtoWriter.WriteString(fbsession, writer);
                                     }
-                                                        string tmp5;
-                        tmp5 = obj.authToken;
-                                    if(tmp5 == null)
+                                                        string authToken;
+                        authToken = obj.authToken;
+                                    if(authToken == null)
                 {
-                                    } else if (tmp5 != "") {
+                                    } else if (authToken != "") {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
-                    ProtoBuf.ProtoWriter.WriteString(tmp5, writer);
+                    ProtoBuf.ProtoWriter.WriteString(authToken, writer);
                                     }
                                     // Fields kept from unknown numbers during Read are written
                                     // back after the known fields. A message decoded and
@@ -80,14 +80,14 @@ using ProtoBuf.Meta;
                         obj = new com.galbetor.trix.protocol.Auth();
                                                 ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         }
-                                                string tmp9;
-                                                tmp9 = reader.ReadString();
+                                                string fbsession;
+                                                fbsession = reader.ReadString();
                                                 // A null result leaves the current value in place,
                                                 // so only a string that is actually read replaces
                                                 // fbsession.
-                                                if (tmp9 != null)
+                                                if (fbsession != null)
                                                 {
-                                                obj.fbsession = tmp9;
+                                                obj.fbsession = fbsession;
                                                 }
                                                 break;
                                     }
@@ -98,11 +98,11 @@ using ProtoBuf.Meta;
                         obj = new com.galbetor.trix.protocol.Auth();
                                                 ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         }
-                                                string tmp11;
-                                                tmp11 = reader.ReadString();
-                                                if (tmp11 != null)
+                                                string authToken;
+                                                authToken = reader.ReadString();
+                                                if (authToken != null)
                                                 {
-                                                obj.authToken = tmp11;
+                                                obj.authToken = authToken;
                                                 }
                                                 break;
                                     }
@@ -123,24 +123,24 @@ using ProtoBuf.Meta;
                 ThrowUnexpectedSubtype(typeof(com.galbetor.trix.protocol.AvailableTables), obj.GetType());
                             }
                 {
-                                        List<com.galbetor.trix.protocol.TableMsg> tmp14;
-                        tmp14 = obj.tables;
+                                        List<com.galbetor.trix.protocol.TableMsg> tables;
+                        tables = obj.tables;
                                         // A null list writes nothing, and so does an empty one, so
                                         // a reader sees both the same way.
-                                        if (tmp14 != null)
+                                        if (tables != null)
                     {
-                                                List<com.galbetor.trix.protocol.TableMsg> list15 = tmp14;
+                                                List<com.galbetor.trix.protocol.TableMsg> list = tables;
                         {
-                                                                                                                foreach (com.galbetor.trix.protocol.TableMsg item16 in list15)
+                                                                                                                foreach (com.galbetor.trix.protocol.TableMsg item in list)
                                                 {
                                             // Each entry is a separate length-delimited field 1.
                                             // StartSubItem and EndSubItem write the length around
                                             // the nested message, so the nested Write must stay
                                             // between them.
                                             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-                                                        ProtoBuf.SubItemToken token17 = ProtoBuf.ProtoWriter.StartSubItem(item16, writer);
-                                            Write(item16, writer);
-                                                                                        ProtoBuf.ProtoWriter.EndSubItem(token17, writer);
+                                                        ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+                                            Write(item, writer);
+                                                                                        ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                                         }
                                     }
                                     }
@@ -171,14 +171,14 @@ using ProtoBuf.Meta;
                         obj = new com.galbetor.trix.protocol.AvailableTables();
                                                 ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         }
-                                                                List<com.galbetor.trix.protocol.TableMsg> tmp20;
+                                                                List<com.galbetor.trix.protocol.TableMsg> tables;
                                                 // When the object already has a list, new entries
                                                 // are added after the ones it holds, so reading into
                                                 // an existing instance merges rather than replaces.
-                                                tmp20 = obj.tables;
-                                                if (tmp20 == null)
+                                                tables = obj.tables;
+                                                if (tables == null)
                             {
-                                tmp20 = new List<com.galbetor.trix.protocol.TableMsg>();
+                                tables = new List<com.galbetor.trix.protocol.TableMsg>();
                                             }
                                                         // The field number is kept so that the do-while
                                                         // below keeps reading list entries for as long as
@@ -186,19 +186,19 @@ using ProtoBuf.Meta;
                                                         // TryReadFieldHeader leaves any other header for the
                                                         // outer loop. Entries that are not adjacent re-enter
                                                         // this case later.
-                                                        int read19 = reader.FieldNumber;
+                                                        int fieldNumber = reader.FieldNumber;
                             do 
                             {
-                                                                                    List<com.galbetor.trix.protocol.TableMsg> listProp21 = tmp20;
+                                                                                    List<com.galbetor.trix.protocol.TableMsg> listProp = tables;
                                                 // StartSubItem and EndSubItem bound the reader to
                                                 // one length-prefixed TableMsg. Read is handed null,
                                                 // so every entry becomes a new instance.
-                                                ProtoBuf.SubItemToken subToken22 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                                                com.galbetor.trix.protocol.TableMsg obj23 = null;
-                                                                obj23 = Read(obj23, reader);
-                                                                ProtoBuf.ProtoReader.EndSubItem(subToken22, reader);
-                                                listProp21.Add(obj23);
-                                            } while (reader.TryReadFieldHeader(read19));
+                                                ProtoBuf.SubItemToken subToken = ProtoBuf.ProtoReader.StartSubItem(reader);
+                                                com.galbetor.trix.protocol.TableMsg item = null;
+                                                                item = Read(item, reader);
+                                                                ProtoBuf.ProtoReader.EndSubItem(subToken, reader);
+                                                listProp.Add(item);
+                                            } while (reader.TryReadFieldHeader(fieldNumber));
                                                                                     break;
                                     }
                             }
@@ -244,28 +244,28 @@ using ProtoBuf.Meta;
                                     }
                         static com.galbetor.trix.protocol.BidType Read(com.galbetor.trix.protocol.BidType value, ProtoBuf.ProtoReader reader)
                         {
-                        int tmp1;
-                                    tmp1 = reader.ReadInt32();
-                        if(tmp1 == 0)
+                        int wireValue;
+                                    wireValue = reader.ReadInt32();
+                        if(wireValue == 0)
             {
                 value= com.galbetor.trix.protocol.BidType.CHECK;
-            } else if(tmp1 == 1)
+            } else if(wireValue == 1)
             {
                 value= com.galbetor.trix.protocol.BidType.RAISE;
-            } else if(tmp1 == 2)
+            } else if(wireValue == 2)
             {
                 value= com.galbetor.trix.protocol.BidType.FOLD;
-            } else if(tmp1 == 3)
+            } else if(wireValue == 3)
             {
                 value= com.galbetor.trix.protocol.BidType.CALL;
-            } else if(tmp1 == 4)
+            } else if(wireValue == 4)
             {
                 value= com.galbetor.trix.protocol.BidType.ALLIN;
             } else
             {
                                         // A number outside 0 to 4 throws, so the whole message
                                         // fails to read rather than carrying an undefined BidType.
-                                        reader.ThrowEnumException(typeof(com.galbetor.trix.protocol.BidType), tmp1);
+                                        reader.ThrowEnumException(typeof(com.galbetor.trix.protocol.BidType), wireValue);
                         }
                                     return value;
                     }
@@ -319,40 +319,40 @@ using ProtoBuf.Meta;
                                     }
                         static com.galbetor.trix.protocol.Blinds Read(com.galbetor.trix.protocol.Blinds value, ProtoBuf.ProtoReader reader)
                         {
-                        int tmp64;
-                                    tmp64 = reader.ReadInt32();
+                        int wireValue;
+                                    wireValue = reader.ReadInt32();
                         // Only the nine listed amounts are accepted. Any other number, such as
                         // 2000 or 0, throws instead of producing an undefined Blinds value.
-                        if(tmp64 == 1000)
+                        if(wireValue == 1000)
             {
                 value= com.galbetor.trix.protocol.Blinds.BLIND_1000;
-            } else if(tmp64 == 10000)
+            } else if(wireValue == 10000)
             {
                 value= com.galbetor.trix.protocol.Blinds.BLIND_10000;
-            } else if(tmp64 == 50000)
+            } else if(wireValue == 50000)
             {
                 value= com.galbetor.trix.protocol.Blinds.BLIND_50000;
-            } else if(tmp64 == 100000)
+            } else if(wireValue == 100000)
             {
                 value= com.galbetor.trix.protocol.Blinds.BLIND_100000;
-            } else if(tmp64 == 500000)
+            } else if(wireValue == 500000)
             {
                 value= com.galbetor.trix.protocol.Blinds.BLIND_500000;
-            } else if(tmp64 == 1000000)
+            } else if(wireValue == 1000000)
             {
                 value= com.galbetor.trix.protocol.Blinds.BLIND_1000000;
-            } else if(tmp64 == 5000000)
+            } else if(wireValue == 5000000)
             {
                 value= com.galbetor.trix.protocol.Blinds.BLIND_5000000;
-            } else if(tmp64 == 10000000)
+            } else if(wireValue == 10000000)
             {
                 value= com.galbetor.trix.protocol.Blinds.BLIND_10000000;
-            } else if(tmp64 == 50000000)
+            } else if(wireValue == 50000000)
             {
                 value= com.galbetor.trix.protocol.Blinds.BLIND_50000000;
             } else
             {
-                                        reader.ThrowEnumException(typeof(com.galbetor.trix.protocol.Blinds), tmp64);
+                                        reader.ThrowEnumException(typeof(com.galbetor.trix.protocol.Blinds), wireValue);
                         }
                                     return value;
                     }
@@ -362,102 +362,102 @@ using ProtoBuf.Meta;
             {
                 ThrowUnexpectedSubtype(typeof(com.galbetor.trix.protocol.CardMsg), obj.GetType());
                             }
-                        com.galbetor.trix.protocol.Suit tmp25;
-                        tmp25 = obj.suite;
+                        com.galbetor.trix.protocol.Suit suite;
+                        suite = obj.suite;
                                     // Hearts has wire number 0 and is treated as the default, so a
                                     // hearts card writes no field 1 at all. A reader that sees no
                                     // field 1 keeps whatever suit the object already holds.
-                                    if(tmp25 != com.galbetor.trix.protocol.Suit.HEARTS)
+                                    if(suite != com.galbetor.trix.protocol.Suit.HEARTS)
                 {
                                     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-                        if (tmp25 == com.galbetor.trix.protocol.Suit.HEARTS)
+                        if (suite == com.galbetor.trix.protocol.Suit.HEARTS)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                         }
-                        else if (tmp25 == com.galbetor.trix.protocol.Suit.DIAMONDS)
+                        else if (suite == com.galbetor.trix.protocol.Suit.DIAMONDS)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                         }
-                        else if (tmp25 == com.galbetor.trix.protocol.Suit.SPADES)
+                        else if (suite == com.galbetor.trix.protocol.Suit.SPADES)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                         }
-                        else if (tmp25 == com.galbetor.trix.protocol.Suit.CLUBS)
+                        else if (suite == com.galbetor.trix.protocol.Suit.CLUBS)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                         }
                         else
                         {
-                                ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp25);
+                                ProtoBuf.ProtoWriter.ThrowEnumException(writer, suite);
                         }
                                     }
-                        com.galbetor.trix.protocol.Figure tmp34;
-                        tmp34 = obj.figure;
+                        com.galbetor.trix.protocol.Figure figure;
+                        figure = obj.figure;
                                     // Figure.TWO is treated as the default and left off the wire,
                                     // even though its wire number is 2, not 0. On read, an absent
                                     // field 2 leaves figure as the CardMsg was constructed, so a
                                     // Two comes back as Two only if that is the starting value of
                                     // a new CardMsg.
-                                    if(tmp34 != com.galbetor.trix.protocol.Figure.TWO)
+                                    if(figure != com.galbetor.trix.protocol.Figure.TWO)
                 {
                                     // This mapping must stay in step with the one in Read, or
                                     // cards change rank on a round trip.
                                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-                        if (tmp34 == com.galbetor.trix.protocol.Figure.TWO)
+                        if (figure == com.galbetor.trix.protocol.Figure.TWO)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.THREE)
+                        else if (figure == com.galbetor.trix.protocol.Figure.THREE)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.FOUR)
+                        else if (figure == com.galbetor.trix.protocol.Figure.FOUR)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.FIVE)
+                        else if (figure == com.galbetor.trix.protocol.Figure.FIVE)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.SIX)
+                        else if (figure == com.galbetor.trix.protocol.Figure.SIX)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(6, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.SEVEN)
+                        else if (figure == com.galbetor.trix.protocol.Figure.SEVEN)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(7, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.EIGHT)
+                        else if (figure == com.galbetor.trix.protocol.Figure.EIGHT)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(8, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.NINE)
+                        else if (figure == com.galbetor.trix.protocol.Figure.NINE)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(9, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.TEN)
+                        else if (figure == com.galbetor.trix.protocol.Figure.TEN)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(10, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.JACK)
+                        else if (figure == com.galbetor.trix.protocol.Figure.JACK)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(11, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.QUEEN)
+                        else if (figure == com.galbetor.trix.protocol.Figure.QUEEN)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(12, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.KING)
+                        else if (figure == com.galbetor.trix.protocol.Figure.KING)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(13, writer);
                         }
-                        else if (tmp34 == com.galbetor.trix.protocol.Figure.ACE)
+                        else if (figure == com.galbetor.trix.protocol.Figure.ACE)
                         {
                                 ProtoBuf.ProtoWriter.WriteInt32(14, writer);
                         }
                         else
                         {
-                                ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp34);
+                                ProtoBuf.ProtoWriter.ThrowEnumException(writer, figure);
                         }
                                     }
                                     ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -486,30 +486,30 @@ using ProtoBuf.Meta;
                         obj = new com.galbetor.trix.protocol.CardMsg();
                                                 ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         }
-                                                // tmp27 starts at default only for definite
+                                                // suite starts at default only for definite
                                                 // assignment. Every accepted number sets it, and any
                                                 // other number throws before the assignment below.
-                                                com.galbetor.trix.protocol.Suit tmp27 = default;
-                            int tmp26;
-                                                tmp26 = reader.ReadInt32();
-                            if(tmp26 == 0)
+                                                com.galbetor.trix.protocol.Suit suite = default;
+                            int suiteValue;
+                                                suiteValue = reader.ReadInt32();
+                            if(suiteValue == 0)
                 {
-                    tmp27= com.galbetor.trix.protocol.Suit.HEARTS;
-                } else if(tmp26 == 1)
+                    suite= com.galbetor.trix.protocol.Suit.HEARTS;
+                } else if(suiteValue == 1)
                 {
-                    tmp27= com.galbetor.trix.protocol.Suit.DIAMONDS;
-                } else if(tmp26 == 2)
+                    suite= com.galbetor.trix.protocol.Suit.DIAMONDS;
+                } else if(suiteValue == 2)
                 {
-                    tmp27= com.galbetor.trix.protocol.Suit.SPADES;
-                } else if(tmp26 == 3)
+                    suite= com.galbetor.trix.protocol.Suit.SPADES;
+                } else if(suiteValue == 3)
                 {
-                    tmp27= com.galbetor.trix.protocol.Suit.CLUBS;
+                    suite= com.galbetor.trix.protocol.Suit.CLUBS;
                 } else
                 {
-                                                reader.ThrowEnumException(typeof(com.galbetor.trix.protocol.Suit), tmp26);
+                                                reader.ThrowEnumException(typeof(com.galbetor.trix.protocol.Suit), suiteValue);
                             }
                                         
-                                                obj.suite = tmp27;
+                                                obj.suite = suite;
                                                 break;
                                     }
                                         case 2:
@@ -519,57 +519,57 @@ using ProtoBuf.Meta;
                         obj = new com.galbetor.trix.protocol.CardMsg();
                                                 ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         }
-                                                com.galbetor.trix.protocol.Figure tmp36 = default;
-                            int tmp35;
-                                                tmp35 = reader.ReadInt32();
+                                                com.galbetor.trix.protocol.Figure figure = default;
+                            int figureValue;
+                                                figureValue = reader.ReadInt32();
                             // Figure wire numbers are the card ranks, 2 through 14, with Jack 11,
                             // Queen 12, King 13 and Ace 14. The numbers 0, 1 and anything above 14
                             // throw.
-                            if(tmp35 == 2)
+                            if(figureValue == 2)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.TWO;
-                } else if(tmp35 == 3)
+                    figure= com.galbetor.trix.protocol.Figure.TWO;
+                } else if(figureValue == 3)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.THREE;
-                } else if(tmp35 == 4)
+                    figure= com.galbetor.trix.protocol.Figure.THREE;
+                } else if(figureValue == 4)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.FOUR;
-                } else if(tmp35 == 5)
+                    figure= com.galbetor.trix.protocol.Figure.FOUR;
+                } else if(figureValue == 5)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.FIVE;
-                } else if(tmp35 == 6)
+                    figure= com.galbetor.trix.protocol.Figure.FIVE;
+                } else if(figureValue == 6)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.SIX;
-                } else if(tmp35 == 7)
+                    figure= com.galbetor.trix.protocol.Figure.SIX;
+                } else if(figureValue == 7)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.SEVEN;
-                } else if(tmp35 == 8)
+                    figure= com.galbetor.trix.protocol.Figure.SEVEN;
+                } else if(figureValue == 8)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.EIGHT;
-                } else if(tmp35 == 9)
+                    figure= com.galbetor.trix.protocol.Figure.EIGHT;
+                } else if(figureValue == 9)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.NINE;
-                } else if(tmp35 == 10)
+                    figure= com.galbetor.trix.protocol.Figure.NINE;
+                } else if(figureValue == 10)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.TEN;
-                } else if(tmp35 == 11)
+                    figure= com.galbetor.trix.protocol.Figure.TEN;
+                } else if(figureValue == 11)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.JACK;
-                } else if(tmp35 == 12)
+                    figure= com.galbetor.trix.protocol.Figure.JACK;
+                } else if(figureValue == 12)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.QUEEN;
-                } else if(tmp35 == 13)
+                    figure= com.galbetor.trix.protocol.Figure.QUEEN;
+                } else if(figureValue == 13)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.KING;
-                } else if(tmp35 == 14)
+                    figure= com.galbetor.trix.protocol.Figure.KING;
+                } else if(figureValue == 14)
                 {
-                    tmp36= com.galbetor.trix.protocol.Figure.ACE;
+                    figure= com.galbetor.trix.protocol.Figure.ACE;
                 } else
                 {
-                                                reader.ThrowEnumException(typeof(com.galbetor.trix.protocol.Figure), tmp35);
+                                                reader.ThrowEnumException(typeof(com.galbetor.trix.protocol.Figure), figureValue);
                             }
                                         
-                                                obj.figure = tmp36;
+                                                obj.figure = figure;
                                                 break;
                                     }
                             }
@@ -587,32 +587,32 @@ using ProtoBuf.Meta;
                 ThrowUnexpectedSubtype(typeof(com.galbetor.trix.protocol.CardsDealt), obj.GetType());
                             }
                 {
-                                        List<com.galbetor.trix.protocol.CardMsg> tmp39;
-                        tmp39 = obj.card;
-                                        if (tmp39 != null)
+                                        List<com.galbetor.trix.protocol.CardMsg> card;
+                        card = obj.card;
+                                        if (card != null)
                     {
-                                                List<com.galbetor.trix.protocol.CardMsg> list40 = tmp39;
+                                                List<com.galbetor.trix.protocol.CardMsg> list = card;
                         {
-                                                                                                                foreach (com.galbetor.trix.protocol.CardMsg item41 in list40)
+                                                                                                                foreach (com.galbetor.trix.protocol.CardMsg item in list)
                                                 {
                                             // Each card is written as its own length-delimited
                                             // field 1. A null list writes no cards.
                                             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-                                                        ProtoBuf.SubItemToken token42 = ProtoBuf.ProtoWriter.StartSubItem(item41, writer);
-                                            Write(item41, writer);
-                                                                                        ProtoBuf.ProtoWriter.EndSubItem(token42, writer);
+                                                        ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+                                            Write(item, writer);
+                                                                                        ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                                         }
                                     }
                                     }
                 }
-                        int tmp43;
-                        tmp43 = obj.dealingRound;
+                        int dealingRound;
+                        dealingRound = obj.dealingRound;
                                     // A dealingRound of 0 is not written. When field 2 is absent,
                                     // the reader keeps the object's existing value.
-                                    if(tmp43 != 0)
+                                    if(dealingRound != 0)
                 {
                                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-                        ProtoBuf.ProtoWriter.WriteInt32(tmp43, writer);
+                        ProtoBuf.ProtoWriter.WriteInt32(dealingRound, writer);
                                     }
                                     ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
                                 }
@@ -640,27 +640,27 @@ using ProtoBuf.Meta;
                         obj = new com.galbetor.trix.protocol.CardsDealt();
                                                 ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         }
-                                                                List<com.galbetor.trix.protocol.CardMsg> tmp45;
+                                                                List<com.galbetor.trix.protocol.CardMsg> card;
                                                 // This follows the same merge rule as the table
                                                 // list: cards already in the list stay first, and
                                                 // each new card is appended.
-                                                tmp45 = obj.card;
-                                                if (tmp45 == null)
+                                                card = obj.card;
+                                                if (card == null)
                             {
-                                tmp45 = new List<com.galbetor.trix.protocol.CardMsg>();
+                                card = new List<com.galbetor.trix.protocol.CardMsg>();
                                             }
-                                                        int read44 = reader.FieldNumber;
+                                                        int fieldNumber = reader.FieldNumber;
                             do 
                             {
-                                                                                    List<com.galbetor.trix.protocol.CardMsg> listProp46 = tmp45;
+                                                                                    List<com.galbetor.trix.protocol.CardMsg> listProp = card;
                                                 // Each card is read inside its own length-prefixed
                                                 // sub-item into a new CardMsg.
-                                                ProtoBuf.SubItemToken subToken47 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                                                com.galbetor.trix.protocol.CardMsg obj48 = null;
-                                                                obj48 = Read(obj48, reader);
-                                                                ProtoBuf.ProtoReader.EndSubItem(subToken47, reader);
-                                                listProp46.Add(obj48);
-                                            } while (reader.TryReadFieldHeader(read44));
+                                                ProtoBuf.SubItemToken subToken = ProtoBuf.ProtoReader.StartSubItem(reader);
+                                                com.galbetor.trix.protocol.CardMsg item = null;
+                                                                item = Read(item, reader);
+                                                                ProtoBuf.ProtoReader.EndSubItem(subToken, reader);
+                                                listProp.Add(item);
+                                            } while (reader.TryReadFieldHeader(fieldNumber));
                                                                                     break;
                                     }
                                         case 2:
@@ -670,11 +670,11 @@ using ProtoBuf.Meta;
                         obj = new com.galbetor.trix.protocol.CardsDealt();
                                                 ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         }
-                                                int tmp49;
-                                                tmp49 = reader.ReadInt32();
+                                                int dealingRound;
+                                                dealingRound = reader.ReadInt32();
                                                 // Any int is accepted here; no range check is made
                                                 // on the round number.
-                                                obj.dealingRound = tmp49;
+                                                obj.dealingRound = dealingRound;
                                                 break;
                                     }
                             }
@@ -691,32 +691,32 @@ using ProtoBuf.Meta;
             {
                 ThrowUnexpectedSubtype(typeof(com.galbetor.trix.protocol.ChatMsg), obj.GetType());
                             }
-                        int tmp51;
-                        tmp51 = obj.playerSeat;
+                        int playerSeat;
+                        playerSeat = obj.playerSeat;
                                     // Seat 0 is omitted like any other zero value. On read, an
                                     // absent field 1 leaves playerSeat unchanged.
-                                    if(tmp51 != 0)
+                                    if(playerSeat != 0)
                 {
                                     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-                        ProtoBuf.ProtoWriter.WriteInt32(tmp51, writer);
+                        ProtoBuf.ProtoWriter.WriteInt32(playerSeat, writer);
                                     }
-                                                string tmp53;
-                        tmp53 = obj.playerName;
-                                    if(tmp53 == null)
+                                                string playerName;
+                        playerName = obj.playerName;
+                                    if(playerName == null)
                 {
-                                    } else if (tmp53 != "") {
+                                    } else if (playerName != "") {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
-                    ProtoBuf.ProtoWriter.WriteString(tmp53, writer);
+                    ProtoBuf.ProtoWriter.WriteString(playerName, writer);
                                     }
-                                                        string tmp55;
-                        tmp55 = obj.message;
+                                                        string message;
+                        message = obj.message;
                                     // As with playerName, a null or empty message is not sent, so
                                     // an empty chat line arrives as no field 3.
-                                    if(tmp55 == null)
+                                    if(message == null)
                 {
-                                    } else if (tmp55 != "") {
+                                    } else if (message != "") {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
-                    ProtoBuf.ProtoWriter.WriteString(tmp55, writer);
+                    ProtoBuf.ProtoWriter.WriteString(message, writer);
                                     }
                                     ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
                                 }
@@ -744,9 +744,9 @@ using ProtoBuf.Meta;
                         obj = new com.galbetor.trix.protocol.ChatMsg();
                                                 ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         }
-                                                int tmp57;
-                                                tmp57 = reader.ReadInt32();
-                                                obj.playerSeat = tmp57;
+                                                int playerSeat;
+                                                playerSeat = reader.ReadInt32();
+                                                obj.playerSeat = playerSeat;
                                                 break;
                                     }
                                         case 2:
@@ -756,11 +756,11 @@ using ProtoBuf.Meta;
                         obj = new com.galbetor.trix.protocol.ChatMsg();
                                                 ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         }
-                                                string tmp59;
-                                                tmp59 = reader.ReadString();
-                                                if (tmp59 != null)
+                                                string playerName;
+                                                playerName = reader.ReadString();
+                                                if (playerName != null)
                                                 {
-                                                obj.playerName = tmp59;
+                                                obj.playerName = playerName;
                                                 }
                                                 break;
                                     }
@@ -771,11 +771,11 @@ using ProtoBuf.Meta;
                         obj = new com.galbetor.trix.protocol.ChatMsg();
                                                 ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         }
-                                                string tmp61;
-                                                tmp61 = reader.ReadString();
-                                                if (tmp61 != null)
+                                                string message;
+                                                message = reader.ReadString();
+                                                if (message != null)
                                                 {
-                                                obj.message = tmp61;
+                                                obj.message = message;
                                                 }
                                                 break;
                                     }
@@ -793,41 +793,41 @@ using ProtoBuf.Meta;
             {
                 ThrowUnexpectedSubtype(typeof(com.galbetor.trix.protocol.CollectedBlind), obj.GetType());
                             }
-                        int tmp63;
-                        tmp63 = obj.userId;
+                        int userId;
+                        userId = obj.userId;
                                     // A zero in any of the four fields is omitted, so a
                                     // CollectedBlind with all members zero encodes to nothing
                                     // beyond its extension data.
-                                    if(tmp63 != 0)
+                                    if(userId != 0)
                 {
                                     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-                        ProtoBuf.ProtoWriter.WriteInt32(tmp63, writer);
+                        ProtoBuf.ProtoWriter.WriteInt32(userId, writer);
                                     }
-                        int tmp64;
-                        tmp64 = obj.seat;
-                                    if(tmp64 != 0)
+                        int seat;
+                        seat = obj.seat;
+                                    if(seat != 0)
                 {
                                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-                        ProtoBuf.ProtoWriter.WriteInt32(tmp64, writer);
+                        ProtoBuf.ProtoWriter.WriteInt32(seat, writer);
                                     }
                         // userChips is the only 64-bit field and is written and read as a 64-bit
                         // varint, so counts beyond the int range survive the round trip. For
                         // example, 5,000,000,000 takes five bytes.
-                        long tmp65;
-                        tmp65 = obj.userChips;
-                                    if(tmp65 != 0)
+                        long userChips;
+                        userChips = obj.userChips;
+                                    if(userChips != 0)
                 {
                                     ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
-                                    ProtoBuf.ProtoWriter.WriteInt64(tmp65, writer);
+                                    ProtoBuf.ProtoWriter.WriteInt64(userChips, writer);
                                     }
-                        int tmp66;
-                        tmp66 = obj.amount;
+                        int amount;
+                        amount = obj.amount;
                                     // WriteInt32 sign-extends to 64 bits, so a negative amount,
                                     // seat or userId is written as a ten-byte varint.
-                                    if(tmp66 != 0)
+                                    if(amount != 0)
                 {
                                     ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
-                        ProtoBuf.ProtoWriter.WriteInt32(tmp66, writer);
+                        ProtoBuf.ProtoWriter.WriteInt32(amount, writer);
                                     }
                                     ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
                                 }
@@ -855,9 +855,9 @@ using ProtoBuf.Meta;
                         obj = new com.galbetor.trix.protocol.CollectedBlind();
                                                 ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         }
-                                                int tmp68;
-                                                tmp68 = reader.ReadInt32();
-                                                obj.userId = tmp68;
+                                                int userId;
+                                                userId = reader.ReadInt32();
+                                                obj.userId = userId;
                                                 break;
                                     }
                                         case 2:
@@ -867,9 +867,9 @@ using ProtoBuf.Meta;
                         obj = new com.galbetor.trix.protocol.CollectedBlind();
                                                 ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         }
-                                                int tmp70;
-                                                tmp70 = reader.ReadInt32();
-                                                obj.seat = tmp70;
+                                                int seat;
+                                                seat = reader.ReadInt32();
+                                                obj.seat = seat;
                                                 break;
                                     }
                                         case 3:
@@ -879,11 +879,11 @@ using ProtoBuf.Meta;
                         obj = new com.galbetor.trix.protocol.CollectedBlind();
                                                 ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         }
-                                                long tmp72;
+                                                long userChips;
                                                 // The read width must match the write width; field 3
                                                 // is read as a long, like the value written above.
-                                                tmp72 = reader.ReadInt64();
-                                                obj.userChips = tmp72;
+                                                userChips = reader.ReadInt64();
+                                                obj.userChips = userChips;
                                                 break;
                                     }
                                         case 4:
@@ -893,9 +893,9 @@ using ProtoBuf.Meta;
                         obj = new com.galbetor.trix.protocol.CollectedBlind();
                                                 ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         }
-                                                int tmp74;
-                                                tmp74 = reader.ReadInt32();
-                                                obj.amount = tmp74;
+                                                int amount;
+                                                amount = reader.ReadInt32();
+                                                obj.amount = amount;
                                                 break;
                                     }
                             }

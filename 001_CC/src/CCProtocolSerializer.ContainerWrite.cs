@@ -35,10 +35,10 @@ public sealed partial class CCProtocolSerializer : TypeModel
         // matching token. The token must be passed back to the same writer in that order, because
         // EndSubItem fills in the length prefix of the sub-message; skipping it or ending tokens
         // out of order corrupts the lengths of everything after.
-        Empty tmp1 = obj.emptyMsg;
+        Empty emptyMsg = obj.emptyMsg;
         // A null member means that kind of event is not present, and no bytes at all are written
         // for it, not even an empty sub-message.
-        if (tmp1 != null)
+        if (emptyMsg != null)
         {
             // Field numbers here are the wire contract with the other side of the connection;
             // renumbering or reusing one makes old and new peers misread each other's messages, so
@@ -47,398 +47,398 @@ public sealed partial class CCProtocolSerializer : TypeModel
             // Even an Empty message goes through StartSubItem, so a present but field-less member
             // still produces a header and a zero length, which a reader can tell apart from an
             // absent one.
-            SubItemToken token3 = ProtoWriter.StartSubItem(tmp1, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(emptyMsg, dest);
             // This and the other nested calls resolve to the overloads of Write for each concrete
             // message type.
-            CCProtocolSerializer.Write(tmp1, dest);
-            ProtoWriter.EndSubItem(token3, dest);
+            CCProtocolSerializer.Write(emptyMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
         // Nothing here enforces that only one event member is set; if several are non-null, all of
         // them are written, each under its own field number, in this fixed order.
-        GeneralError tmp4 = obj.generalerrorMsg;
-        if (tmp4 != null)
+        GeneralError generalerrorMsg = obj.generalerrorMsg;
+        if (generalerrorMsg != null)
         {
             ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-            SubItemToken token6 = ProtoWriter.StartSubItem(tmp4, dest);
-            CCProtocolSerializer.Write(tmp4, dest);
-            ProtoWriter.EndSubItem(token6, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(generalerrorMsg, dest);
+            CCProtocolSerializer.Write(generalerrorMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        Auth tmp7 = obj.authMsg;
-        if (tmp7 != null)
+        Auth authMsg = obj.authMsg;
+        if (authMsg != null)
         {
             ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-            SubItemToken token9 = ProtoWriter.StartSubItem(tmp7, dest);
-            CCProtocolSerializer.Write(tmp7, dest);
-            ProtoWriter.EndSubItem(token9, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(authMsg, dest);
+            CCProtocolSerializer.Write(authMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        LoginSuccess tmp10 = obj.loginsuccessMsg;
-        if (tmp10 != null)
+        LoginSuccess loginsuccessMsg = obj.loginsuccessMsg;
+        if (loginsuccessMsg != null)
         {
             ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-            SubItemToken token12 = ProtoWriter.StartSubItem(tmp10, dest);
-            CCProtocolSerializer.Write(tmp10, dest);
-            ProtoWriter.EndSubItem(token12, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(loginsuccessMsg, dest);
+            CCProtocolSerializer.Write(loginsuccessMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        LoginFail tmp13 = obj.loginfailMsg;
-        if (tmp13 != null)
+        LoginFail loginfailMsg = obj.loginfailMsg;
+        if (loginfailMsg != null)
         {
             ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
-            SubItemToken token15 = ProtoWriter.StartSubItem(tmp13, dest);
-            CCProtocolSerializer.Write(tmp13, dest);
-            ProtoWriter.EndSubItem(token15, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(loginfailMsg, dest);
+            CCProtocolSerializer.Write(loginfailMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        PlayNow tmp16 = obj.playnowMsg;
-        if (tmp16 != null)
+        PlayNow playnowMsg = obj.playnowMsg;
+        if (playnowMsg != null)
         {
             ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
-            SubItemToken token18 = ProtoWriter.StartSubItem(tmp16, dest);
-            CCProtocolSerializer.Write(tmp16, dest);
-            ProtoWriter.EndSubItem(token18, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(playnowMsg, dest);
+            CCProtocolSerializer.Write(playnowMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        TableOpened tmp19 = obj.tableopenedMsg;
-        if (tmp19 != null)
+        TableOpened tableopenedMsg = obj.tableopenedMsg;
+        if (tableopenedMsg != null)
         {
             ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
-            SubItemToken token21 = ProtoWriter.StartSubItem(tmp19, dest);
-            CCProtocolSerializer.Write(tmp19, dest);
-            ProtoWriter.EndSubItem(token21, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(tableopenedMsg, dest);
+            CCProtocolSerializer.Write(tableopenedMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        TableClosed tmp22 = obj.tableclosedMsg;
-        if (tmp22 != null)
+        TableClosed tableclosedMsg = obj.tableclosedMsg;
+        if (tableclosedMsg != null)
         {
             ProtoWriter.WriteFieldHeader(9, WireType.String, dest);
-            SubItemToken token24 = ProtoWriter.StartSubItem(tmp22, dest);
-            CCProtocolSerializer.Write(tmp22, dest);
-            ProtoWriter.EndSubItem(token24, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(tableclosedMsg, dest);
+            CCProtocolSerializer.Write(tableclosedMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
         // Field 10 and later numbers need the same care as the low ones; field numbers up to 15
         // fit in a one-byte header, while 16 and above take two bytes, so moving a frequent
         // message below 16 saves one byte per occurrence but breaks compatibility.
-        KickoutSpectators tmp25 = obj.kickoutspectatorsMsg;
-        if (tmp25 != null)
+        KickoutSpectators kickoutspectatorsMsg = obj.kickoutspectatorsMsg;
+        if (kickoutspectatorsMsg != null)
         {
             ProtoWriter.WriteFieldHeader(10, WireType.String, dest);
-            SubItemToken token27 = ProtoWriter.StartSubItem(tmp25, dest);
-            CCProtocolSerializer.Write(tmp25, dest);
-            ProtoWriter.EndSubItem(token27, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(kickoutspectatorsMsg, dest);
+            CCProtocolSerializer.Write(kickoutspectatorsMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        JoinedTable tmp28 = obj.joinedtableMsg;
-        if (tmp28 != null)
+        JoinedTable joinedtableMsg = obj.joinedtableMsg;
+        if (joinedtableMsg != null)
         {
             ProtoWriter.WriteFieldHeader(11, WireType.String, dest);
-            SubItemToken token30 = ProtoWriter.StartSubItem(tmp28, dest);
-            CCProtocolSerializer.Write(tmp28, dest);
-            ProtoWriter.EndSubItem(token30, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(joinedtableMsg, dest);
+            CCProtocolSerializer.Write(joinedtableMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        PlayerJoinedTable tmp31 = obj.playerjoinedtableMsg;
-        if (tmp31 != null)
+        PlayerJoinedTable playerjoinedtableMsg = obj.playerjoinedtableMsg;
+        if (playerjoinedtableMsg != null)
         {
             ProtoWriter.WriteFieldHeader(12, WireType.String, dest);
-            SubItemToken token33 = ProtoWriter.StartSubItem(tmp31, dest);
-            CCProtocolSerializer.Write(tmp31, dest);
-            ProtoWriter.EndSubItem(token33, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(playerjoinedtableMsg, dest);
+            CCProtocolSerializer.Write(playerjoinedtableMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        PlayerLeftTable tmp34 = obj.playerlefttableMsg;
-        if (tmp34 != null)
+        PlayerLeftTable playerlefttableMsg = obj.playerlefttableMsg;
+        if (playerlefttableMsg != null)
         {
             ProtoWriter.WriteFieldHeader(13, WireType.String, dest);
-            SubItemToken token36 = ProtoWriter.StartSubItem(tmp34, dest);
-            CCProtocolSerializer.Write(tmp34, dest);
-            ProtoWriter.EndSubItem(token36, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(playerlefttableMsg, dest);
+            CCProtocolSerializer.Write(playerlefttableMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        CollectedBlind tmp37 = obj.collectedblindMsg;
-        if (tmp37 != null)
+        CollectedBlind collectedblindMsg = obj.collectedblindMsg;
+        if (collectedblindMsg != null)
         {
             ProtoWriter.WriteFieldHeader(14, WireType.String, dest);
-            SubItemToken token39 = ProtoWriter.StartSubItem(tmp37, dest);
-            CCProtocolSerializer.Write(tmp37, dest);
-            ProtoWriter.EndSubItem(token39, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(collectedblindMsg, dest);
+            CCProtocolSerializer.Write(collectedblindMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        GameStarted tmp40 = obj.gamestartedMsg;
-        if (tmp40 != null)
+        GameStarted gamestartedMsg = obj.gamestartedMsg;
+        if (gamestartedMsg != null)
         {
             ProtoWriter.WriteFieldHeader(15, WireType.String, dest);
-            SubItemToken token42 = ProtoWriter.StartSubItem(tmp40, dest);
-            CCProtocolSerializer.Write(tmp40, dest);
-            ProtoWriter.EndSubItem(token42, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(gamestartedMsg, dest);
+            CCProtocolSerializer.Write(gamestartedMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
         // Field 16 is the first here whose header takes two bytes: (16 << 3) | 2 = 130, which
         // needs two varint bytes.
-        RoundStarted tmp43 = obj.roundstartedMsg;
-        if (tmp43 != null)
+        RoundStarted roundstartedMsg = obj.roundstartedMsg;
+        if (roundstartedMsg != null)
         {
             ProtoWriter.WriteFieldHeader(16, WireType.String, dest);
-            SubItemToken token45 = ProtoWriter.StartSubItem(tmp43, dest);
-            CCProtocolSerializer.Write(tmp43, dest);
-            ProtoWriter.EndSubItem(token45, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(roundstartedMsg, dest);
+            CCProtocolSerializer.Write(roundstartedMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        CardsDealt tmp46 = obj.cardsdealtMsg;
-        if (tmp46 != null)
+        CardsDealt cardsdealtMsg = obj.cardsdealtMsg;
+        if (cardsdealtMsg != null)
         {
             ProtoWriter.WriteFieldHeader(17, WireType.String, dest);
-            SubItemToken token48 = ProtoWriter.StartSubItem(tmp46, dest);
-            CCProtocolSerializer.Write(tmp46, dest);
-            ProtoWriter.EndSubItem(token48, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(cardsdealtMsg, dest);
+            CCProtocolSerializer.Write(cardsdealtMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        TurnStarted tmp49 = obj.turnstartedMsg;
-        if (tmp49 != null)
+        TurnStarted turnstartedMsg = obj.turnstartedMsg;
+        if (turnstartedMsg != null)
         {
             ProtoWriter.WriteFieldHeader(18, WireType.String, dest);
-            SubItemToken token51 = ProtoWriter.StartSubItem(tmp49, dest);
-            CCProtocolSerializer.Write(tmp49, dest);
-            ProtoWriter.EndSubItem(token51, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(turnstartedMsg, dest);
+            CCProtocolSerializer.Write(turnstartedMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        PlayerWantsPlayCard tmp52 = obj.playerwantsplaycardMsg;
-        if (tmp52 != null)
+        PlayerWantsPlayCard playerwantsplaycardMsg = obj.playerwantsplaycardMsg;
+        if (playerwantsplaycardMsg != null)
         {
             ProtoWriter.WriteFieldHeader(19, WireType.String, dest);
-            SubItemToken token54 = ProtoWriter.StartSubItem(tmp52, dest);
-            CCProtocolSerializer.Write(tmp52, dest);
-            ProtoWriter.EndSubItem(token54, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(playerwantsplaycardMsg, dest);
+            CCProtocolSerializer.Write(playerwantsplaycardMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        PlayerWantJoinTableId tmp55 = obj.playerwantjointableidMsg;
-        if (tmp55 != null)
+        PlayerWantJoinTableId playerwantjointableidMsg = obj.playerwantjointableidMsg;
+        if (playerwantjointableidMsg != null)
         {
             ProtoWriter.WriteFieldHeader(20, WireType.String, dest);
-            SubItemToken token57 = ProtoWriter.StartSubItem(tmp55, dest);
-            CCProtocolSerializer.Write(tmp55, dest);
-            ProtoWriter.EndSubItem(token57, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(playerwantjointableidMsg, dest);
+            CCProtocolSerializer.Write(playerwantjointableidMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        PlayerPlayedCard tmp58 = obj.playerplayedcardMsg;
-        if (tmp58 != null)
+        PlayerPlayedCard playerplayedcardMsg = obj.playerplayedcardMsg;
+        if (playerplayedcardMsg != null)
         {
             ProtoWriter.WriteFieldHeader(21, WireType.String, dest);
-            SubItemToken token60 = ProtoWriter.StartSubItem(tmp58, dest);
-            CCProtocolSerializer.Write(tmp58, dest);
-            ProtoWriter.EndSubItem(token60, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(playerplayedcardMsg, dest);
+            CCProtocolSerializer.Write(playerplayedcardMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        TurnEnded tmp61 = obj.turnendedMsg;
-        if (tmp61 != null)
+        TurnEnded turnendedMsg = obj.turnendedMsg;
+        if (turnendedMsg != null)
         {
             ProtoWriter.WriteFieldHeader(22, WireType.String, dest);
-            SubItemToken token63 = ProtoWriter.StartSubItem(tmp61, dest);
-            CCProtocolSerializer.Write(tmp61, dest);
-            ProtoWriter.EndSubItem(token63, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(turnendedMsg, dest);
+            CCProtocolSerializer.Write(turnendedMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        RoundEnded tmp64 = obj.roundendedMsg;
-        if (tmp64 != null)
+        RoundEnded roundendedMsg = obj.roundendedMsg;
+        if (roundendedMsg != null)
         {
             ProtoWriter.WriteFieldHeader(23, WireType.String, dest);
-            SubItemToken token66 = ProtoWriter.StartSubItem(tmp64, dest);
-            CCProtocolSerializer.Write(tmp64, dest);
-            ProtoWriter.EndSubItem(token66, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(roundendedMsg, dest);
+            CCProtocolSerializer.Write(roundendedMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        FinalWins tmp67 = obj.finalwinsMsg;
-        if (tmp67 != null)
+        FinalWins finalwinsMsg = obj.finalwinsMsg;
+        if (finalwinsMsg != null)
         {
             ProtoWriter.WriteFieldHeader(24, WireType.String, dest);
-            SubItemToken token69 = ProtoWriter.StartSubItem(tmp67, dest);
-            CCProtocolSerializer.Write(tmp67, dest);
-            ProtoWriter.EndSubItem(token69, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(finalwinsMsg, dest);
+            CCProtocolSerializer.Write(finalwinsMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
         // Chat messages share this envelope with game and lobby events, so they are ordered by
         // field number alongside them rather than grouped separately.
-        ChatMsg tmp70 = obj.chatmsgMsg;
-        if (tmp70 != null)
+        ChatMsg chatmsgMsg = obj.chatmsgMsg;
+        if (chatmsgMsg != null)
         {
             ProtoWriter.WriteFieldHeader(25, WireType.String, dest);
-            SubItemToken token72 = ProtoWriter.StartSubItem(tmp70, dest);
-            CCProtocolSerializer.Write(tmp70, dest);
-            ProtoWriter.EndSubItem(token72, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(chatmsgMsg, dest);
+            CCProtocolSerializer.Write(chatmsgMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        PlayerWantToSit tmp73 = obj.playerwanttositMsg;
-        if (tmp73 != null)
+        PlayerWantToSit playerwanttositMsg = obj.playerwanttositMsg;
+        if (playerwanttositMsg != null)
         {
             ProtoWriter.WriteFieldHeader(26, WireType.String, dest);
-            SubItemToken token75 = ProtoWriter.StartSubItem(tmp73, dest);
-            CCProtocolSerializer.Write(tmp73, dest);
-            ProtoWriter.EndSubItem(token75, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(playerwanttositMsg, dest);
+            CCProtocolSerializer.Write(playerwanttositMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        SitdownError tmp76 = obj.sitdownerrorMsg;
-        if (tmp76 != null)
+        SitdownError sitdownerrorMsg = obj.sitdownerrorMsg;
+        if (sitdownerrorMsg != null)
         {
             ProtoWriter.WriteFieldHeader(27, WireType.String, dest);
-            SubItemToken token78 = ProtoWriter.StartSubItem(tmp76, dest);
-            CCProtocolSerializer.Write(tmp76, dest);
-            ProtoWriter.EndSubItem(token78, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(sitdownerrorMsg, dest);
+            CCProtocolSerializer.Write(sitdownerrorMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        PlayerWantToStand tmp79 = obj.playerwanttostandMsg;
-        if (tmp79 != null)
+        PlayerWantToStand playerwanttostandMsg = obj.playerwanttostandMsg;
+        if (playerwanttostandMsg != null)
         {
             ProtoWriter.WriteFieldHeader(28, WireType.String, dest);
-            SubItemToken token81 = ProtoWriter.StartSubItem(tmp79, dest);
-            CCProtocolSerializer.Write(tmp79, dest);
-            ProtoWriter.EndSubItem(token81, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(playerwanttostandMsg, dest);
+            CCProtocolSerializer.Write(playerwanttostandMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        UserGainedExperience tmp82 = obj.usergainedexperienceMsg;
-        if (tmp82 != null)
+        UserGainedExperience usergainedexperienceMsg = obj.usergainedexperienceMsg;
+        if (usergainedexperienceMsg != null)
         {
             ProtoWriter.WriteFieldHeader(29, WireType.String, dest);
-            SubItemToken token84 = ProtoWriter.StartSubItem(tmp82, dest);
-            CCProtocolSerializer.Write(tmp82, dest);
-            ProtoWriter.EndSubItem(token84, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(usergainedexperienceMsg, dest);
+            CCProtocolSerializer.Write(usergainedexperienceMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        UserSteppedALevel tmp85 = obj.usersteppedalevelMsg;
-        if (tmp85 != null)
+        UserSteppedALevel usersteppedalevelMsg = obj.usersteppedalevelMsg;
+        if (usersteppedalevelMsg != null)
         {
             ProtoWriter.WriteFieldHeader(30, WireType.String, dest);
-            SubItemToken token87 = ProtoWriter.StartSubItem(tmp85, dest);
-            CCProtocolSerializer.Write(tmp85, dest);
-            ProtoWriter.EndSubItem(token87, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(usersteppedalevelMsg, dest);
+            CCProtocolSerializer.Write(usersteppedalevelMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        PrepareForNewGame tmp88 = obj.preparefornewgameMsg;
-        if (tmp88 != null)
+        PrepareForNewGame preparefornewgameMsg = obj.preparefornewgameMsg;
+        if (preparefornewgameMsg != null)
         {
             ProtoWriter.WriteFieldHeader(31, WireType.String, dest);
-            SubItemToken token90 = ProtoWriter.StartSubItem(tmp88, dest);
-            CCProtocolSerializer.Write(tmp88, dest);
-            ProtoWriter.EndSubItem(token90, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(preparefornewgameMsg, dest);
+            CCProtocolSerializer.Write(preparefornewgameMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        StartDoubling tmp91 = obj.startdoublingMsg;
-        if (tmp91 != null)
+        StartDoubling startdoublingMsg = obj.startdoublingMsg;
+        if (startdoublingMsg != null)
         {
             ProtoWriter.WriteFieldHeader(32, WireType.String, dest);
-            SubItemToken token93 = ProtoWriter.StartSubItem(tmp91, dest);
-            CCProtocolSerializer.Write(tmp91, dest);
-            ProtoWriter.EndSubItem(token93, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(startdoublingMsg, dest);
+            CCProtocolSerializer.Write(startdoublingMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        EndDoubling tmp94 = obj.enddoublingMsg;
-        if (tmp94 != null)
+        EndDoubling enddoublingMsg = obj.enddoublingMsg;
+        if (enddoublingMsg != null)
         {
             ProtoWriter.WriteFieldHeader(33, WireType.String, dest);
-            SubItemToken token96 = ProtoWriter.StartSubItem(tmp94, dest);
-            CCProtocolSerializer.Write(tmp94, dest);
-            ProtoWriter.EndSubItem(token96, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(enddoublingMsg, dest);
+            CCProtocolSerializer.Write(enddoublingMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        UserWantsToDouble tmp97 = obj.userwantstodoubleMsg;
-        if (tmp97 != null)
+        UserWantsToDouble userwantstodoubleMsg = obj.userwantstodoubleMsg;
+        if (userwantstodoubleMsg != null)
         {
             ProtoWriter.WriteFieldHeader(34, WireType.String, dest);
-            SubItemToken token99 = ProtoWriter.StartSubItem(tmp97, dest);
-            CCProtocolSerializer.Write(tmp97, dest);
-            ProtoWriter.EndSubItem(token99, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(userwantstodoubleMsg, dest);
+            CCProtocolSerializer.Write(userwantstodoubleMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        UserDoubled tmp100 = obj.userdoubledMsg;
-        if (tmp100 != null)
+        UserDoubled userdoubledMsg = obj.userdoubledMsg;
+        if (userdoubledMsg != null)
         {
             ProtoWriter.WriteFieldHeader(35, WireType.String, dest);
-            SubItemToken token102 = ProtoWriter.StartSubItem(tmp100, dest);
-            CCProtocolSerializer.Write(tmp100, dest);
-            ProtoWriter.EndSubItem(token102, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(userdoubledMsg, dest);
+            CCProtocolSerializer.Write(userdoubledMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        GameTypeSelected tmp103 = obj.gametypeselectedMsg;
-        if (tmp103 != null)
+        GameTypeSelected gametypeselectedMsg = obj.gametypeselectedMsg;
+        if (gametypeselectedMsg != null)
         {
             ProtoWriter.WriteFieldHeader(36, WireType.String, dest);
-            SubItemToken token105 = ProtoWriter.StartSubItem(tmp103, dest);
-            CCProtocolSerializer.Write(tmp103, dest);
-            ProtoWriter.EndSubItem(token105, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(gametypeselectedMsg, dest);
+            CCProtocolSerializer.Write(gametypeselectedMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        GamblingRoundStarted tmp106 = obj.gamblingroundstartedMsg;
-        if (tmp106 != null)
+        GamblingRoundStarted gamblingroundstartedMsg = obj.gamblingroundstartedMsg;
+        if (gamblingroundstartedMsg != null)
         {
             ProtoWriter.WriteFieldHeader(37, WireType.String, dest);
-            SubItemToken token108 = ProtoWriter.StartSubItem(tmp106, dest);
-            CCProtocolSerializer.Write(tmp106, dest);
-            ProtoWriter.EndSubItem(token108, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(gamblingroundstartedMsg, dest);
+            CCProtocolSerializer.Write(gamblingroundstartedMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        GamblingTurnStarted tmp109 = obj.gamblingturnstartedMsg;
-        if (tmp109 != null)
+        GamblingTurnStarted gamblingturnstartedMsg = obj.gamblingturnstartedMsg;
+        if (gamblingturnstartedMsg != null)
         {
             ProtoWriter.WriteFieldHeader(38, WireType.String, dest);
-            SubItemToken token111 = ProtoWriter.StartSubItem(tmp109, dest);
-            CCProtocolSerializer.Write(tmp109, dest);
-            ProtoWriter.EndSubItem(token111, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(gamblingturnstartedMsg, dest);
+            CCProtocolSerializer.Write(gamblingturnstartedMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        GamblingTurnEnded tmp112 = obj.gamblingturnendedMsg;
-        if (tmp112 != null)
+        GamblingTurnEnded gamblingturnendedMsg = obj.gamblingturnendedMsg;
+        if (gamblingturnendedMsg != null)
         {
             ProtoWriter.WriteFieldHeader(39, WireType.String, dest);
-            SubItemToken token114 = ProtoWriter.StartSubItem(tmp112, dest);
-            CCProtocolSerializer.Write(tmp112, dest);
-            ProtoWriter.EndSubItem(token114, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(gamblingturnendedMsg, dest);
+            CCProtocolSerializer.Write(gamblingturnendedMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        GamblingRoundEnded tmp115 = obj.gamblingroundendedMsg;
-        if (tmp115 != null)
+        GamblingRoundEnded gamblingroundendedMsg = obj.gamblingroundendedMsg;
+        if (gamblingroundendedMsg != null)
         {
             ProtoWriter.WriteFieldHeader(40, WireType.String, dest);
-            SubItemToken token117 = ProtoWriter.StartSubItem(tmp115, dest);
-            CCProtocolSerializer.Write(tmp115, dest);
-            ProtoWriter.EndSubItem(token117, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(gamblingroundendedMsg, dest);
+            CCProtocolSerializer.Write(gamblingroundendedMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        StartPlaying tmp118 = obj.startplayingMsg;
-        if (tmp118 != null)
+        StartPlaying startplayingMsg = obj.startplayingMsg;
+        if (startplayingMsg != null)
         {
             ProtoWriter.WriteFieldHeader(41, WireType.String, dest);
-            SubItemToken token120 = ProtoWriter.StartSubItem(tmp118, dest);
-            CCProtocolSerializer.Write(tmp118, dest);
-            ProtoWriter.EndSubItem(token120, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(startplayingMsg, dest);
+            CCProtocolSerializer.Write(startplayingMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        PlayerWantsBid tmp121 = obj.playerwantsbidMsg;
-        if (tmp121 != null)
+        PlayerWantsBid playerwantsbidMsg = obj.playerwantsbidMsg;
+        if (playerwantsbidMsg != null)
         {
             ProtoWriter.WriteFieldHeader(42, WireType.String, dest);
-            SubItemToken token123 = ProtoWriter.StartSubItem(tmp121, dest);
-            CCProtocolSerializer.Write(tmp121, dest);
-            ProtoWriter.EndSubItem(token123, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(playerwantsbidMsg, dest);
+            CCProtocolSerializer.Write(playerwantsbidMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        PlayerPlacedBid tmp124 = obj.playerplacedbidMsg;
-        if (tmp124 != null)
+        PlayerPlacedBid playerplacedbidMsg = obj.playerplacedbidMsg;
+        if (playerplacedbidMsg != null)
         {
             ProtoWriter.WriteFieldHeader(43, WireType.String, dest);
-            SubItemToken token126 = ProtoWriter.StartSubItem(tmp124, dest);
-            CCProtocolSerializer.Write(tmp124, dest);
-            ProtoWriter.EndSubItem(token126, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(playerplacedbidMsg, dest);
+            CCProtocolSerializer.Write(playerplacedbidMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        GameEnded tmp127 = obj.gameendedMsg;
-        if (tmp127 != null)
+        GameEnded gameendedMsg = obj.gameendedMsg;
+        if (gameendedMsg != null)
         {
             ProtoWriter.WriteFieldHeader(44, WireType.String, dest);
-            SubItemToken token129 = ProtoWriter.StartSubItem(tmp127, dest);
-            CCProtocolSerializer.Write(tmp127, dest);
-            ProtoWriter.EndSubItem(token129, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(gameendedMsg, dest);
+            CCProtocolSerializer.Write(gameendedMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        PlayNextTutorial tmp130 = obj.playnexttutorialMsg;
-        if (tmp130 != null)
+        PlayNextTutorial playnexttutorialMsg = obj.playnexttutorialMsg;
+        if (playnexttutorialMsg != null)
         {
             ProtoWriter.WriteFieldHeader(45, WireType.String, dest);
-            SubItemToken token132 = ProtoWriter.StartSubItem(tmp130, dest);
-            CCProtocolSerializer.Write(tmp130, dest);
-            ProtoWriter.EndSubItem(token132, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(playnexttutorialMsg, dest);
+            CCProtocolSerializer.Write(playnexttutorialMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        LeaveTable tmp133 = obj.leavetableMsg;
-        if (tmp133 != null)
+        LeaveTable leavetableMsg = obj.leavetableMsg;
+        if (leavetableMsg != null)
         {
             ProtoWriter.WriteFieldHeader(46, WireType.String, dest);
-            SubItemToken token135 = ProtoWriter.StartSubItem(tmp133, dest);
-            CCProtocolSerializer.Write(tmp133, dest);
-            ProtoWriter.EndSubItem(token135, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(leavetableMsg, dest);
+            CCProtocolSerializer.Write(leavetableMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        QueryTables tmp136 = obj.querytablesMsg;
-        if (tmp136 != null)
+        QueryTables querytablesMsg = obj.querytablesMsg;
+        if (querytablesMsg != null)
         {
             ProtoWriter.WriteFieldHeader(47, WireType.String, dest);
-            SubItemToken token138 = ProtoWriter.StartSubItem(tmp136, dest);
-            CCProtocolSerializer.Write(tmp136, dest);
-            ProtoWriter.EndSubItem(token138, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(querytablesMsg, dest);
+            CCProtocolSerializer.Write(querytablesMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
-        AvailableTables tmp139 = obj.availabletablesMsg;
-        if (tmp139 != null)
+        AvailableTables availabletablesMsg = obj.availabletablesMsg;
+        if (availabletablesMsg != null)
         {
             ProtoWriter.WriteFieldHeader(48, WireType.String, dest);
-            SubItemToken token141 = ProtoWriter.StartSubItem(tmp139, dest);
-            CCProtocolSerializer.Write(tmp139, dest);
-            ProtoWriter.EndSubItem(token141, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(availabletablesMsg, dest);
+            CCProtocolSerializer.Write(availabletablesMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
         // Field 49 is the highest number written; the member type name already ends in Msg, so the
         // property carries the suffix twice.
-        FinalTotalWinnersMsg tmp142 = obj.finaltotalwinnersmsgMsg;
-        if (tmp142 != null)
+        FinalTotalWinnersMsg finaltotalwinnersmsgMsg = obj.finaltotalwinnersmsgMsg;
+        if (finaltotalwinnersmsgMsg != null)
         {
             ProtoWriter.WriteFieldHeader(49, WireType.String, dest);
-            SubItemToken token144 = ProtoWriter.StartSubItem(tmp142, dest);
-            CCProtocolSerializer.Write(tmp142, dest);
-            ProtoWriter.EndSubItem(token144, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(finaltotalwinnersmsgMsg, dest);
+            CCProtocolSerializer.Write(finaltotalwinnersmsgMsg, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
         // Extension data is appended last so that any unknown fields kept from an earlier read are
         // passed on unchanged after the known ones. The cast requires Container to implement

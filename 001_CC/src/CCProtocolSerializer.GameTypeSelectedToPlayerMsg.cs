@@ -223,16 +223,15 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 }
                 // The current table is passed in, so a repeated field 1 merges into the same
                 // TableMsg instead of replacing it.
-                TableMsg tableMsg1 = obj.table;
+                TableMsg table = obj.table;
                 // StartSubItem limits reading to the nested length, so the inner Read loop stops
                 // at the sub-item's end and not at the end of the outer message.
                 SubItemToken token = ProtoReader.StartSubItem(reader);
-                TableMsg tableMsg2 = CCProtocolSerializer.Read(tableMsg1, reader);
+                TableMsg readTable = CCProtocolSerializer.Read(table, reader);
                 ProtoReader.EndSubItem(token, reader);
-                TableMsg tableMsg3 = tableMsg2;
                 // This keeps the existing table if the nested Read returns null.
-                if (tableMsg3 != null)
-                    obj.table = tableMsg3;
+                if (readTable != null)
+                    obj.table = readTable;
             }
             else if (fieldNumber == 2)
             {
@@ -457,13 +456,12 @@ public sealed partial class CCProtocolSerializer : TypeModel
                     obj = new LoginSuccess();
                     ProtoReader.NoteObject(obj, reader);
                 }
-                PlayerMsg playerMsg1 = obj.player;
+                PlayerMsg player = obj.player;
                 SubItemToken token = ProtoReader.StartSubItem(reader);
-                PlayerMsg playerMsg2 = CCProtocolSerializer.Read(playerMsg1, reader);
+                PlayerMsg readPlayer = CCProtocolSerializer.Read(player, reader);
                 ProtoReader.EndSubItem(token, reader);
-                PlayerMsg playerMsg3 = playerMsg2;
-                if (playerMsg3 != null)
-                    obj.player = playerMsg3;
+                if (readPlayer != null)
+                    obj.player = readPlayer;
             }
             else
             {
@@ -510,13 +508,12 @@ public sealed partial class CCProtocolSerializer : TypeModel
                     obj = new PlayerJoinedTable();
                     ProtoReader.NoteObject(obj, reader);
                 }
-                PlayerMsg playerMsg1 = obj.player;
+                PlayerMsg player = obj.player;
                 SubItemToken token = ProtoReader.StartSubItem(reader);
-                PlayerMsg playerMsg2 = CCProtocolSerializer.Read(playerMsg1, reader);
+                PlayerMsg readPlayer = CCProtocolSerializer.Read(player, reader);
                 ProtoReader.EndSubItem(token, reader);
-                PlayerMsg playerMsg3 = playerMsg2;
-                if (playerMsg3 != null)
-                    obj.player = playerMsg3;
+                if (readPlayer != null)
+                    obj.player = readPlayer;
             }
             else
             {

@@ -277,28 +277,28 @@ private static void Write(global::com.galbetor.trix.protocol.UserDoubled value, 
 	// Only the exact type is accepted. A subclass could carry state this writer knows nothing
 	// about, so ThrowUnexpectedSubtype is raised instead of writing a partial message.
 	if (value.GetType() != typeof(global::com.galbetor.trix.protocol.UserDoubled)) ThrowUnexpectedSubtype(typeof(global::com.galbetor.trix.protocol.UserDoubled), value.GetType());
-	int tmp44 = value.seat;
+	int seat = value.seat;
 	// Zero is the default and is not written. The reader then leaves the field at its current
 	// value. That is 0 for a new object, but it is the old value when reading into an existing
 	// one.
-	if (tmp44 != default(int)) {
+	if (seat != default(int)) {
 		// The header byte is (field << 3) | wire type. Field 1 with Variant (0) gives 0x08, so
 		// seat 3 is sent as 08 03.
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		// Under Variant encoding, a negative int32 takes ten bytes because it is sign-extended to
 		// 64 bits.
-		global::ProtoBuf.ProtoWriter.WriteInt32(tmp44, dest);
+		global::ProtoBuf.ProtoWriter.WriteInt32(seat, dest);
 	}
-	global::com.galbetor.trix.protocol.CardMsg tmp45 = value.card;
-	if(tmp45 != null) {
+	global::com.galbetor.trix.protocol.CardMsg card = value.card;
+	if(card != null) {
 		// Field 2 with String (length-delimited, 2) gives the header byte 0x12. A null card writes
 		// no header at all.
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
 		// StartSubItem and EndSubItem must pair in this order around the nested Write. The token
 		// lets EndSubItem record the card's byte length.
-		var token44 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp45, dest);
-		Write(tmp45, dest);
-		global::ProtoBuf.ProtoWriter.EndSubItem(token44, dest);
+		var token = global::ProtoBuf.ProtoWriter.StartSubItem(card, dest);
+		Write(card, dest);
+		global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 	}
 	// Extension data collected when this object was read is written after the known fields, so
 	// unknown fields survive a read and write round trip.
@@ -336,15 +336,15 @@ private static void Write(global::com.galbetor.trix.protocol.UserGainedExperienc
 {
 	if (value.GetType() != typeof(global::com.galbetor.trix.protocol.UserGainedExperience)) ThrowUnexpectedSubtype(typeof(global::com.galbetor.trix.protocol.UserGainedExperience), value.GetType());
 	// Both points and expFactor are omitted when 0, with the same merge rule as seat above.
-	int tmp46 = value.points;
-	if (tmp46 != default(int)) {
+	int points = value.points;
+	if (points != default(int)) {
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-		global::ProtoBuf.ProtoWriter.WriteInt32(tmp46, dest);
+		global::ProtoBuf.ProtoWriter.WriteInt32(points, dest);
 	}
-	int tmp47 = value.expFactor;
-	if (tmp47 != default(int)) {
+	int expFactor = value.expFactor;
+	if (expFactor != default(int)) {
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
-		global::ProtoBuf.ProtoWriter.WriteInt32(tmp47, dest);
+		global::ProtoBuf.ProtoWriter.WriteInt32(expFactor, dest);
 	}
 	global::ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
 }
@@ -374,10 +374,10 @@ private static void Write(global::com.galbetor.trix.protocol.UserSteppedALevel v
 {
 	if (value.GetType() != typeof(global::com.galbetor.trix.protocol.UserSteppedALevel)) ThrowUnexpectedSubtype(typeof(global::com.galbetor.trix.protocol.UserSteppedALevel), value.GetType());
 	// A newLevel of 0 is not written, so the reader sees an absent field 1.
-	int tmp48 = value.newLevel;
-	if (tmp48 != default(int)) {
+	int newLevel = value.newLevel;
+	if (newLevel != default(int)) {
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-		global::ProtoBuf.ProtoWriter.WriteInt32(tmp48, dest);
+		global::ProtoBuf.ProtoWriter.WriteInt32(newLevel, dest);
 	}
 	global::ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
 }
@@ -404,12 +404,12 @@ private static void Write(global::com.galbetor.trix.protocol.UserWantsToDouble v
 	if (value.GetType() != typeof(global::com.galbetor.trix.protocol.UserWantsToDouble)) ThrowUnexpectedSubtype(typeof(global::com.galbetor.trix.protocol.UserWantsToDouble), value.GetType());
 	// A null card leaves field 1 absent, and the message is then empty apart from any extension
 	// data.
-	global::com.galbetor.trix.protocol.CardMsg tmp49 = value.card;
-	if(tmp49 != null) {
+	global::com.galbetor.trix.protocol.CardMsg card = value.card;
+	if(card != null) {
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-		var token49 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp49, dest);
-		Write(tmp49, dest);
-		global::ProtoBuf.ProtoWriter.EndSubItem(token49, dest);
+		var token = global::ProtoBuf.ProtoWriter.StartSubItem(card, dest);
+		Write(card, dest);
+		global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 	}
 	global::ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
 }
@@ -442,28 +442,28 @@ private static void Write(global::com.galbetor.trix.protocol.WinnerMsg value, gl
 	if (value.GetType() != typeof(global::com.galbetor.trix.protocol.WinnerMsg)) ThrowUnexpectedSubtype(typeof(global::com.galbetor.trix.protocol.WinnerMsg), value.GetType());
 	// The field numbers 1 to 4 must match the reader below. userId and seat are int32, while both
 	// chip totals are int64 on each side.
-	int tmp50 = value.userId;
-	if (tmp50 != default(int)) {
+	int userId = value.userId;
+	if (userId != default(int)) {
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-		global::ProtoBuf.ProtoWriter.WriteInt32(tmp50, dest);
+		global::ProtoBuf.ProtoWriter.WriteInt32(userId, dest);
 	}
-	int tmp51 = value.seat;
-	if (tmp51 != default(int)) {
+	int seat = value.seat;
+	if (seat != default(int)) {
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
-		global::ProtoBuf.ProtoWriter.WriteInt32(tmp51, dest);
+		global::ProtoBuf.ProtoWriter.WriteInt32(seat, dest);
 	}
-	long tmp52 = value.userChips;
-	if (tmp52 != default(long)) {
+	long userChips = value.userChips;
+	if (userChips != default(long)) {
 		// Field 3 with Variant gives the header byte 0x18. userChips 300 is sent as 18 AC 02, with
 		// the low seven bits first and the continuation bit set on AC.
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
-		global::ProtoBuf.ProtoWriter.WriteInt64(tmp52, dest);
+		global::ProtoBuf.ProtoWriter.WriteInt64(userChips, dest);
 	}
-	long tmp53 = value.tableChips;
-	if (tmp53 != default(long)) {
+	long tableChips = value.tableChips;
+	if (tableChips != default(long)) {
 		// Field 4 with Variant gives the header byte 0x20. A tableChips of 0 is omitted.
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
-		global::ProtoBuf.ProtoWriter.WriteInt64(tmp53, dest);
+		global::ProtoBuf.ProtoWriter.WriteInt64(tableChips, dest);
 	}
 	global::ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
 }

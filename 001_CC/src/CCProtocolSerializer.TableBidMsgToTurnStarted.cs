@@ -22,13 +22,13 @@ public sealed partial class CCProtocolSerializer : TypeModel
             ProtoWriter.WriteInt32(num, writer);
         }
         
-        long num2 = instance.amount;
-        if(num2 != default(long))
+        long amount = instance.amount;
+        if(amount != default(long))
         {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             // The value is a varint with 7 bits per byte, low group first. An amount of 300
             // encodes as 0x10 (the field-2 header), then 0xAC 0x02.
-            ProtoWriter.WriteInt64(num2, writer);
+            ProtoWriter.WriteInt64(amount, writer);
         }
         
         // Unknown fields captured while reading are written back after the known ones. A message
@@ -56,8 +56,8 @@ public sealed partial class CCProtocolSerializer : TypeModel
                     break;
                 case 2:
                     if (instance == null) { instance = new global::com.galbetor.trix.protocol.TableBidMsg(); ProtoReader.NoteObject(instance, reader); }
-                    long num2 = reader.ReadInt64();
-                    instance.amount = num2;
+                    long amount = reader.ReadInt64();
+                    instance.amount = amount;
                 	break;
 				default:
 					if (instance == null) { instance = new global::com.galbetor.trix.protocol.TableBidMsg(); ProtoReader.NoteObject(instance, reader); }
@@ -84,11 +84,11 @@ public sealed partial class CCProtocolSerializer : TypeModel
             ProtoWriter.EndSubItem(payToken, writer);
         }
 
-        int num2 = instance.seat;
-        if(num2 != default(int))
+        int seat = instance.seat;
+        if(seat != default(int))
         {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(num2, writer);
+            ProtoWriter.WriteInt32(seat, writer);
         }
         
         ProtoWriter.AppendExtensionData(instance, writer);
@@ -164,53 +164,53 @@ public sealed partial class CCProtocolSerializer : TypeModel
             ProtoWriter.WriteString(num, writer);
         }
         
-        int num2 = instance.blind;
-        if(num2 != default(int))
+        int blind = instance.blind;
+        if(blind != default(int))
         {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(num2, writer);
+            ProtoWriter.WriteInt32(blind, writer);
         }
         
-        global::com.galbetor.trix.protocol.TableType num3 = instance.tableType;
+        global::com.galbetor.trix.protocol.TableType tableType = instance.tableType;
         // The skip test is COMPLEX, not the enum default, so COMPLEX is never put on the
         // wire. A reader gets COMPLEX only as the value its TableMsg already holds when field
         // 3 is absent.
-        if(num3 != global::com.galbetor.trix.protocol.TableType.COMPLEX)
+        if(tableType != global::com.galbetor.trix.protocol.TableType.COMPLEX)
         {
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             // The field header is written before the value is mapped, so an unmapped value throws
             // with a field-3 header already in the output, and the partial stream has to be
             // discarded. Fields 7 and 13 below follow the same pattern.
-            switch(num3)
+            switch(tableType)
             {
             case global::com.galbetor.trix.protocol.TableType.COMPLEX: ProtoWriter.WriteInt32(1, writer); break;
             case global::com.galbetor.trix.protocol.TableType.BALOOT: ProtoWriter.WriteInt32(2, writer); break;
-            default: ProtoWriter.ThrowEnumException(writer, num3); break;
+            default: ProtoWriter.ThrowEnumException(writer, tableType); break;
 		}
         }
         
         // Only true is written. False is absent on the wire and leaves the reader's value
         // unchanged.
-        bool num4 = instance.isClosed;
-        if(num4)
+        bool isClosed = instance.isClosed;
+        if(isClosed)
         {
             ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
-            ProtoWriter.WriteBoolean(num4, writer);
+            ProtoWriter.WriteBoolean(isClosed, writer);
         }
         
-        long num5 = instance.potAmount;
-        if(num5 != default(long))
+        long potAmount = instance.potAmount;
+        if(potAmount != default(long))
         {
             ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
-            ProtoWriter.WriteInt64(num5, writer);
+            ProtoWriter.WriteInt64(potAmount, writer);
         }
         
 
-        global::com.galbetor.trix.protocol.GameType num6 = instance.gameType;
-        if(num6 != default(global::com.galbetor.trix.protocol.GameType))
+        global::com.galbetor.trix.protocol.GameType gameType = instance.gameType;
+        if(gameType != default(global::com.galbetor.trix.protocol.GameType))
         {
             ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
-            switch(num6)
+            switch(gameType)
             {
             case global::com.galbetor.trix.protocol.GameType.TRIX: ProtoWriter.WriteInt32(0, writer); break;
             case global::com.galbetor.trix.protocol.GameType.COM: ProtoWriter.WriteInt32(1, writer); break;
@@ -219,74 +219,74 @@ public sealed partial class CCProtocolSerializer : TypeModel
             case global::com.galbetor.trix.protocol.GameType.HOKOMD: ProtoWriter.WriteInt32(4, writer); break;
             case global::com.galbetor.trix.protocol.GameType.HOKOMH: ProtoWriter.WriteInt32(5, writer); break;
             case global::com.galbetor.trix.protocol.GameType.HOKOMS: ProtoWriter.WriteInt32(6, writer); break;
-            default: ProtoWriter.ThrowEnumException(writer, num6); break;
+            default: ProtoWriter.ThrowEnumException(writer, gameType); break;
 		}
         }
         
-        int num8 = instance.numPlayers;
-        if(num8 != default(int))
+        int numPlayers = instance.numPlayers;
+        if(numPlayers != default(int))
         {
             ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(num8, writer);
+            ProtoWriter.WriteInt32(numPlayers, writer);
         }
 
-        List<global::com.galbetor.trix.protocol.TableCardMsg> num9 = instance.cards;
-        if(num9 != null)
+        List<global::com.galbetor.trix.protocol.TableCardMsg> cards = instance.cards;
+        if(cards != null)
         {
             // Each element gets its own field-9 header and length prefix; the list is not packed.
             // A null list and an empty list produce identical output.
-            foreach(global::com.galbetor.trix.protocol.TableCardMsg item in num9)
+            foreach(global::com.galbetor.trix.protocol.TableCardMsg item in cards)
             {
                 ProtoWriter.WriteFieldHeader(9, WireType.String, writer);
-                global::ProtoBuf.SubItemToken itemToken4 = ProtoWriter.StartSubItem(item, writer);
+                global::ProtoBuf.SubItemToken itemToken = ProtoWriter.StartSubItem(item, writer);
                 Write(item, writer);
-                ProtoWriter.EndSubItem(itemToken4, writer);
+                ProtoWriter.EndSubItem(itemToken, writer);
             }
         }
         
-        List<global::com.galbetor.trix.protocol.PlayerMsg> num10 = instance.player;
-        if(num10 != null)
+        List<global::com.galbetor.trix.protocol.PlayerMsg> player = instance.player;
+        if(player != null)
         {
-            foreach(global::com.galbetor.trix.protocol.PlayerMsg item in num10)
+            foreach(global::com.galbetor.trix.protocol.PlayerMsg item in player)
             {
                 ProtoWriter.WriteFieldHeader(10, WireType.String, writer);
-                global::ProtoBuf.SubItemToken itemToken5 = ProtoWriter.StartSubItem(item, writer);
+                global::ProtoBuf.SubItemToken itemToken = ProtoWriter.StartSubItem(item, writer);
                 Write(item, writer);
-                ProtoWriter.EndSubItem(itemToken5, writer);
+                ProtoWriter.EndSubItem(itemToken, writer);
             }
         }
         
-        List<global::com.galbetor.trix.protocol.TableCardMsg> num11 = instance.doubledCards;
-        if(num11 != null)
+        List<global::com.galbetor.trix.protocol.TableCardMsg> doubledCards = instance.doubledCards;
+        if(doubledCards != null)
         {
-            foreach(global::com.galbetor.trix.protocol.TableCardMsg item in num11)
+            foreach(global::com.galbetor.trix.protocol.TableCardMsg item in doubledCards)
             {
                 ProtoWriter.WriteFieldHeader(11, WireType.String, writer);
-                global::ProtoBuf.SubItemToken itemToken6 = ProtoWriter.StartSubItem(item, writer);
+                global::ProtoBuf.SubItemToken itemToken = ProtoWriter.StartSubItem(item, writer);
                 Write(item, writer);
-                ProtoWriter.EndSubItem(itemToken6, writer);
+                ProtoWriter.EndSubItem(itemToken, writer);
             }
         }
         
-        global::com.galbetor.trix.protocol.TableState num12 = instance.tableState;
-        if(num12 != default(global::com.galbetor.trix.protocol.TableState))
+        global::com.galbetor.trix.protocol.TableState tableState = instance.tableState;
+        if(tableState != default(global::com.galbetor.trix.protocol.TableState))
         {
             ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
-            switch(num12)
+            switch(tableState)
             {
             case global::com.galbetor.trix.protocol.TableState.IDLE: ProtoWriter.WriteInt32(0, writer); break;
             case global::com.galbetor.trix.protocol.TableState.GAMBLING: ProtoWriter.WriteInt32(1, writer); break;
             case global::com.galbetor.trix.protocol.TableState.PLAYING: ProtoWriter.WriteInt32(2, writer); break;
             case global::com.galbetor.trix.protocol.TableState.RESULTS: ProtoWriter.WriteInt32(3, writer); break;
-            default: ProtoWriter.ThrowEnumException(writer, num12); break;
+            default: ProtoWriter.ThrowEnumException(writer, tableState); break;
 		}
         }
         
-        bool num13 = instance.isVIP;
-        if(num13)
+        bool isVIP = instance.isVIP;
+        if(isVIP)
         {
             ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
-            ProtoWriter.WriteBoolean(num13, writer);
+            ProtoWriter.WriteBoolean(isVIP, writer);
         }
         
         ProtoWriter.AppendExtensionData(instance, writer);
@@ -300,13 +300,13 @@ public sealed partial class CCProtocolSerializer : TypeModel
             {
                 case 1:
                     if (instance == null) { instance = new global::com.galbetor.trix.protocol.TableMsg(); ProtoReader.NoteObject(instance, reader); }
-                    string str1 = reader.ReadString();
-                    if (str1 != null) instance.Id = str1;
+                    string Id = reader.ReadString();
+                    if (Id != null) instance.Id = Id;
                     break;
                 case 2:
                     if (instance == null) { instance = new global::com.galbetor.trix.protocol.TableMsg(); ProtoReader.NoteObject(instance, reader); }
-                    int num1 = reader.ReadInt32();
-                    instance.blind = num1;
+                    int blind = reader.ReadInt32();
+                    instance.blind = blind;
                 	break;
                 case 3:
                     if (instance == null) { instance = new global::com.galbetor.trix.protocol.TableMsg(); ProtoReader.NoteObject(instance, reader); }
@@ -323,13 +323,13 @@ public sealed partial class CCProtocolSerializer : TypeModel
                     break;
                 case 5:
                     if (instance == null) { instance = new global::com.galbetor.trix.protocol.TableMsg(); ProtoReader.NoteObject(instance, reader); }
-                    bool flag1 = reader.ReadBoolean();
-                    instance.isClosed = flag1;
+                    bool isClosed = reader.ReadBoolean();
+                    instance.isClosed = isClosed;
                 	break;
                 case 6:
                     if (instance == null) { instance = new global::com.galbetor.trix.protocol.TableMsg(); ProtoReader.NoteObject(instance, reader); }
-                    long num2 = reader.ReadInt64();
-                    instance.potAmount = num2;
+                    long potAmount = reader.ReadInt64();
+                    instance.potAmount = potAmount;
                 	break;
                 case 7:
                     if (instance == null) { instance = new global::com.galbetor.trix.protocol.TableMsg(); ProtoReader.NoteObject(instance, reader); }
@@ -350,63 +350,63 @@ public sealed partial class CCProtocolSerializer : TypeModel
                     break;
                 case 8:
                     if (instance == null) { instance = new global::com.galbetor.trix.protocol.TableMsg(); ProtoReader.NoteObject(instance, reader); }
-                    int num3 = reader.ReadInt32();
-                    instance.numPlayers = num3;
+                    int numPlayers = reader.ReadInt32();
+                    instance.numPlayers = numPlayers;
                 	break;
                 case 9:
                     if (instance == null) { instance = new global::com.galbetor.trix.protocol.TableMsg(); ProtoReader.NoteObject(instance, reader); }
                     // When instance.cards already holds a list, decoded elements are appended to
                     // it. Reading into an existing TableMsg therefore accumulates entries rather
                     // than replacing them.
-                    List<global::com.galbetor.trix.protocol.TableCardMsg> list2 = instance.cards;
-                    if(list2 == null)
-                        list2 = new List<global::com.galbetor.trix.protocol.TableCardMsg>();
+                    List<global::com.galbetor.trix.protocol.TableCardMsg> cards = instance.cards;
+                    if(cards == null)
+                        cards = new List<global::com.galbetor.trix.protocol.TableCardMsg>();
                     // The current field number is remembered so the loop keeps consuming elements
                     // while the next header repeats it. TryReadFieldHeader consumes a header only
                     // when it matches, otherwise it leaves the header for the outer loop.
                     // Interleaved elements (9, 10, 9) come back through the outer switch on a
                     // later pass.
-                    int num4 = reader.FieldNumber;
+                    int cardsFieldNumber = reader.FieldNumber;
                     do
                     {
-                        List<global::com.galbetor.trix.protocol.TableCardMsg> itemsOfList = list2;
+                        List<global::com.galbetor.trix.protocol.TableCardMsg> itemsOfList = cards;
                         SubItemToken itemToken = ProtoReader.StartSubItem(reader);
                         // Each element starts from null, so it is always a fresh TableCardMsg and
                         // never merges with another element.
                         global::com.galbetor.trix.protocol.TableCardMsg item = Read((global::com.galbetor.trix.protocol.TableCardMsg)null, reader);
                         ProtoReader.EndSubItem(itemToken, reader);
                         itemsOfList.Add(item);
-                    } while (reader.TryReadFieldHeader(num4));
+                    } while (reader.TryReadFieldHeader(cardsFieldNumber));
                 	break;
                 case 10:
                     if (instance == null) { instance = new global::com.galbetor.trix.protocol.TableMsg(); ProtoReader.NoteObject(instance, reader); }
-                    List<global::com.galbetor.trix.protocol.PlayerMsg> list3 = instance.player;
-                    if(list3 == null)
-                        list3 = new List<global::com.galbetor.trix.protocol.PlayerMsg>();
-                    int num5 = reader.FieldNumber;
+                    List<global::com.galbetor.trix.protocol.PlayerMsg> player = instance.player;
+                    if(player == null)
+                        player = new List<global::com.galbetor.trix.protocol.PlayerMsg>();
+                    int playerFieldNumber = reader.FieldNumber;
                     do
                     {
-                        List<global::com.galbetor.trix.protocol.PlayerMsg> itemsOfList = list3;
+                        List<global::com.galbetor.trix.protocol.PlayerMsg> itemsOfList = player;
                         SubItemToken itemToken = ProtoReader.StartSubItem(reader);
                         global::com.galbetor.trix.protocol.PlayerMsg item = Read((global::com.galbetor.trix.protocol.PlayerMsg)null, reader);
                         ProtoReader.EndSubItem(itemToken, reader);
                         itemsOfList.Add(item);
-                    } while (reader.TryReadFieldHeader(num5));
+                    } while (reader.TryReadFieldHeader(playerFieldNumber));
                 	break;
                 case 11:
                     if (instance == null) { instance = new global::com.galbetor.trix.protocol.TableMsg(); ProtoReader.NoteObject(instance, reader); }
-                    List<global::com.galbetor.trix.protocol.TableCardMsg> list4 = instance.doubledCards;
-                    if(list4 == null)
-                        list4 = new List<global::com.galbetor.trix.protocol.TableCardMsg>();
-                    int num6 = reader.FieldNumber;
+                    List<global::com.galbetor.trix.protocol.TableCardMsg> doubledCards = instance.doubledCards;
+                    if(doubledCards == null)
+                        doubledCards = new List<global::com.galbetor.trix.protocol.TableCardMsg>();
+                    int doubledCardsFieldNumber = reader.FieldNumber;
                     do
                     {
-                        List<global::com.galbetor.trix.protocol.TableCardMsg> itemsOfList = list4;
+                        List<global::com.galbetor.trix.protocol.TableCardMsg> itemsOfList = doubledCards;
                         SubItemToken itemToken = ProtoReader.StartSubItem(reader);
                         global::com.galbetor.trix.protocol.TableCardMsg item = Read((global::com.galbetor.trix.protocol.TableCardMsg)null, reader);
                         ProtoReader.EndSubItem(itemToken, reader);
                         itemsOfList.Add(item);
-                    } while (reader.TryReadFieldHeader(num6));
+                    } while (reader.TryReadFieldHeader(doubledCardsFieldNumber));
                 	break;
                 case 13:
                     if (instance == null) { instance = new global::com.galbetor.trix.protocol.TableMsg(); ProtoReader.NoteObject(instance, reader); }
@@ -424,8 +424,8 @@ public sealed partial class CCProtocolSerializer : TypeModel
                     break;
                 case 14:
                     if (instance == null) { instance = new global::com.galbetor.trix.protocol.TableMsg(); ProtoReader.NoteObject(instance, reader); }
-                    bool flag2 = reader.ReadBoolean();
-                    instance.isVIP = flag2;
+                    bool isVIP = reader.ReadBoolean();
+                    instance.isVIP = isVIP;
                 	break;
 				// Field numbers 4 and 12, and any number above 14, have no case here. They land in
 				// this branch and are kept as extension data, which Write appends after field 14.
@@ -529,11 +529,11 @@ public sealed partial class CCProtocolSerializer : TypeModel
             ProtoWriter.WriteInt32(num, writer);
         }
         
-        int num2 = instance.seat;
-        if(num2 != default(int))
+        int seat = instance.seat;
+        if(seat != default(int))
         {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(num2, writer);
+            ProtoWriter.WriteInt32(seat, writer);
         }
         
         ProtoWriter.AppendExtensionData(instance, writer);
@@ -552,8 +552,8 @@ public sealed partial class CCProtocolSerializer : TypeModel
                 	break;
                 case 2:
                     if (instance == null) { instance = new global::com.galbetor.trix.protocol.TurnEnded(); ProtoReader.NoteObject(instance, reader); }
-                    int num2 = reader.ReadInt32();
-                    instance.seat = num2;
+                    int seat = reader.ReadInt32();
+                    instance.seat = seat;
                 	break;
 				default:
 					if (instance == null) { instance = new global::com.galbetor.trix.protocol.TurnEnded(); ProtoReader.NoteObject(instance, reader); }
@@ -574,11 +574,11 @@ public sealed partial class CCProtocolSerializer : TypeModel
             ProtoWriter.WriteInt32(num, writer);
         }
         
-        int num2 = instance.seat;
-        if(num2 != default(int))
+        int seat = instance.seat;
+        if(seat != default(int))
         {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(num2, writer);
+            ProtoWriter.WriteInt32(seat, writer);
         }
         
         global::com.galbetor.trix.protocol.CardMsg builder = instance.card;
