@@ -84,18 +84,18 @@ public class CompetitionResultsPopup : BasePopup {
 		bool isInGlobal = false;
 		bool isInCountry = false;
 
-		var globalTopTen = CompetitionManager.CountryTopTen;
-		for (int i = globalTopTen.Count - 1; i >= 0; --i) {
-			var item = globalTopTen[i];
+		var countryTopTen = CompetitionManager.CountryTopTen;
+		for (int i = countryTopTen.Count - 1; i >= 0; --i) {
+			var item = countryTopTen[i];
 			if (item.Id == PlayerManager.Instance.Player.UserId) {
 				isInCountry = true;
 				break;
 			}
 		}
 
-		var countryTopTen = CompetitionManager.GlobalTopTen;
-		for (int i = countryTopTen.Count - 1; i >= 0; --i) {
-			var item = countryTopTen[i];
+		var globalTopTen = CompetitionManager.GlobalTopTen;
+		for (int i = globalTopTen.Count - 1; i >= 0; --i) {
+			var item = globalTopTen[i];
 			if (item.Id == PlayerManager.Instance.Player.UserId) {
 				isInGlobal = true;
 				break;
