@@ -80,8 +80,8 @@ public class CompetitionManager
         var mainNode = node["objectToSend"];
         NumPlayers = mainNode["numPlayers"].AsInt;
         var topTenNode = mainNode["topTen"];
-        var countryninetynineNode = mainNode["countryTopTen"];
-        var sortingMap = mainNode["playerCompetitionScoreMap"];
+        var countryTopTenNode = mainNode["countryTopTen"];
+        var scoreMap = mainNode["playerCompetitionScoreMap"];
         var tmpGlobalTopTen = new List<PlayerItem>();
         if (topTenNode != null)
         {
@@ -92,18 +92,18 @@ public class CompetitionManager
             }
         }
         var tmpCountryTopTen = new List<PlayerItem>();
-        if (countryninetynineNode != null)
+        if (countryTopTenNode != null)
         {
-            for (int i = 0; i < countryninetynineNode.Count; i++)
+            for (int i = 0; i < countryTopTenNode.Count; i++)
             {
-                var playerItem = new PlayerItem(countryninetynineNode[i]);
+                var playerItem = new PlayerItem(countryTopTenNode[i]);
                 tmpCountryTopTen.Add(playerItem);
             }
         }
         var tmpFriendsTopTen = new List<PlayerItem>();
         // The player's score is looked up by Facebook id in the score map, and the player is
         // always added to the friends list even without an entry.
-        var score = sortingMap[PlayerManager.Instance.Player.FbId.ToString()].AsInt;
+        var score = scoreMap[PlayerManager.Instance.Player.FbId.ToString()].AsInt;
         PlayerManager.Instance.Player.CompetitionScore = score;
         var playerLocal = new PlayerItem();
         playerLocal.Id = PlayerManager.Instance.Player.UserId;
@@ -115,7 +115,7 @@ public class CompetitionManager
         foreach (var friend in localFriends)
         {
             // Friends with no entry in the map are left out of the friends table.
-            var friendScore = sortingMap[friend.Id];
+            var friendScore = scoreMap[friend.Id];
             if (friendScore != null)
             {
                 score = friendScore.AsInt;
