@@ -110,13 +110,13 @@ public class CardsManager : MonoBehaviour {
 				if (player != null) {
 					//-- create placeholder back cards for other players. we don't care if these other players have doubled cards. they will be maybe doubled when we (this player) will start the doubling period. --//
 					int currentCardPackId = player.GetStoreItemInUse ("CARD");
-					var currentPlayerCards = playersCards [seat];
+					var seatCards = playersCards [seat];
 					// Back cards exclude this seat's doubled cards, which are already in doubledCards.
 					int numCardsToAdd = player.NumCards - doubledCards [player.Seat].Count;
 					for (int i = 0; i < numCardsToAdd; i++) {
 						BackCard backCard = GetBackCard ();
 						backCard.ChangeBackImage (currentCardPackId);
-						currentPlayerCards.Add (backCard);
+						seatCards.Add (backCard);
 						backCard.transform.SetParent (PlayersCardsContainers [seat], false);
 					}
 				}
@@ -259,11 +259,11 @@ public class CardsManager : MonoBehaviour {
 				if (player != null) {
 					currentCardPackId = player.GetStoreItemInUse ("CARD");
 				}
-				var currentPlayerCards = playersCards [currentSeat];
+				var seatCards = playersCards [currentSeat];
 				for (int j = 0; j < dealingBulkSize; j++) {
 					BackCard card = GetBackCard ();
 					card.ChangeBackImage (currentCardPackId);
-					currentPlayerCards.Add (card);
+					seatCards.Add (card);
 					card.transform.SetParent (DealerPanel,false);
 					card.transform.localEulerAngles = new Vector3 (0, 0, 180);
 					card.transform.localPosition = cardOriginPosition;
