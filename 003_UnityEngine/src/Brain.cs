@@ -84,10 +84,10 @@ public class Brain
  
 	public void ConnectToServer(string userToken)
 	{
-		ServerConfigurationManager.QueryAvailableHosts(new Action<HostItem>(delegate (HostItem hostItem) 
+		ServerConfigurationManager.QueryAvailableHosts(delegate (HostItem hostItem) 
 			{
 				comm.ConnectToServer(userToken, hostItem.Ip, hostItem.Port);
-			}), new Action(ConnectionFailed));
+			}, ConnectionFailed);
 	}
  
 	public void ConnectionSuccess()
@@ -104,10 +104,9 @@ public class Brain
  
 	public void ServerDisconnected()
 	{
-		int index = SceneManager.GetActiveScene().buildIndex;
 		// The table-left notice is sent only when the disconnect happens in the playing scene. The
 		// local player is always replaced with a blank one.
-		if(index == GameConstants.PLAYING_SCENE)
+		if(SceneManager.GetActiveScene().buildIndex == GameConstants.PLAYING_SCENE)
 		{
 			PlayerCommunicationManager.UserLeftTable();
 		}
