@@ -253,8 +253,8 @@ public class FacebookManager
     {
         if (String.IsNullOrEmpty(result.Error) && !result.Cancelled)
         {
-            IDictionary obj = ((IDictionary<string, object>)result.ResultDictionary)["data"] as IDictionary;
-			string url = obj["url"] as string;
+            IDictionary data = result.ResultDictionary["data"] as IDictionary;
+			string url = data["url"] as string;
 			ImageLoader.LoadImage(url, callback);
         }
     }
