@@ -97,19 +97,19 @@ public class OtherRaiseBetPopup : MonoBehaviour
     {
         if (allIn)
         {
-            callback(BidType.ALLIN, (long)tableChips);
+            callback(BidType.ALLIN, tableChips);
         }
         else
         {
             // A call sends only the difference still owed, not the full bet.
-            callback(BidType.CALL, (long)(totalAmount - betAmount));
+            callback(BidType.CALL, totalAmount - betAmount);
         }
         Hide();
     }
 
     public void AllinBid()
     {
-        callback(BidType.ALLIN, (long)tableChips);
+        callback(BidType.ALLIN, tableChips);
         Hide();
     }
 
@@ -123,7 +123,7 @@ public class OtherRaiseBetPopup : MonoBehaviour
         //all in
         if (newTotalAmount == tableChips)
         {
-            callback(BidType.ALLIN, (long)tableChips);
+            callback(BidType.ALLIN, tableChips);
         }
         else
         {

@@ -74,7 +74,7 @@ public class RaiseBetPopup : MonoBehaviour
         //all in
         if (newTotalAmount == tableChips)
         {
-            callback(BidType.ALLIN, (long)tableChips);
+            callback(BidType.ALLIN, tableChips);
         }
         else
         {
