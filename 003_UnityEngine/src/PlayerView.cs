@@ -240,7 +240,7 @@ public class PlayerView : MonoBehaviour
         if (ringIndex > -1)
         {
             DefaultFrame.gameObject.SetActive(false);
-            RingFrame.overrideSprite = Resources.Load<Sprite>("Rings/" + ringIndex) as Sprite;
+            RingFrame.overrideSprite = Resources.Load<Sprite>("Rings/" + ringIndex);
             RingFrame.enabled = true;
         }
     }
@@ -257,7 +257,7 @@ public class PlayerView : MonoBehaviour
             TimerImage.fillAmount = 1;
             // The fill drains from 1 to 0 over the round time; the warning sound is sent once when
             // fewer than 3.5 s remain.
-            timerDuration = (float)GameConstants.PLAYER_ROUND_TIME;
+            timerDuration = GameConstants.PLAYER_ROUND_TIME;
             ticking = true;
         }
     }
