@@ -33,7 +33,7 @@ public class SendDiamondsPopup : BasePopup
 		List<FBFriend> friends = FacebookManager.Instance.FbFriends;
 		foreach (FBFriend friend in friends)
 		{
-			InviteFriendItem listItem = (InviteFriendItem)GameObject.Instantiate(ListItemPrefab);
+			InviteFriendItem listItem = GameObject.Instantiate(ListItemPrefab);
 			listItem.transform.SetParent(ScrollView.content.transform, false);
 			listItem.UpdateUI(friend);
 			listItem.Selector.group = toggleGroup;

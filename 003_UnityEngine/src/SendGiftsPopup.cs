@@ -62,7 +62,7 @@ public class SendGiftsPopup : BasePopup
 
 			if (ScrollView.content.transform.childCount <= count)
 			{
-				SendGiftItem listItem = (SendGiftItem)GameObject.Instantiate(ListItemPrefab);
+				SendGiftItem listItem = GameObject.Instantiate(ListItemPrefab);
 				listItem.transform.SetParent(ScrollView.content.transform, false);
 			}
 			// A gift from someone outside FbFriends has no one to show, so its row stays hidden. A
@@ -84,7 +84,7 @@ public class SendGiftsPopup : BasePopup
 		{
 			if (ScrollView.content.transform.childCount <= count)
 			{
-				SendGiftItem listItem = (SendGiftItem)GameObject.Instantiate(ListItemPrefab);
+				SendGiftItem listItem = GameObject.Instantiate(ListItemPrefab);
 				listItem.transform.SetParent(ScrollView.content.transform, false);
 			}
 			ScrollView.content.transform.GetChild(count).GetComponent<SendGiftItem>().UpdateUI(item, null);
