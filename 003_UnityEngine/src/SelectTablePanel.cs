@@ -293,7 +293,7 @@ public class SelectTablePanel : MonoBehaviour {
         tablesTexts.Add("طاولة عادية");
 
         GlobalEventManager.Broadcast<List<string>, int, Action<int>>(GlobalEvent.SHOW_SELECTION_MENU, tablesTexts, Array.IndexOf(availableQueryTableTypes, queryType), (scelectedIndex) => {
-            SetTableType((QueryTableType)(int)availableQueryTableTypes.GetValue(scelectedIndex));
+            SetTableType((QueryTableType)availableQueryTableTypes.GetValue(scelectedIndex));
         });
     }
 
