@@ -29,8 +29,7 @@ public class ServerManager
 	{
 		if(comm == null)
 		{
-			GameObject obj = new GameObject("Comm");
-			comm = obj.AddComponent<Communicator>();
+			comm = new GameObject("Comm").AddComponent<Communicator>();
 		}
 	}
 
