@@ -22,7 +22,7 @@ public class ServerConfigurationManager
 
 		ServerManager.Instance.DoGet(SERVER_CONFIGURATION_LINK, parameters, (JSONNode node) => {
 			HandleQueryAvailableHosts(node, successCallback, failCallback);
-		}, (string obj) => {
+		}, (string error) => {
 			// A request failure and a list with no available host both end in failCallback.
 			failCallback.Invoke();
 		});
