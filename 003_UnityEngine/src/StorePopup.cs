@@ -125,19 +125,19 @@ public class StorePopup : BasePopup
             if (entry.Value.Type == "CARD")
             {
                 index = 0;
-                storeItemView = (StoreItemView)GameObject.Instantiate(BackCardPrefb);
+                storeItemView = GameObject.Instantiate(BackCardPrefb);
                 items.Add(storeItemView);
             }
             else if (entry.Value.Type == "TABLE_ITEM")
             {
                 index = 1;
-                storeItemView = (StoreItemView)GameObject.Instantiate(DecorationsPrefb);
+                storeItemView = GameObject.Instantiate(DecorationsPrefb);
                 items.Add(storeItemView);
             }
             else if (entry.Value.Type == "RING")
             {
                 index = 2;
-                storeItemView = (StoreItemView)GameObject.Instantiate(RingPrefb);
+                storeItemView = GameObject.Instantiate(RingPrefb);
                 items.Add(storeItemView);
             }
 
@@ -245,10 +245,10 @@ public class StorePopup : BasePopup
 
 	private void ShowInstalledItems()
 	{
-        int storeItemInUse = PlayerManager.Instance.Player.GetStoreItemInUse("TABLE_ITEM");
+        int decorationInUse = PlayerManager.Instance.Player.GetStoreItemInUse("TABLE_ITEM");
         // -1 or lower means nothing is in use for this type.
-        if (storeItemInUse > -1) {
-            PreviewDecorationImage.overrideSprite = Resources.Load<Sprite>("Decorations/" + storeItemInUse);
+        if (decorationInUse > -1) {
+            PreviewDecorationImage.overrideSprite = Resources.Load<Sprite>("Decorations/" + decorationInUse);
             PreviewDecorationImage.gameObject.SetActive(true);
         } else {
             PreviewDecorationImage.gameObject.SetActive(false);
@@ -263,9 +263,9 @@ public class StorePopup : BasePopup
             PreviewRingImage.gameObject.SetActive(false);
             PreviewDefultRingImage.gameObject.SetActive(true);
         }
-        int storeItemInUse2 = PlayerManager.Instance.Player.GetStoreItemInUse("CARD");
-        if (storeItemInUse2 > -1) {
-            PreviewCardImage.overrideSprite = Resources.Load<Sprite>("Backcards/c" + storeItemInUse2);
+        int cardInUse = PlayerManager.Instance.Player.GetStoreItemInUse("CARD");
+        if (cardInUse > -1) {
+            PreviewCardImage.overrideSprite = Resources.Load<Sprite>("Backcards/c" + cardInUse);
 		} else {
             PreviewCardImage.overrideSprite = null;
         }
