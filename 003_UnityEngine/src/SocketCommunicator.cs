@@ -410,11 +410,11 @@ public class SocketCommunicator : MonoBehaviour
 		PlayerWantsPlayCard msg = new PlayerWantsPlayCard();
 		if(c != null)
 		{
-			com.galbetor.trix.protocol.CardMsg cM = new CardMsg();
+			com.galbetor.trix.protocol.CardMsg cardMsg = new CardMsg();
 			// The casts rely on GameCard's Figure and Suite values matching the protocol enums.
-			cM.figure = (Figure)c.Figure;
-			cM.suite = (Suit)c.Suite;
-			msg.card = cM;
+			cardMsg.figure = (Figure)c.Figure;
+			cardMsg.suite = (Suit)c.Suite;
+			msg.card = cardMsg;
 		}
 		WriteEncodedMessage(msg);
 	}
@@ -424,25 +424,25 @@ public class SocketCommunicator : MonoBehaviour
 		UserWantsToDouble msg = new UserWantsToDouble();
 		if(c!= null)
 		{
-			com.galbetor.trix.protocol.CardMsg cM = new CardMsg();
+			com.galbetor.trix.protocol.CardMsg cardMsg = new CardMsg();
 			
-			cM.figure = (Figure)c.Figure;
-			cM.suite = (Suit)c.Suite;
+			cardMsg.figure = (Figure)c.Figure;
+			cardMsg.suite = (Suit)c.Suite;
 			
-			msg.card = cM;
+			msg.card = cardMsg;
 		}
 		WriteEncodedMessage(msg);
 	}
 
-	public void PlayerWantsToBid(BidType _ttype, long amount)
+	public void PlayerWantsToBid(BidType bidType, long amount)
 	{
 		PlayerWantsBid msg = new PlayerWantsBid();
-		com.galbetor.trix.protocol.TableBidMsg tM = new TableBidMsg();
+		com.galbetor.trix.protocol.TableBidMsg bidMsg = new TableBidMsg();
 		
-		tM.type = (int)_ttype;
-		tM.amount = amount;
+		bidMsg.type = (int)bidType;
+		bidMsg.amount = amount;
 		
-		msg.bid = tM;
+		msg.bid = bidMsg;
 		WriteEncodedMessage(msg);
 	}
 
@@ -481,9 +481,7 @@ public class SocketCommunicator : MonoBehaviour
 		}
 		else if(aMsg.joinedtableMsg != null)
 		{		
-			Table tableObj = new Table(aMsg.joinedtableMsg.table, true);
-
-			Brain.Instance.PlayerHasJoinedTable(tableObj);
+			Brain.Instance.PlayerHasJoinedTable(new Table(aMsg.joinedtableMsg.table, true));
 		}
 		else if(aMsg.sitdownerrorMsg != null)
 		{
@@ -518,8 +516,7 @@ public class SocketCommunicator : MonoBehaviour
 			List<Card> newCards = new List<Card>();
 			foreach(com.galbetor.trix.protocol.CardMsg card in aMsg.cardsdealtMsg.card)
 			{
-				Card c = new Card(card);
-				newCards.Add(c);
+				newCards.Add(new Card(card));
 			}
 
 			Brain.Instance.ReceivedUserCards(newCards, aMsg.cardsdealtMsg.dealingRound);
