@@ -29,7 +29,7 @@ public class Table
 		TableType = tableMsg.tableType;
         Closed = tableMsg.isClosed;
 		PotAmount = tableMsg.potAmount;
-		GameType = (GameType) tableMsg.gameType;
+		GameType = tableMsg.gameType;
 		NumPlayers = tableMsg.numPlayers; 
 		VIPTable = tableMsg.isVIP;
 

@@ -115,7 +115,7 @@ public class TableController : MonoBehaviour {
 
     private void InitTable() {
         Table requestedTable = Brain.Instance.requestedTable;
-        if (Brain.Instance.requestedTable.VIPTable) {
+        if (requestedTable.VIPTable) {
             TableImage.overrideSprite = VIPTableSprite;
         }
         // A table that is not closed means a game is already in progress, so the joining user gets
@@ -376,8 +376,7 @@ public class TableController : MonoBehaviour {
         int seat = (int)data[0];
         BidType type = (BidType)(int)data[1];
         long amount = (long)data[2];
-        long totalBets = (long)data[3];
-        totalAmount = totalBets;
+        totalAmount = (long)data[3];
         PotView.SetBid(type, amount, seat, PlayersViews[seat].transform.position);
         if (type == BidType.FOLD) {
             PlayersViews[seat].DidFold();
