@@ -33,23 +33,23 @@ public class TableUtils {
 		// With no experience record for this game, the method skips every tier and returns the
 		// lowest blind.
 		if (exp != null) {
-			int playerExp = exp.PlayingLevel;
+			int playerLevel = exp.PlayingLevel;
 
-			if (playerExp >= 52 && playerChips >= TABLE_9.GetBlind()) {
+			if (playerLevel >= 52 && playerChips >= TABLE_9.GetBlind()) {
 				return TABLE_9.GetBlind();
-			} else if (playerExp >= 42 && playerChips >= TABLE_8.GetBlind()) {
+			} else if (playerLevel >= 42 && playerChips >= TABLE_8.GetBlind()) {
 				return TABLE_8.GetBlind();
-			} else if (playerExp >= 33 && playerChips >= TABLE_7.GetBlind()) {
+			} else if (playerLevel >= 33 && playerChips >= TABLE_7.GetBlind()) {
 				return TABLE_7.GetBlind();
-			} else if (playerExp >= 25 && playerChips >= TABLE_6.GetBlind()) {
+			} else if (playerLevel >= 25 && playerChips >= TABLE_6.GetBlind()) {
 				return TABLE_6.GetBlind();
-			} else if (playerExp >= 18 && playerChips >= TABLE_5.GetBlind()) {
+			} else if (playerLevel >= 18 && playerChips >= TABLE_5.GetBlind()) {
 				return TABLE_5.GetBlind();
-			} else if (playerExp >= 12 && playerChips >= TABLE_4.GetBlind()) {
+			} else if (playerLevel >= 12 && playerChips >= TABLE_4.GetBlind()) {
 				return TABLE_4.GetBlind();
-			} else if (playerExp >= 7 && playerChips >= TABLE_3.GetBlind()) {
+			} else if (playerLevel >= 7 && playerChips >= TABLE_3.GetBlind()) {
 				return TABLE_3.GetBlind();
-			} else if (playerExp >= 3 && playerChips >= TABLE_2.GetBlind()) {
+			} else if (playerLevel >= 3 && playerChips >= TABLE_2.GetBlind()) {
 				return TABLE_2.GetBlind();
 			} 
 			

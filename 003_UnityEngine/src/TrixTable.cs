@@ -29,13 +29,13 @@ public class TrixTable : MonoBehaviour {
         if (card.Figure == 14) {
             Transform cardsContainer = SuitesCardsContainers[suite];
             for (int i = 0; i < 3; i++) {
-                Transform card1 = cardsContainer.GetChild(i);
-                float newValue = card1.localPosition.y - 10 * (3 - i);
+                Transform placedCard = cardsContainer.GetChild(i);
+                float newY = placedCard.localPosition.y - 10 * (3 - i);
                 if (animated) {
-                    TweenAnimator.AddAnimation(new LocalPositionTweenAnimation(card1,
-                        new Vector3(card1.localPosition.x, newValue, card1.localPosition.z), 1f));
+                    TweenAnimator.AddAnimation(new LocalPositionTweenAnimation(placedCard,
+                        new Vector3(placedCard.localPosition.x, newY, placedCard.localPosition.z), 1f));
                 } else {
-                    card1.localPosition = new Vector3(card1.localPosition.x, newValue, card1.localPosition.z);
+                    placedCard.localPosition = new Vector3(placedCard.localPosition.x, newY, placedCard.localPosition.z);
                 }
             }
         }

@@ -27,21 +27,21 @@ public class WinCompetitionNotificationItem : MonoBehaviour
     }
 
     string getRankText(int rank) {
-        string text = null;
+        string rankText = null;
         switch (rank) {
             case 1:
-                text = "الأول";
+                rankText = "الأول";
                 break;
             case 2:
-                text = "الثاني";
+                rankText = "الثاني";
                 break;
             case 3:
-                text = "الثالث";
+                rankText = "الثالث";
                 break;
             default:
                 break;
         }
-        return text;
+        return rankText;
     }
 
     public void Collect() {
