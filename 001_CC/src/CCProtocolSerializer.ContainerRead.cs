@@ -24,11 +24,10 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                     // new case must repeat them too.
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
+                        instance = new global::com.galbetor.trix.protocol.Container();
                         // NoteObject registers the new object with the reader before any of its
                         // fields are filled in. Do not move this call below the field reads.
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     // Reading into a local first keeps the wire read separate from the assignment.
                     // Whatever ReadBoolean throws on a bad value leaves the field unchanged.
@@ -38,9 +37,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 2:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     // The existing child, which may be null, is passed to the child reader. If
                     // field 2 appears twice, the second copy is merged into the first and does not
@@ -68,9 +66,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 3:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     // The local is the current child, which may be null. It is the merge target
                     // for a repeated field 3.
@@ -86,9 +83,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 4:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     // The login request payload is merged the same way as the other children. A
                     // repeated field 4 adds to the first copy and does not replace it.
@@ -104,9 +100,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 5:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.LoginSuccess loginsuccessMsg = instance.loginsuccessMsg;
                     global::ProtoBuf.SubItemToken loginsuccessMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -120,9 +115,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 6:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.LoginFail loginfailMsg = instance.loginfailMsg;
                     global::ProtoBuf.SubItemToken loginfailMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -136,9 +130,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 7:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.PlayNow playnowMsg = instance.playnowMsg;
                     global::ProtoBuf.SubItemToken playnowMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -152,9 +145,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 8:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.TableOpened tableopenedMsg = instance.tableopenedMsg;
                     global::ProtoBuf.SubItemToken tableopenedMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -168,9 +160,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 9:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.TableClosed tableclosedMsg = instance.tableclosedMsg;
                     global::ProtoBuf.SubItemToken tableclosedMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -184,9 +175,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 10:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.KickoutSpectators kickoutspectatorsMsg = instance.kickoutspectatorsMsg;
                     global::ProtoBuf.SubItemToken kickoutspectatorsMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -200,9 +190,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 11:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.JoinedTable joinedtableMsg = instance.joinedtableMsg;
                     global::ProtoBuf.SubItemToken joinedtableMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -216,9 +205,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 12:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.PlayerJoinedTable playerjoinedtableMsg = instance.playerjoinedtableMsg;
                     global::ProtoBuf.SubItemToken playerjoinedtableMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -232,9 +220,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 13:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.PlayerLeftTable playerlefttableMsg = instance.playerlefttableMsg;
                     global::ProtoBuf.SubItemToken playerlefttableMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -248,9 +235,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 14:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.CollectedBlind collectedblindMsg = instance.collectedblindMsg;
                     global::ProtoBuf.SubItemToken collectedblindMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -264,9 +250,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 15:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.GameStarted gamestartedMsg = instance.gamestartedMsg;
                     global::ProtoBuf.SubItemToken gamestartedMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -280,9 +265,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 16:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     // Field numbers here must match the numbers used when writing. A wrong number
                     // silently routes the payload into the wrong property or into extension data.
@@ -298,9 +282,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 17:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.CardsDealt cardsdealtMsg = instance.cardsdealtMsg;
                     global::ProtoBuf.SubItemToken cardsdealtMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -314,9 +297,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 18:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.TurnStarted turnstartedMsg = instance.turnstartedMsg;
                     global::ProtoBuf.SubItemToken turnstartedMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -330,9 +312,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 19:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.PlayerWantsPlayCard playerwantsplaycardMsg = instance.playerwantsplaycardMsg;
                     global::ProtoBuf.SubItemToken playerwantsplaycardMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -346,9 +327,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 20:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.PlayerWantJoinTableId playerwantjointableidMsg = instance.playerwantjointableidMsg;
                     global::ProtoBuf.SubItemToken playerwantjointableidMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -362,9 +342,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 21:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.PlayerPlayedCard playerplayedcardMsg = instance.playerplayedcardMsg;
                     global::ProtoBuf.SubItemToken playerplayedcardMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -378,9 +357,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 22:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.TurnEnded turnendedMsg = instance.turnendedMsg;
                     global::ProtoBuf.SubItemToken turnendedMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -394,9 +372,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 23:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.RoundEnded roundendedMsg = instance.roundendedMsg;
                     global::ProtoBuf.SubItemToken roundendedMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -410,9 +387,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 24:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     // Field 24 and field 49 are separate types with separate properties. Both can
                     // be present in one Container.
@@ -428,9 +404,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 25:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.ChatMsg chatmsgMsg = instance.chatmsgMsg;
                     global::ProtoBuf.SubItemToken chatmsgMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -444,9 +419,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 26:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.PlayerWantToSit playerwanttositMsg = instance.playerwanttositMsg;
                     global::ProtoBuf.SubItemToken playerwanttositMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -460,9 +434,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 27:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.SitdownError sitdownerrorMsg = instance.sitdownerrorMsg;
                     global::ProtoBuf.SubItemToken sitdownerrorMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -476,9 +449,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 28:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.PlayerWantToStand playerwanttostandMsg = instance.playerwanttostandMsg;
                     global::ProtoBuf.SubItemToken playerwanttostandMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -492,9 +464,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 29:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.UserGainedExperience usergainedexperienceMsg = instance.usergainedexperienceMsg;
                     global::ProtoBuf.SubItemToken usergainedexperienceMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -508,9 +479,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 30:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.UserSteppedALevel usersteppedalevelMsg = instance.usersteppedalevelMsg;
                     global::ProtoBuf.SubItemToken usersteppedalevelMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -524,9 +494,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 31:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.PrepareForNewGame preparefornewgameMsg = instance.preparefornewgameMsg;
                     global::ProtoBuf.SubItemToken preparefornewgameMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -540,9 +509,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 32:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.StartDoubling startdoublingMsg = instance.startdoublingMsg;
                     global::ProtoBuf.SubItemToken startdoublingMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -556,9 +524,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 33:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.EndDoubling enddoublingMsg = instance.enddoublingMsg;
                     global::ProtoBuf.SubItemToken enddoublingMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -572,9 +539,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 34:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.UserWantsToDouble userwantstodoubleMsg = instance.userwantstodoubleMsg;
                     global::ProtoBuf.SubItemToken userwantstodoubleMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -588,9 +554,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 35:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.UserDoubled userdoubledMsg = instance.userdoubledMsg;
                     global::ProtoBuf.SubItemToken userdoubledMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -604,9 +569,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 36:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.GameTypeSelected gametypeselectedMsg = instance.gametypeselectedMsg;
                     global::ProtoBuf.SubItemToken gametypeselectedMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -620,9 +584,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 37:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.GamblingRoundStarted gamblingroundstartedMsg = instance.gamblingroundstartedMsg;
                     global::ProtoBuf.SubItemToken gamblingroundstartedMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -636,9 +599,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 38:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.GamblingTurnStarted gamblingturnstartedMsg = instance.gamblingturnstartedMsg;
                     global::ProtoBuf.SubItemToken gamblingturnstartedMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -652,9 +614,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 39:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.GamblingTurnEnded gamblingturnendedMsg = instance.gamblingturnendedMsg;
                     global::ProtoBuf.SubItemToken gamblingturnendedMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -668,9 +629,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 40:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.GamblingRoundEnded gamblingroundendedMsg = instance.gamblingroundendedMsg;
                     global::ProtoBuf.SubItemToken gamblingroundendedMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -684,9 +644,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 41:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.StartPlaying startplayingMsg = instance.startplayingMsg;
                     global::ProtoBuf.SubItemToken startplayingMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -700,9 +659,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 42:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.PlayerWantsBid playerwantsbidMsg = instance.playerwantsbidMsg;
                     global::ProtoBuf.SubItemToken playerwantsbidMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -716,9 +674,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 43:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.PlayerPlacedBid playerplacedbidMsg = instance.playerplacedbidMsg;
                     global::ProtoBuf.SubItemToken playerplacedbidMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -732,9 +689,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 44:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.GameEnded gameendedMsg = instance.gameendedMsg;
                     global::ProtoBuf.SubItemToken gameendedMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -748,9 +704,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 45:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.PlayNextTutorial playnexttutorialMsg = instance.playnexttutorialMsg;
                     global::ProtoBuf.SubItemToken playnexttutorialMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -764,9 +719,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 46:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.LeaveTable leavetableMsg = instance.leavetableMsg;
                     global::ProtoBuf.SubItemToken leavetableMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -780,9 +734,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 47:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.QueryTables querytablesMsg = instance.querytablesMsg;
                     global::ProtoBuf.SubItemToken querytablesMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -796,9 +749,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 48:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     global::com.galbetor.trix.protocol.AvailableTables availabletablesMsg = instance.availabletablesMsg;
                     global::ProtoBuf.SubItemToken availabletablesMsg_token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -812,9 +764,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                 case 49:
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     // Field 49 is the highest number handled here. Any higher number falls through
                     // to the default branch.
@@ -834,9 +785,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
                     // first still has somewhere to be stored.
                     if (instance == null)
                     {
-                        global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-                        global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-                        instance = _instanceNotNull;
+                        instance = new global::com.galbetor.trix.protocol.Container();
+                        global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     // AppendExtensionData consumes the whole field, whatever its wire type, so the
                     // loop resumes at the next header.
@@ -847,9 +797,8 @@ public sealed partial class CCProtocolSerializer : global::ProtoBuf.Meta.TypeMod
         // This covers input with no fields at all, such as a zero-length sub-message or an empty
         // stream. The caller still receives a registered Container and never null.
         if (instance == null) {
-            global::com.galbetor.trix.protocol.Container _instanceNotNull = new global::com.galbetor.trix.protocol.Container();
-            global::ProtoBuf.ProtoReader.NoteObject(_instanceNotNull, source);
-            instance = _instanceNotNull;
+            instance = new global::com.galbetor.trix.protocol.Container();
+            global::ProtoBuf.ProtoReader.NoteObject(instance, source);
         }
         // The returned reference is the caller's own instance when one was passed in. Otherwise it
         // is the one created during this call.

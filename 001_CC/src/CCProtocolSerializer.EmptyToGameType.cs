@@ -23,9 +23,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             // with the reader before its contents are read.
             if (value == null)
             {
-                com.galbetor.trix.protocol.Empty temp = new com.galbetor.trix.protocol.Empty();
-                ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                value = temp;
+                value = new com.galbetor.trix.protocol.Empty();
+                ProtoBuf.ProtoReader.NoteObject(value, reader);
             }
             // Every field is unknown to this type. Each one is kept as extension data so that
             // Write can emit it again.
@@ -35,9 +34,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
         // null.
         if (value == null)
         {
-            com.galbetor.trix.protocol.Empty temp = new com.galbetor.trix.protocol.Empty();
-            ProtoBuf.ProtoReader.NoteObject(temp, reader);
-            value = temp;
+            value = new com.galbetor.trix.protocol.Empty();
+            ProtoBuf.ProtoReader.NoteObject(value, reader);
         }
         return value;
     }
@@ -65,17 +63,15 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
         {
             if (value == null)
             {
-                com.galbetor.trix.protocol.EndDoubling temp = new com.galbetor.trix.protocol.EndDoubling();
-                ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                value = temp;
+                value = new com.galbetor.trix.protocol.EndDoubling();
+                ProtoBuf.ProtoReader.NoteObject(value, reader);
             }
             reader.AppendExtensionData(value);
         }
         if (value == null)
         {
-            com.galbetor.trix.protocol.EndDoubling temp = new com.galbetor.trix.protocol.EndDoubling();
-            ProtoBuf.ProtoReader.NoteObject(temp, reader);
-            value = temp;
+            value = new com.galbetor.trix.protocol.EndDoubling();
+            ProtoBuf.ProtoReader.NoteObject(value, reader);
         }
         return value;
     }
@@ -253,14 +249,14 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
         }
         if (value.winners != null)
         {
-            System.Collections.Generic.List<com.galbetor.trix.protocol.FinalWins> temp = value.winners;
-            for (int count = 0; count < temp.Count; ++count)
+            System.Collections.Generic.List<com.galbetor.trix.protocol.FinalWins> winners = value.winners;
+            for (int count = 0; count < winners.Count; ++count)
             {
                 // Each list entry is written as its own field-1 record. A null or empty list
                 // writes nothing, so a message with no winners has the same bytes as one where the
                 // list was never set.
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-                com.galbetor.trix.protocol.FinalWins obj = temp[count];
+                com.galbetor.trix.protocol.FinalWins obj = winners[count];
                 // StartSubItem holds the place of the length prefix. EndSubItem fills it in once
                 // the nested bytes are known.
                 ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(obj, writer);
@@ -286,9 +282,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (value == null)
                 {
-                    com.galbetor.trix.protocol.FinalTotalWinnersMsg temp = new com.galbetor.trix.protocol.FinalTotalWinnersMsg();
-                    ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                    value = temp;
+                    value = new com.galbetor.trix.protocol.FinalTotalWinnersMsg();
+                    ProtoBuf.ProtoReader.NoteObject(value, reader);
                 }
                 System.Collections.Generic.List<com.galbetor.trix.protocol.FinalWins> winners = value.winners;
                 if (winners == null)
@@ -308,9 +303,9 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     // Each entry is read into a new FinalWins, so earlier entries are never merged
                     // into.
-                    com.galbetor.trix.protocol.FinalWins temp = CCProtocolSerializer.Read((com.galbetor.trix.protocol.FinalWins) null, reader);
+                    com.galbetor.trix.protocol.FinalWins winner = CCProtocolSerializer.Read((com.galbetor.trix.protocol.FinalWins) null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    list.Add(temp);
+                    list.Add(winner);
                 }
                 while (reader.TryReadFieldHeader(fieldNumber));
             }
@@ -318,18 +313,16 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (value == null)
                 {
-                    com.galbetor.trix.protocol.FinalTotalWinnersMsg temp = new com.galbetor.trix.protocol.FinalTotalWinnersMsg();
-                    ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                    value = temp;
+                    value = new com.galbetor.trix.protocol.FinalTotalWinnersMsg();
+                    ProtoBuf.ProtoReader.NoteObject(value, reader);
                 }
                 reader.AppendExtensionData(value);
             }
         }
         if (value == null)
         {
-            com.galbetor.trix.protocol.FinalTotalWinnersMsg temp = new com.galbetor.trix.protocol.FinalTotalWinnersMsg();
-            ProtoBuf.ProtoReader.NoteObject(temp, reader);
-            value = temp;
+            value = new com.galbetor.trix.protocol.FinalTotalWinnersMsg();
+            ProtoBuf.ProtoReader.NoteObject(value, reader);
         }
         return value;
     }
@@ -387,9 +380,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (value == null)
                 {
-                    com.galbetor.trix.protocol.FinalWins temp = new com.galbetor.trix.protocol.FinalWins();
-                    ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                    value = temp;
+                    value = new com.galbetor.trix.protocol.FinalWins();
+                    ProtoBuf.ProtoReader.NoteObject(value, reader);
                 }
                 // Amount is read as a 64-bit value, matching WriteInt64 on the other side. Reading
                 // it as int32 would lose the high bits.
@@ -402,9 +394,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                 {
                     if (value == null)
                     {
-                        com.galbetor.trix.protocol.FinalWins temp = new com.galbetor.trix.protocol.FinalWins();
-                        ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                        value = temp;
+                        value = new com.galbetor.trix.protocol.FinalWins();
+                        ProtoBuf.ProtoReader.NoteObject(value, reader);
                     }
                     com.galbetor.trix.protocol.WinnerMsg current = value.winner;
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
@@ -425,9 +416,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                     {
                         if (value == null)
                         {
-                            com.galbetor.trix.protocol.FinalWins temp = new com.galbetor.trix.protocol.FinalWins();
-                            ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                            value = temp;
+                            value = new com.galbetor.trix.protocol.FinalWins();
+                            ProtoBuf.ProtoReader.NoteObject(value, reader);
                         }
                         int experiencePoints = reader.ReadInt32();
                         value.experiencePoints = experiencePoints;
@@ -436,9 +426,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                     {
                         if (value == null)
                         {
-                            com.galbetor.trix.protocol.FinalWins temp = new com.galbetor.trix.protocol.FinalWins();
-                            ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                            value = temp;
+                            value = new com.galbetor.trix.protocol.FinalWins();
+                            ProtoBuf.ProtoReader.NoteObject(value, reader);
                         }
                         reader.AppendExtensionData(value);
                     }
@@ -447,9 +436,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
         }
         if (value == null)
         {
-            com.galbetor.trix.protocol.FinalWins temp = new com.galbetor.trix.protocol.FinalWins();
-            ProtoBuf.ProtoReader.NoteObject(temp, reader);
-            value = temp;
+            value = new com.galbetor.trix.protocol.FinalWins();
+            ProtoBuf.ProtoReader.NoteObject(value, reader);
         }
         return value;
     }
@@ -476,17 +464,15 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
         {
             if (value == null)
             {
-                com.galbetor.trix.protocol.GamblingRoundEnded temp = new com.galbetor.trix.protocol.GamblingRoundEnded();
-                ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                value = temp;
+                value = new com.galbetor.trix.protocol.GamblingRoundEnded();
+                ProtoBuf.ProtoReader.NoteObject(value, reader);
             }
             reader.AppendExtensionData(value);
         }
         if (value == null)
         {
-            com.galbetor.trix.protocol.GamblingRoundEnded temp = new com.galbetor.trix.protocol.GamblingRoundEnded();
-            ProtoBuf.ProtoReader.NoteObject(temp, reader);
-            value = temp;
+            value = new com.galbetor.trix.protocol.GamblingRoundEnded();
+            ProtoBuf.ProtoReader.NoteObject(value, reader);
         }
         return value;
     }
@@ -520,9 +506,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (value == null)
                 {
-                    com.galbetor.trix.protocol.GamblingRoundStarted temp = new com.galbetor.trix.protocol.GamblingRoundStarted();
-                    ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                    value = temp;
+                    value = new com.galbetor.trix.protocol.GamblingRoundStarted();
+                    ProtoBuf.ProtoReader.NoteObject(value, reader);
                 }
                 int round = reader.ReadInt32();
                 // A later field 1 overwrites an earlier one, so the last round value wins.
@@ -532,18 +517,16 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (value == null)
                 {
-                    com.galbetor.trix.protocol.GamblingRoundStarted temp = new com.galbetor.trix.protocol.GamblingRoundStarted();
-                    ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                    value = temp;
+                    value = new com.galbetor.trix.protocol.GamblingRoundStarted();
+                    ProtoBuf.ProtoReader.NoteObject(value, reader);
                 }
                 reader.AppendExtensionData(value);
             }
         }
         if (value == null)
         {
-            com.galbetor.trix.protocol.GamblingRoundStarted temp = new com.galbetor.trix.protocol.GamblingRoundStarted();
-            ProtoBuf.ProtoReader.NoteObject(temp, reader);
-            value = temp;
+            value = new com.galbetor.trix.protocol.GamblingRoundStarted();
+            ProtoBuf.ProtoReader.NoteObject(value, reader);
         }
         return value;
     }
@@ -589,9 +572,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (value == null)
                 {
-                    com.galbetor.trix.protocol.GamblingTurnEnded temp = new com.galbetor.trix.protocol.GamblingTurnEnded();
-                    ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                    value = temp;
+                    value = new com.galbetor.trix.protocol.GamblingTurnEnded();
+                    ProtoBuf.ProtoReader.NoteObject(value, reader);
                 }
                 int userId = reader.ReadInt32();
                 value.userId = userId;
@@ -602,9 +584,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                 {
                     if (value == null)
                     {
-                        com.galbetor.trix.protocol.GamblingTurnEnded temp = new com.galbetor.trix.protocol.GamblingTurnEnded();
-                        ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                        value = temp;
+                        value = new com.galbetor.trix.protocol.GamblingTurnEnded();
+                        ProtoBuf.ProtoReader.NoteObject(value, reader);
                     }
                     int seat = reader.ReadInt32();
                     value.seat = seat;
@@ -613,9 +594,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                 {
                     if (value == null)
                     {
-                        com.galbetor.trix.protocol.GamblingTurnEnded temp = new com.galbetor.trix.protocol.GamblingTurnEnded();
-                        ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                        value = temp;
+                        value = new com.galbetor.trix.protocol.GamblingTurnEnded();
+                        ProtoBuf.ProtoReader.NoteObject(value, reader);
                     }
                     reader.AppendExtensionData(value);
                 }
@@ -623,9 +603,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
         }
         if (value == null)
         {
-            com.galbetor.trix.protocol.GamblingTurnEnded temp = new com.galbetor.trix.protocol.GamblingTurnEnded();
-            ProtoBuf.ProtoReader.NoteObject(temp, reader);
-            value = temp;
+            value = new com.galbetor.trix.protocol.GamblingTurnEnded();
+            ProtoBuf.ProtoReader.NoteObject(value, reader);
         }
         return value;
     }
@@ -676,9 +655,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (value == null)
                 {
-                    com.galbetor.trix.protocol.GamblingTurnStarted temp = new com.galbetor.trix.protocol.GamblingTurnStarted();
-                    ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                    value = temp;
+                    value = new com.galbetor.trix.protocol.GamblingTurnStarted();
+                    ProtoBuf.ProtoReader.NoteObject(value, reader);
                 }
                 int userId = reader.ReadInt32();
                 value.userId = userId;
@@ -689,9 +667,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                 {
                     if (value == null)
                     {
-                        com.galbetor.trix.protocol.GamblingTurnStarted temp = new com.galbetor.trix.protocol.GamblingTurnStarted();
-                        ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                        value = temp;
+                        value = new com.galbetor.trix.protocol.GamblingTurnStarted();
+                        ProtoBuf.ProtoReader.NoteObject(value, reader);
                     }
                     int seat = reader.ReadInt32();
                     value.seat = seat;
@@ -702,9 +679,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                     {
                         if (value == null)
                         {
-                            com.galbetor.trix.protocol.GamblingTurnStarted temp = new com.galbetor.trix.protocol.GamblingTurnStarted();
-                            ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                            value = temp;
+                            value = new com.galbetor.trix.protocol.GamblingTurnStarted();
+                            ProtoBuf.ProtoReader.NoteObject(value, reader);
                         }
                         com.galbetor.trix.protocol.TableBidMsg current = value.bid;
                         ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
@@ -722,9 +698,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                     {
                         if (value == null)
                         {
-                            com.galbetor.trix.protocol.GamblingTurnStarted temp = new com.galbetor.trix.protocol.GamblingTurnStarted();
-                            ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                            value = temp;
+                            value = new com.galbetor.trix.protocol.GamblingTurnStarted();
+                            ProtoBuf.ProtoReader.NoteObject(value, reader);
                         }
                         reader.AppendExtensionData(value);
                     }
@@ -733,9 +708,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
         }
         if (value == null)
         {
-            com.galbetor.trix.protocol.GamblingTurnStarted temp = new com.galbetor.trix.protocol.GamblingTurnStarted();
-            ProtoBuf.ProtoReader.NoteObject(temp, reader);
-            value = temp;
+            value = new com.galbetor.trix.protocol.GamblingTurnStarted();
+            ProtoBuf.ProtoReader.NoteObject(value, reader);
         }
         return value;
     }
@@ -763,17 +737,15 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
         {
             if (value == null)
             {
-                com.galbetor.trix.protocol.GameEnded temp = new com.galbetor.trix.protocol.GameEnded();
-                ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                value = temp;
+                value = new com.galbetor.trix.protocol.GameEnded();
+                ProtoBuf.ProtoReader.NoteObject(value, reader);
             }
             reader.AppendExtensionData(value);
         }
         if (value == null)
         {
-            com.galbetor.trix.protocol.GameEnded temp = new com.galbetor.trix.protocol.GameEnded();
-            ProtoBuf.ProtoReader.NoteObject(temp, reader);
-            value = temp;
+            value = new com.galbetor.trix.protocol.GameEnded();
+            ProtoBuf.ProtoReader.NoteObject(value, reader);
         }
         return value;
     }
@@ -816,9 +788,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (value == null)
                 {
-                    com.galbetor.trix.protocol.GameStarted temp = new com.galbetor.trix.protocol.GameStarted();
-                    ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                    value = temp;
+                    value = new com.galbetor.trix.protocol.GameStarted();
+                    ProtoBuf.ProtoReader.NoteObject(value, reader);
                 }
                 int dealer = reader.ReadInt32();
                 value.dealer = dealer;
@@ -829,9 +800,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                 {
                     if (value == null)
                     {
-                        com.galbetor.trix.protocol.GameStarted temp = new com.galbetor.trix.protocol.GameStarted();
-                        ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                        value = temp;
+                        value = new com.galbetor.trix.protocol.GameStarted();
+                        ProtoBuf.ProtoReader.NoteObject(value, reader);
                     }
                     string gameId = reader.ReadString();
                     // A null result leaves any existing gameId unchanged.
@@ -844,9 +814,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
                 {
                     if (value == null)
                     {
-                        com.galbetor.trix.protocol.GameStarted temp = new com.galbetor.trix.protocol.GameStarted();
-                        ProtoBuf.ProtoReader.NoteObject(temp, reader);
-                        value = temp;
+                        value = new com.galbetor.trix.protocol.GameStarted();
+                        ProtoBuf.ProtoReader.NoteObject(value, reader);
                     }
                     reader.AppendExtensionData(value);
                 }
@@ -854,9 +823,8 @@ public sealed partial class CCProtocolSerializer : ProtoBuf.Meta.TypeModel
         }
         if (value == null)
         {
-            com.galbetor.trix.protocol.GameStarted temp = new com.galbetor.trix.protocol.GameStarted();
-            ProtoBuf.ProtoReader.NoteObject(temp, reader);
-            value = temp;
+            value = new com.galbetor.trix.protocol.GameStarted();
+            ProtoBuf.ProtoReader.NoteObject(value, reader);
         }
         return value;
     }
