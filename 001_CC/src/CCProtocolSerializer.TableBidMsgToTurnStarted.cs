@@ -300,8 +300,8 @@ public sealed partial class CCProtocolSerializer : TypeModel
             {
                 case 1:
                     if (instance == null) { instance = new global::com.galbetor.trix.protocol.TableMsg(); ProtoReader.NoteObject(instance, reader); }
-                    string Id = reader.ReadString();
-                    if (Id != null) instance.Id = Id;
+                    string id = reader.ReadString();
+                    if (id != null) instance.Id = id;
                     break;
                 case 2:
                     if (instance == null) { instance = new global::com.galbetor.trix.protocol.TableMsg(); ProtoReader.NoteObject(instance, reader); }
